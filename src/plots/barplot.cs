@@ -58,6 +58,53 @@ namespace microArray.plots
 		}
 		
 		//*******************************************************************
+		// Set the plot area inside the graphic area, draw its frame and grid
+		//*******************************************************************
+		public void setPlotInfo(int px_in, int py_in, int pwidth_in, int pheight_in, int px_num_scale_in, int py_num_scale_in, Color axis_color_in, Color grid_color_in, bool show_grid_in)
+		{
+			px = px_in;
+			py = py_in;
+			pwidth = pwidth_in;
+			pheight = pheight_in;
+			px_num_scale = px_num_scale_in;
+			py_num_scale = py_num_scale_in;
+			axis_color = axis_color_in;
+			grid_color = grid_color_in;
+			show_grid = show_grid_in;
+			actual_px = gx + px;
+			actual_py = gy + gheight - py;
+			
+			g.DrawRectangle(new Pen(axis_color), actual_px, actual_py - pheight, pwidth, pheight);
+			if(show_grid)
+			{
+				Pen grid_pen = new Pen(grid_color);
+				for(int i = 1; i <= px_num_scale; i++)
+				{
+					int x = actual_px + pwidth*i/(px_num_scale + 1);
+					g.DrawLine(grid_pen, x, actual_py - pheight, x, actual_py);
+				}
+				for(int i = 1; i <= py_num_scale; i++)
+				{
+					int y = actual_py - pheight*i/(py_num_scale + 1);
+					g.DrawLine(grid_pen, actual_px, y, actual_px + pwidth, y);
+				}
+			}
+		}
+		
+		//*******************************************************************
+		// Draw a bar of the given width centred on x, from the x-axis up to y,
+		// with its label above it
+		//*******************************************************************
+		public void plotBar2(double x_value, double y_value, int width, string shape, Color color, string label)
+		{
+			int new_x_value = actual_px + Convert.ToInt32(x_value*(pwidth*1.0/x_axis_max_value)) - width/2;
+			int new_y_value = actual_py - Convert.ToInt32(y_value*(pheight*1.0/y_axis_max_value));
+			
+			g.FillRectangle(new SolidBrush(color), new_x_value, Math.Min(new_y_value, actual_py), width, Math.Abs(actual_py - new_y_value));
+			g.DrawString(label, new Font("Arial", 8), new SolidBrush(description_color), new PointF(new_x_value, Math.Min(new_y_value, actual_py) - 14));
+		}
+		
+		//*******************************************************************
 		// Set the x and y axis information
 		//*******************************************************************
 		public void setPlotAxisInfo(int x_axis_max_value_in, int y_axis_max_value_in, String x_axis_description_in, String y_axis_description_in, Color description_color_in)

@@ -253,6 +253,52 @@ namespace microArray.plots
 			}
 		}
 		
+		/// <summary>
+		/// Draws one point as a dot and returns its pixel position as "x,y".
+		/// </summary>
+		public string plotPoint(double x_value, double y_value, int size, string shape, Color color)
+		{
+			return plotPoint2(x_value, y_value, size, shape, color, 0);
+		}
+
+		/// <summary>
+		/// Draws one point of the file at intFileIndex; each of the files gets its own shape: dot,
+		/// square, diamond, triangle, cross.
+		/// </summary>
+		public string plotPoint2(double x_value, double y_value, int size, string shape, Color color, int intFileIndex)
+		{
+			int new_x_value = actual_px + Convert.ToInt32(x_value*(pwidth*1.0/x_axis_max_value));
+			int new_y_value = actual_py - Convert.ToInt32(y_value*(pheight*1.0/y_axis_max_value));
+			if (new_x_value-gx >= 0 && new_x_value-gx < gwidth && new_y_value-gy >= 0 && new_y_value-gy < gheight)
+			{
+				arrPoints[new_x_value-gx, new_y_value-gy]++;
+			}
+
+			SolidBrush brush = new SolidBrush(color);
+			int half = size/2;
+			switch (intFileIndex % 5)
+			{
+				case 1:
+					g.FillRectangle(brush, new_x_value-half, new_y_value-half, size, size);
+					break;
+				case 2:
+					g.FillPolygon(brush, new Point[] {new Point(new_x_value, new_y_value-size), new Point(new_x_value+size, new_y_value), new Point(new_x_value, new_y_value+size), new Point(new_x_value-size, new_y_value)});
+					break;
+				case 3:
+					g.FillPolygon(brush, new Point[] {new Point(new_x_value, new_y_value-size), new Point(new_x_value+size, new_y_value+size), new Point(new_x_value-size, new_y_value+size)});
+					break;
+				case 4:
+					Pen pen = new Pen(color);
+					g.DrawLine(pen, new_x_value-size, new_y_value-size, new_x_value+size, new_y_value+size);
+					g.DrawLine(pen, new_x_value-size, new_y_value+size, new_x_value+size, new_y_value-size);
+					break;
+				default:
+					g.FillEllipse(brush, new_x_value-half, new_y_value-half, size, size);
+					break;
+			}
+			return new_x_value + "," + new_y_value;
+		}
+		
 		public void plotBar(double x_value, double y_value, int size, Color color)
 		{
 			// Values map to pixels by pwidth over x_axis_max_value; setPlotAxisInfo must run first
