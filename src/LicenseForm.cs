@@ -191,7 +191,7 @@ namespace microArray
 		private void ICButtonSubmit_Click(object sender, System.EventArgs e)
 		{
 			// get the name of the license file from the main form object 
-                		string sYLicenseFilename =  objMainForm.getDataDirectory() + "\\license.enc";
+                		string sYLicenseFilename =  objMainForm.getDataDirectory() + "/license.enc";
 
 			//Check to see if the evaluate checkbox is checked and modify the license text box if this is so.
 			if(ICCheckBoxEvaluate.Checked)

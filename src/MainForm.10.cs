@@ -539,7 +539,7 @@ namespace microArray
 		{
 			// The first path segment of the selected node is treated as the experiment; a node
 			// with no backslash in its path makes Substring throw.
-			string strParentDirPath = ICTreeView.SelectedNode.FullPath.Substring(0,ICTreeView.SelectedNode.FullPath.IndexOf("\\"));
+			string strParentDirPath = ICTreeView.SelectedNode.FullPath.Substring(0,ICTreeView.SelectedNode.FullPath.IndexOf("/"));
 			bool blnDontProceed = false;
 			for (int i = 0; i < ICListboxFileListRFilter.Items.Count; i++)
 			{

@@ -25,7 +25,7 @@ namespace microArray
             arrRFilterFileList = new string[ICListboxFileListRFilter.Items.Count];
 
             for (int i = 0; i < ICListboxFileListRFilter.Items.Count; i++)
-                arrRFilterFileList[i] = strUserDataDir + "\\experiments\\" + ICListboxFileListRFilter.Items[i].ToString();
+                arrRFilterFileList[i] = strUserDataDir + "/experiments/" + ICListboxFileListRFilter.Items[i].ToString();
 
             // This check runs before any loading, so no file access happens without a chosen
             // option.
@@ -273,11 +273,11 @@ namespace microArray
                 // fileName keeps the leading backslash, so the last path segment becomes
                 // "\{multiple- N}.dat", where N is the number of files. Replace acts on every
                 // occurrence of that segment in the path, not only the last one.
-                int fileNameLoc = arrRFilterFileList[0].LastIndexOf("\\");
+                int fileNameLoc = arrRFilterFileList[0].LastIndexOf("/");
                 int theLength = arrRFilterFileList[0].Length;
                 string fileName = arrRFilterFileList[0].Substring(fileNameLoc, theLength - fileNameLoc);
                 objGeneTableRFilter.setFileName(
-                    arrRFilterFileList[0].Replace(fileName, "\\{multiple- " 
+                    arrRFilterFileList[0].Replace(fileName, "/{multiple- " 
                     + arrRFilterFileList.Length + "}.dat"));
 
                 SaveFileForm saveForm = new SaveFileForm("R-Filter", this, objGeneTableRFilter, true, true,
@@ -460,7 +460,7 @@ namespace microArray
                 ICPictureboxRFilterSummary.Height);
 
             //make a file to save the Summary Image
-            string imageDir = strUserDataDir + "\\" + "tmp\\";
+            string imageDir = strUserDataDir + "/" + "tmp/";
             // The tick count gives each blank bitmap its own file name. Image.FromFile keeps that
             // file open for as long as the image is in use.
             string imageFileName = DateTime.Now.Ticks + ".jpeg";
@@ -602,7 +602,7 @@ namespace microArray
 
             // The name uses only the seconds and milliseconds, so it repeats from minute to minute
             // and a later save can replace an earlier file.
-            ICPictureboxRFilterSummary.Image.Save(strUserDataDir + "\\tmp\\RepSummary-" +
+            ICPictureboxRFilterSummary.Image.Save(strUserDataDir + "/tmp/RepSummary-" +
                 DateTime.Now.Second.ToString() + "-" + DateTime.Now.Millisecond.ToString() +
                 ".gif", System.Drawing.Imaging.ImageFormat.Gif);
 

@@ -194,7 +194,7 @@ namespace microArray
 		{
 			// The experiment is the first segment of the tree path. A node at the top level has no
 			// backslash, and then IndexOf returns -1 and Substring throws.
-			string strFolder=ICTreeView.SelectedNode.FullPath.Substring(0,ICTreeView.SelectedNode.FullPath.IndexOf("\\"));
+			string strFolder=ICTreeView.SelectedNode.FullPath.Substring(0,ICTreeView.SelectedNode.FullPath.IndexOf("/"));
 			bool blnStop=false;
 			for(int i=0;i<ICListboxFileListRepCluster.Items.Count;i++)
 			{
@@ -468,7 +468,7 @@ namespace microArray
 			// is built here.
 			arrRSortFileList=new string[ICListboxFileListRepCluster.Items.Count];
 			for(int i=0;i<ICListboxFileListRepCluster.Items.Count;i++){
-				arrRSortFileList[i]=strUserDataDir + "\\experiments\\" + ICListboxFileListRepCluster.Items[i];
+				arrRSortFileList[i]=strUserDataDir + "/experiments/" + ICListboxFileListRepCluster.Items[i];
 			}
 
 			string strTreatedFile="";
@@ -623,11 +623,11 @@ namespace microArray
 			if(objRSortTables!=null){
 				// The file name of the first file is replaced by "{multiple- n}.dat". For example
 				// "...\a.dat" with 3 files becomes "...\{multiple- 3}.dat".
-				int intStart=arrRSortFileList[0].LastIndexOf("\\");
+				int intStart=arrRSortFileList[0].LastIndexOf("/");
 				int intEnd=arrRSortFileList[0].Length;
 				string strRemove=arrRSortFileList[0].Substring(intStart,intEnd-intStart);
 				objGeneTableRSort.setFileName(arrRSortFileList[0].Replace
-					(strRemove,"\\{multiple- " + arrRSortFileList.Length.ToString() + "}.dat"));
+					(strRemove,"/{multiple- " + arrRSortFileList.Length.ToString() + "}.dat"));
 				// The message passed here is strRFilterMessage, the trail built by the filter
 				// search, not by R-Sort.
 				SaveFileForm objSaveFileForm=new SaveFileForm("R-Sort",this,objGeneTableRSort,true,strRFilterMessage);

@@ -511,9 +511,9 @@ namespace microArray{
 			this.Cursor = Cursors.WaitCursor;
 
 			string[] strPath;
-			if(this.ICTreeView.SelectedNode.FullPath.ToString().LastIndexOf("\\gene-list\\") >= 0)
+			if(this.ICTreeView.SelectedNode.FullPath.ToString().LastIndexOf("/gene-list/") >= 0)
 			{
-				strPath = Directory.GetFiles(this.strUserDataDir + "\\experiments\\" + this.getSelectedLabName() + "\\treated\\");
+				strPath = Directory.GetFiles(this.strUserDataDir + "/experiments/" + this.getSelectedLabName() + "/treated/");
 			}
 			microArray.common.CustomOutputFormVenn CustomOutputForm = new microArray.common.CustomOutputFormVenn(this ,this.strVennFileName, this.intNumVenn, this.arrStrVennAll, this.arrBlnVennAll, 
 								this.arrRatioVenn1, this.arrRatioVenn2, this.arrRatioVenn3, this.arrRatioVenn4);
@@ -582,9 +582,9 @@ namespace microArray{
 				String[] treatedFile = null;
 				// When there is no plain "treated" folder, the files of every folder whose name
 				// starts with "treated" are merged into one list.
-				if(!Directory.Exists(getDataDirectory() + "\\experiments\\" + strSelectedLabName + "\\treated")){
+				if(!Directory.Exists(getDataDirectory() + "/experiments/" + strSelectedLabName + "/treated")){
 				
-					String[] categoryArr = Directory.GetDirectories(getDataDirectory() + "\\experiments\\" + strSelectedLabName + "\\", "treated*");
+					String[] categoryArr = Directory.GetDirectories(getDataDirectory() + "/experiments/" + strSelectedLabName + "/", "treated*");
 
 					String categoryTreatedFile = "";
 					for(int j=0; j<categoryArr.Length; j++)
@@ -607,7 +607,7 @@ namespace microArray{
 						treatedFile[m]=tmpArr[m+1];
 					}
 				}else{
-					treatedFile = Directory.GetFiles(getDataDirectory() + "\\experiments\\" + strSelectedLabName + "\\treated");
+					treatedFile = Directory.GetFiles(getDataDirectory() + "/experiments/" + strSelectedLabName + "/treated");
 				}
 
 

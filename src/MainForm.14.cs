@@ -29,7 +29,7 @@ namespace microArray
             this.arrANOVAFileList = new string[this.ICListboxFileListANOVA.Items.Count];
             for (int i = 0; i < this.ICListboxFileListANOVA.Items.Count; i++)
             {
-                this.arrANOVAFileList[i] = this.strUserDataDir + "\\experiments\\" + this.ICListboxFileListANOVA.Items[i].ToString();
+                this.arrANOVAFileList[i] = this.strUserDataDir + "/experiments/" + this.ICListboxFileListANOVA.Items[i].ToString();
             }
             ANOVA objANOVA = new ANOVA(this.arrANOVAFileList);
             this.dsANOVA = objANOVA.Execute();
@@ -103,7 +103,7 @@ namespace microArray
         #region ANOVA
         private void ANOVA_Click(object sender, System.EventArgs e)
         {
-            string strTreatedPath = this.strUserDataDir + "\\experiments\\" + this.getSelectedLabName();
+            string strTreatedPath = this.strUserDataDir + "/experiments/" + this.getSelectedLabName();
             string[] arrTreatedDir = Directory.GetDirectories(strTreatedPath);
             for (int intCounter = 0; intCounter < arrTreatedDir.Length; intCounter++)
             {
@@ -116,7 +116,7 @@ namespace microArray
                     arrFileName = Directory.GetFiles(arrTreatedDir[intCounter]);
                     for (int intC = 0; intC < arrFileName.Length; intC++)
                     {
-                        this.ICListboxFileListANOVA.Items.Add(arrFileName[intC].Replace(this.strUserDataDir + "\\experiments\\", ""));
+                        this.ICListboxFileListANOVA.Items.Add(arrFileName[intC].Replace(this.strUserDataDir + "/experiments/", ""));
                     }
                 }
             }
@@ -137,10 +137,10 @@ namespace microArray
             // Substring starts at the last backslash and keeps it, for example "\s1.dat". That
             // whole tail is replaced by "\{multiple- N}.dat", where N is the number of ANOVA input
             // files, so the default save name sits beside the first input.
-            int intF = this.arrANOVAFileList[0].LastIndexOf("\\");
+            int intF = this.arrANOVAFileList[0].LastIndexOf("/");
             int intL = this.arrANOVAFileList[0].Length;
             string strFileName = this.arrANOVAFileList[0].Substring(intF, intL - intF);
-            this.objGeneTableANOVA.setFileName(this.arrANOVAFileList[0].Replace(strFileName, "\\{multiple- " + this.arrANOVAFileList.Length.ToString() + "}.dat"));
+            this.objGeneTableANOVA.setFileName(this.arrANOVAFileList[0].Replace(strFileName, "/{multiple- " + this.arrANOVAFileList.Length.ToString() + "}.dat"));
             SaveFileForm objSaveFileForm = new SaveFileForm("ANOVA", this, this.objGeneTableANOVA, true, "");
             objSaveFileForm.StartPosition = FormStartPosition.CenterScreen;
             for (int intC = 0; intC < arrSaveFileForm.Length; intC++)
@@ -228,9 +228,9 @@ namespace microArray
                 // A lab either has a single "treated" folder or several folders whose names start
                 // with "treated". In the second case, the files from all of them are gathered into
                 // one list.
-                if (!Directory.Exists(getDataDirectory() + "\\experiments\\" + strLabName + "\\treated"))
+                if (!Directory.Exists(getDataDirectory() + "/experiments/" + strLabName + "/treated"))
                 {
-                    string[] arrTreated = Directory.GetDirectories(getDataDirectory() + "\\experiments\\" + strLabName + "\\", "treated*");
+                    string[] arrTreated = Directory.GetDirectories(getDataDirectory() + "/experiments/" + strLabName + "/", "treated*");
                     string strFullFileNameTreated = "";
                     for (int intCounter = 0; intCounter < arrTreated.Length; intCounter++)
                     {
@@ -255,7 +255,7 @@ namespace microArray
                 }
                 else
                 {
-                    arrFullFileName = Directory.GetFiles(getDataDirectory() + "\\experiments\\" + strLabName + "\\treated");
+                    arrFullFileName = Directory.GetFiles(getDataDirectory() + "/experiments/" + strLabName + "/treated");
                 }
 
 
@@ -471,7 +471,7 @@ namespace microArray
             this.arrGeneSetFileList = new string[this.ICListboxFileListGeneSet.Items.Count];
             for (int i = 0; i < this.ICListboxFileListGeneSet.Items.Count; i++)
             {
-                this.arrGeneSetFileList[i] = this.strUserDataDir + "\\experiments\\" + this.ICListboxFileListGeneSet.Items[i].ToString();
+                this.arrGeneSetFileList[i] = this.strUserDataDir + "/experiments/" + this.ICListboxFileListGeneSet.Items[i].ToString();
             }
             GeneSet objGeneSet = new GeneSet(this.arrGeneSetFileList, this.strGeneSetMapFile, this);
             this.dsGeneSet = objGeneSet.Execute(ICComboBoxGeneSetCategory.SelectedItem.ToString());
@@ -555,7 +555,7 @@ namespace microArray
 
             // The map file is taken from the first listed file only, and all of the set shares
             // that one map. If the first file has no map, the whole list is cleared.
-            string strTmpFileName = this.strUserDataDir + "\\experiments\\" + this.ICListboxFileListGeneSet.Items[0].ToString();
+            string strTmpFileName = this.strUserDataDir + "/experiments/" + this.ICListboxFileListGeneSet.Items[0].ToString();
             if (objFileHandling.GetMapFileName(strTmpFileName)==null)
             {
                 MessageBox.Show("This experiment does not have a map file assigned.  It can not participate in this function");
@@ -575,10 +575,10 @@ namespace microArray
         {
             // The same rule as the ANOVA save applies. The tail "\name.dat" of the first input
             // becomes "\{multiple- N}.dat", where N is the count of gene-set inputs.
-            int intF = this.arrGeneSetFileList[0].LastIndexOf("\\");
+            int intF = this.arrGeneSetFileList[0].LastIndexOf("/");
             int intL = this.arrGeneSetFileList[0].Length;
             string strFileName = this.arrGeneSetFileList[0].Substring(intF, intL - intF);
-            this.objGeneTableGeneSet.setFileName(this.arrGeneSetFileList[0].Replace(strFileName, "\\{multiple- " + this.arrGeneSetFileList.Length.ToString() + "}.dat"));
+            this.objGeneTableGeneSet.setFileName(this.arrGeneSetFileList[0].Replace(strFileName, "/{multiple- " + this.arrGeneSetFileList.Length.ToString() + "}.dat"));
             SaveFileForm objSaveFileForm = new SaveFileForm("GeneSet", this, this.objGeneTableGeneSet, true, "");
             objSaveFileForm.StartPosition = FormStartPosition.CenterScreen;
             for (int intC = 0; intC < arrSaveFileForm.Length; intC++)
@@ -658,9 +658,9 @@ namespace microArray
                 string[] arrFullFileName = null;
                 // This resolves treated files the same way as the ANOVA view. A single "treated"
                 // folder is used directly; otherwise every "treated*" folder is merged.
-                if (!Directory.Exists(getDataDirectory() + "\\experiments\\" + strLabName + "\\treated"))
+                if (!Directory.Exists(getDataDirectory() + "/experiments/" + strLabName + "/treated"))
                 {
-                    string[] arrTreated = Directory.GetDirectories(getDataDirectory() + "\\experiments\\" + strLabName + "\\", "treated*");
+                    string[] arrTreated = Directory.GetDirectories(getDataDirectory() + "/experiments/" + strLabName + "/", "treated*");
                     string strFullFileNameTreated = "";
                     for (int intCounter = 0; intCounter < arrTreated.Length; intCounter++)
                     {
@@ -681,7 +681,7 @@ namespace microArray
                 }
                 else
                 {
-                    arrFullFileName = Directory.GetFiles(getDataDirectory() + "\\experiments\\" + strLabName + "\\treated");
+                    arrFullFileName = Directory.GetFiles(getDataDirectory() + "/experiments/" + strLabName + "/treated");
                 }
 
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, strOligoList, strLabName, arrFullFileName);

@@ -191,7 +191,7 @@ namespace microArray
 
 		private void ExportLab_Click(object sender, System.EventArgs e)
 		{
-			string strSourceDirectory = strUserDataDir + "\\experiments\\" + ICTreeView.SelectedNode.FullPath.ToString() ;
+			string strSourceDirectory = strUserDataDir + "/experiments/" + ICTreeView.SelectedNode.FullPath.ToString() ;
 			string strTargetDirectory = "" ;
 			DialogResult resultResult ;
 
@@ -210,7 +210,7 @@ namespace microArray
 
 			this.Cursor = Cursors.WaitCursor ;
 		
-			strTargetDirectory = strTargetDirectory + "\\" + ICTreeView.SelectedNode.FullPath.ToString() ;
+			strTargetDirectory = strTargetDirectory + "/" + ICTreeView.SelectedNode.FullPath.ToString() ;
 
             CopyDir copyExpDir = new CopyDir() ;
             copyExpDir.copyDirectory(strSourceDirectory, strTargetDirectory) ;
@@ -227,29 +227,29 @@ namespace microArray
 
 		private string getSelectedLabName()
 		{
-			if (ICTreeView.SelectedNode.FullPath.IndexOf("\\") < 0)
+			if (ICTreeView.SelectedNode.FullPath.IndexOf("/") < 0)
 			{
 				return ICTreeView.SelectedNode.FullPath ;
 			}
 
-			return ICTreeView.SelectedNode.FullPath.Substring(0, ICTreeView.SelectedNode.FullPath.IndexOf("\\")) ;
+			return ICTreeView.SelectedNode.FullPath.Substring(0, ICTreeView.SelectedNode.FullPath.IndexOf("/")) ;
 		}
 
 		private string getSelectedLabNameFullPath()
 		{
-            if (ICTreeView.SelectedNode.FullPath.IndexOf("\\") >= 0)
+            if (ICTreeView.SelectedNode.FullPath.IndexOf("/") >= 0)
             {
-                return strUserDataDir + "\\experiments\\" + ICTreeView.SelectedNode.FullPath.Substring(0, ICTreeView.SelectedNode.FullPath.IndexOf("\\")) ;
+                return strUserDataDir + "/experiments/" + ICTreeView.SelectedNode.FullPath.Substring(0, ICTreeView.SelectedNode.FullPath.IndexOf("/")) ;
             }
             else
             {
-                return strUserDataDir + "\\experiments\\" + ICTreeView.SelectedNode.Text ;
+                return strUserDataDir + "/experiments/" + ICTreeView.SelectedNode.Text ;
             }
 		}
 
 		private string getSelectedFileNameFullPath()
 		{
-			return strUserDataDir + "\\experiments\\" + ICTreeView.SelectedNode.FullPath ;
+			return strUserDataDir + "/experiments/" + ICTreeView.SelectedNode.FullPath ;
 		}
 
 		// for page 5 save image
@@ -350,7 +350,7 @@ namespace microArray
 
 		private string ReadFromRegistry(string strKeyName)
 		{
-			string strKeyPath = strUserDataDir + @"\license.enc" ;
+			string strKeyPath = strUserDataDir + @"/license.enc" ;
 
 			// Open the key and return the value
 			if (File.Exists(strKeyPath))

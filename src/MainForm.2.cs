@@ -454,6 +454,7 @@ namespace microArray
 			this.ICTreeView.ImageIndex = -1;
 			this.ICTreeView.Location = new System.Drawing.Point(0, 0);
 			this.ICTreeView.Name = "ICTreeView";
+			this.ICTreeView.PathSeparator = "/";
 			this.ICTreeView.SelectedImageIndex = -1;
 			this.ICTreeView.Size = new System.Drawing.Size(162, 539);
 			this.ICTreeView.TabIndex = 0;

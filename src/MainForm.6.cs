@@ -10,7 +10,7 @@ using microArray.replicate;
 namespace microArray {
     public partial class MainForm : Form, IMessageFilter {
         #region Variable declaration
-        private microArray.HelpForm objHelpForm = null;
+        private microArray.common.HelpForm objHelpForm = null;
         private bool blnPlotsFirstTime = true;
         private bool blnSCluterFirstTime = true;
 
@@ -118,14 +118,14 @@ namespace microArray {
         private string strVennFile3 = ""; // third file of the Venn list
         private string strVennFile4 = ""; // fourth file of the Venn list
 
-        private microArray.common.MapFile objGeneMapSearch = null; // map file reference for the Search module
-        private microArray.common.MapFile objGeneMapRFilter = null; // map file reference for the RFilter module
-        private microArray.common.MapFile objGeneMapRSort = null; // map file reference for the RSort module
-        private microArray.common.MapFile objGeneMapSFilter = null; // map file reference for the SFilter module
-        private microArray.common.MapFile objGeneMapVenn = null; // map file reference for the Venn module
-        private microArray.common.MapFile objGeneMapSCluster = null; // map file reference for the SCluster module
-        private microArray.common.MapFile objGeneMapANOVA = null; // map file reference for the ANOVA module
-        private microArray.common.MapFile objGeneMapGeneSet = null; // map file reference for the GeneSet module
+        private microArray.common.GeneMap objGeneMapSearch = null; // map file reference for the Search module
+        private microArray.common.GeneMap objGeneMapRFilter = null; // map file reference for the RFilter module
+        private microArray.common.GeneMap objGeneMapRSort = null; // map file reference for the RSort module
+        private microArray.common.GeneMap objGeneMapSFilter = null; // map file reference for the SFilter module
+        private microArray.common.GeneMap objGeneMapVenn = null; // map file reference for the Venn module
+        private microArray.common.GeneMap objGeneMapSCluster = null; // map file reference for the SCluster module
+        private microArray.common.GeneMap objGeneMapANOVA = null; // map file reference for the ANOVA module
+        private microArray.common.GeneMap objGeneMapGeneSet = null; // map file reference for the GeneSet module
 
         private string strGeneSetMapFile = ""; // location of the GeneSet map file that user selected
 
@@ -142,23 +142,23 @@ namespace microArray {
 
         public MainForm() {
             // Determine if directories exists
-            if (!Directory.Exists(Directory.GetCurrentDirectory().ToString() + "\\data")) {
-                Directory.CreateDirectory(Directory.GetCurrentDirectory().ToString() + "\\data");
+            if (!Directory.Exists(Directory.GetCurrentDirectory().ToString() + "/data")) {
+                Directory.CreateDirectory(Directory.GetCurrentDirectory().ToString() + "/data");
             }
 
             // Determine if directories exists
-            if (!Directory.Exists(Directory.GetCurrentDirectory().ToString() + "\\data\\experiments")) {
-                Directory.CreateDirectory(Directory.GetCurrentDirectory().ToString() + "\\data\\experiments");
+            if (!Directory.Exists(Directory.GetCurrentDirectory().ToString() + "/data/experiments")) {
+                Directory.CreateDirectory(Directory.GetCurrentDirectory().ToString() + "/data/experiments");
             }
 
             // asign the user data dir
-            this.strUserDataDir = Directory.GetCurrentDirectory().ToString() + "\\data";
+            this.strUserDataDir = Directory.GetCurrentDirectory().ToString() + "/data";
 
             // import all older dataset from old project to new project
             string strPath = Directory.GetCurrentDirectory().ToString();
             // Takes the parent of the working directory, so every other folder beside the install
             // is treated as an older install and scanned for data to carry over.
-            strPath = strPath.Substring(0, strPath.LastIndexOf("\\"));
+            strPath = strPath.Substring(0, strPath.LastIndexOf("/"));
             string[] arrSiblingDir = Directory.GetDirectories(strPath);
             // Set to true for each sibling folder once it has been processed; nothing in this file
             // reads it back afterwards.
@@ -181,11 +181,11 @@ namespace microArray {
                 string[] arrSiblingDirExperiment = null; // get the sub directory of each experiments
                 string[] arrSiblingDirMapFile = null; // store the list of map file in the each project directory
 
-                if (Directory.Exists(arrSiblingDir[i] + "\\data\\experiments\\")) {
-                    arrSiblingDirExperiment = Directory.GetDirectories(arrSiblingDir[i] + "\\data\\experiments\\");
+                if (Directory.Exists(arrSiblingDir[i] + "/data/experiments/")) {
+                    arrSiblingDirExperiment = Directory.GetDirectories(arrSiblingDir[i] + "/data/experiments/");
                 }
-                if (Directory.Exists(arrSiblingDir[i] + "\\data\\MapFile\\")) {
-                    arrSiblingDirMapFile = Directory.GetFiles(arrSiblingDir[i] + "\\data\\MapFile\\");
+                if (Directory.Exists(arrSiblingDir[i] + "/data/MapFile/")) {
+                    arrSiblingDirMapFile = Directory.GetFiles(arrSiblingDir[i] + "/data/MapFile/");
                 }
 
                 
@@ -203,12 +203,12 @@ namespace microArray {
                             // Keeps the last path segment together with its leading backslash,
                             // e.g. "C:\\old\\data\\experiments\\Lab1" gives "\\Lab1", which is why
                             // it is appended straight after "\\experiments".
-                            string strExperimentDir = arrSiblingDirExperiment[j].Substring(arrSiblingDirExperiment[j].LastIndexOf('\\'), arrSiblingDirExperiment[j].Length - arrSiblingDirExperiment[j].LastIndexOf('\\'));
+                            string strExperimentDir = arrSiblingDirExperiment[j].Substring(arrSiblingDirExperiment[j].LastIndexOf('/'), arrSiblingDirExperiment[j].Length - arrSiblingDirExperiment[j].LastIndexOf('/'));
                             // An experiment whose name already exists here is not moved, and the
                             // sibling-folder cleanup below then deletes it along with the rest of
                             // the old install.
-                            if (!Directory.Exists(this.getDataDirectory() + "\\experiments" + strExperimentDir)) {
-                                Directory.Move(arrSiblingDirExperiment[j], this.getDataDirectory() + "\\experiments" + strExperimentDir);
+                            if (!Directory.Exists(this.getDataDirectory() + "/experiments" + strExperimentDir)) {
+                                Directory.Move(arrSiblingDirExperiment[j], this.getDataDirectory() + "/experiments" + strExperimentDir);
                             }
                         }
                     } else {
@@ -243,15 +243,15 @@ namespace microArray {
 
                     if (blnImport) {
                         for (int j = 0; j < arrSiblingDirMapFile.Length; j++) {
-                            string strMapFileDir = arrSiblingDirMapFile[j].Substring(arrSiblingDirMapFile[j].LastIndexOf('\\'), arrSiblingDirMapFile[j].Length - arrSiblingDirMapFile[j].LastIndexOf('\\'));
+                            string strMapFileDir = arrSiblingDirMapFile[j].Substring(arrSiblingDirMapFile[j].LastIndexOf('/'), arrSiblingDirMapFile[j].Length - arrSiblingDirMapFile[j].LastIndexOf('/'));
                             // Map files are files, so the existence check uses File.Exists, and a
                             // name clash is reported to the user and left behind rather than
                             // overwritten.
-                            if (!File.Exists(this.getDataDirectory() + "\\MapFile" + strMapFileDir)) {
+                            if (!File.Exists(this.getDataDirectory() + "/MapFile" + strMapFileDir)) {
                                 // Directory.Move is given a file path here; the destination folder
                                 // "\\MapFile" is not created anywhere in this file, so the move
                                 // depends on that folder already existing.
-                                Directory.Move(arrSiblingDirMapFile[j], this.getDataDirectory() + "\\MapFile" + strMapFileDir);
+                                Directory.Move(arrSiblingDirMapFile[j], this.getDataDirectory() + "/MapFile" + strMapFileDir);
                             } else {
                                 MessageBox.Show("The mapfile '" + strMapFileDir + "' exists in the new version installation already.  You can not import this map file to the new version.");
                             }
@@ -290,7 +290,7 @@ namespace microArray {
 
             // clean up the temporary files before staring the application
             try {
-                string strTempDir = this.strUserDataDir + "\\tmp";
+                string strTempDir = this.strUserDataDir + "/tmp";
 
                 if (Directory.Exists(strTempDir)) {
                     Directory.Delete(strTempDir, true);
@@ -300,7 +300,7 @@ namespace microArray {
             }
 
             // Initialize the temporary directory
-            string strTmpDir = strUserDataDir + "\\tmp";
+            string strTmpDir = strUserDataDir + "/tmp";
             if (!Directory.Exists(strTmpDir)) {
                 Directory.CreateDirectory(strTmpDir);
             }
@@ -366,14 +366,14 @@ namespace microArray {
             Bitmap bmpPicCluster = new Bitmap(ICSFilterPlot.Width, ICSFilterPlot.Height);
             // Adding the tick count to the name keeps each run's placeholder file name distinct
             // inside tmp.
-            string strFullPath = strUserDataDir + "\\tmp\\S" + DateTime.Now.Ticks.ToString() + ".jpeg";
+            string strFullPath = strUserDataDir + "/tmp/S" + DateTime.Now.Ticks.ToString() + ".jpeg";
             bmpPicCluster.Save(strFullPath, System.Drawing.Imaging.ImageFormat.Jpeg);
             // Image.FromFile keeps the file locked while the image is alive, which is why the tmp
             // folder is cleared at the next start-up and not on exit.
             Image imgCluster = Image.FromFile(strFullPath);
 
             Bitmap bmpCircle = new Bitmap(ICPictureboxRFilterCircle.Width, ICPictureboxRFilterCircle.Height);
-            string strFullPath2 = strUserDataDir + "\\tmp\\R" + DateTime.Now.Ticks.ToString() + ".jpeg";
+            string strFullPath2 = strUserDataDir + "/tmp/R" + DateTime.Now.Ticks.ToString() + ".jpeg";
             bmpCircle.Save(strFullPath2, System.Drawing.Imaging.ImageFormat.Jpeg);
             Image imgCirlce = Image.FromFile(strFullPath2);
 
@@ -388,7 +388,7 @@ namespace microArray {
             grphRFilter = Graphics.FromImage(imgCirlce);
 
             Bitmap bmpVennCircleDesc = new Bitmap(ICPictureBoxVennCircleDesc.Width, ICPictureBoxVennCircleDesc.Height);
-            string strFullPath3 = strUserDataDir + "\\tmp\\V" + DateTime.Now.Ticks.ToString() + ".jpeg";
+            string strFullPath3 = strUserDataDir + "/tmp/V" + DateTime.Now.Ticks.ToString() + ".jpeg";
             bmpVennCircleDesc.Save(strFullPath3, System.Drawing.Imaging.ImageFormat.Jpeg);
             Image imgVennCirlceDesc = Image.FromFile(strFullPath3);
             // Put the image into the picturebox
@@ -399,7 +399,7 @@ namespace microArray {
 
             //Prepare the picturebox for R Tree chart
             Bitmap bmpRTreeWind = new Bitmap(ICGroupBoxRTree3.Width + ICGroupBoxExperiments.Width, ICGroupBoxRTree3.Height + ICGroupBoxRTree.Height);
-            string strFullPath4 = strUserDataDir + "\\tmp\\RTree" + DateTime.Now.Ticks.ToString() + ".jpeg";
+            string strFullPath4 = strUserDataDir + "/tmp/RTree" + DateTime.Now.Ticks.ToString() + ".jpeg";
             bmpRTreeWind.Save(strFullPath4, System.Drawing.Imaging.ImageFormat.Jpeg);
             Image imgRTreeWind = Image.FromFile(strFullPath4);
 
@@ -473,7 +473,7 @@ namespace microArray {
                 DateTime tDateTime = Directory.GetCreationTime(strUserDataDir); // Get the creation time of the data directory
                 // The licence.enc file and the missing-file case use the same 30-day rule and
                 // differ only in the message shown.
-                if (File.Exists(strUserDataDir + "\\license.enc")) { // Assume user did not press 30 days evaluation
+                if (File.Exists(strUserDataDir + "/license.enc")) { // Assume user did not press 30 days evaluation
                     if (tDateTime.AddDays(30) < DateTime.Today) {
                         blnLicenseDisabled = true;
                         MessageBox.Show("The license has expired.  Please enter a valid license before continue using this software.");
@@ -519,22 +519,22 @@ namespace microArray {
         public void InitialLoadTree() {
             // Recreating experiments here lets the tree load even if the folder was removed after
             // the constructor ran.
-            if (!Directory.Exists(this.strUserDataDir + "\\experiments")) {
-                Directory.CreateDirectory(this.strUserDataDir + "\\experiments");
+            if (!Directory.Exists(this.strUserDataDir + "/experiments")) {
+                Directory.CreateDirectory(this.strUserDataDir + "/experiments");
             }
 
             // load directories
-            string[] strAllDict = Directory.GetDirectories(this.strUserDataDir + "\\experiments"); // load all directories
+            string[] strAllDict = Directory.GetDirectories(this.strUserDataDir + "/experiments"); // load all directories
             TreeNode[] arrTreeNode = new TreeNode[strAllDict.Length]; // create an matrix list for future usage
             ICTreeView.Nodes.Clear();
 
             // put it into the tree view
             int intLastBS2, intLen;
             for (int i = 0; i < strAllDict.Length; i++) {
-                intLastBS2 = strAllDict[i].LastIndexOf("\\") + 1;
+                intLastBS2 = strAllDict[i].LastIndexOf("/") + 1;
                 // The length is the text after the last backslash, so Substring returns just the
                 // folder name, e.g. "...\\experiments\\Lab1" gives "Lab1".
-                intLen = strAllDict[i].Length - strAllDict[i].LastIndexOf("\\") - 1;
+                intLen = strAllDict[i].Length - strAllDict[i].LastIndexOf("/") - 1;
                 arrTreeNode[i] = new TreeNode(strAllDict[i].Substring(intLastBS2, intLen));
                 ICTreeView.Nodes.Add(arrTreeNode[i]);
 
@@ -548,10 +548,10 @@ namespace microArray {
                     // The match is a substring test on the whole path, so any path that contains
                     // "\\raw", "\\treated" or "\\gene-list", including the experiment's own name,
                     // is accepted.
-                    if (strAllDict2[j].ToString().IndexOf("\\raw") >= 0 
-                        || strAllDict2[j].ToString().IndexOf("\\treated") >= 0
-                        || strAllDict2[j].ToString().IndexOf("\\gene-list") >= 0) {
-                        intLastBS2 = strAllDict2[j].LastIndexOf("\\") + 1;
+                    if (strAllDict2[j].ToString().IndexOf("/raw") >= 0 
+                        || strAllDict2[j].ToString().IndexOf("/treated") >= 0
+                        || strAllDict2[j].ToString().IndexOf("/gene-list") >= 0) {
+                        intLastBS2 = strAllDict2[j].LastIndexOf("/") + 1;
                         intLen = strAllDict2[j].Length - intLastBS2;
 
                         arrTreeNode2[j] = new TreeNode(strAllDict2[j].Substring(intLastBS2, intLen));
@@ -560,8 +560,8 @@ namespace microArray {
 
                         string[] arrTmp = Directory.GetFiles(strAllDict2[j]);
                         for (int k = 0; k < arrTmp.Length; k++) {
-                            intLastBS2 = arrTmp[k].LastIndexOf("\\") + 1;
-                            intLen = arrTmp[k].Length - arrTmp[k].LastIndexOf("\\") - 1;
+                            intLastBS2 = arrTmp[k].LastIndexOf("/") + 1;
+                            intLen = arrTmp[k].Length - arrTmp[k].LastIndexOf("/") - 1;
                             arrTreeNode2[j].Nodes.Add(arrTmp[k].Substring(intLastBS2, intLen));
                         }
                     }
@@ -700,7 +700,7 @@ namespace microArray {
         public void loadTree() {
             // The selected node's FullPath starts with the experiment name, so the text before the
             // first backslash names the top-level experiment node.
-            int intGetBS = ICTreeView.SelectedNode.FullPath.IndexOf("\\");
+            int intGetBS = ICTreeView.SelectedNode.FullPath.IndexOf("/");
             string strSelectedUTVETExpReview = "";
             if (intGetBS == -1) {
                 strSelectedUTVETExpReview = ICTreeView.SelectedNode.FullPath.ToString();
@@ -719,12 +719,12 @@ namespace microArray {
             // This throws if no top node matches, or if the experiment has no gene-list child,
             // because objTreeTop or objTreeGeneList is then null.
             for (int i = 0; i < objTreeTop.Nodes.Count; i++) {
-                if (objTreeTop.Nodes[i].FullPath.Equals(strSelectedUTVETExpReview + "\\gene-list")) {
+                if (objTreeTop.Nodes[i].FullPath.Equals(strSelectedUTVETExpReview + "/gene-list")) {
                     objTreeGeneList = objTreeTop.Nodes[i];
                     break;
                 }
             }
-            string strGeneList = strUserDataDir + "\\experiments\\" + strSelectedUTVETExpReview + "\\gene-list\\";
+            string strGeneList = strUserDataDir + "/experiments/" + strSelectedUTVETExpReview + "/gene-list/";
             // The gene-list nodes are cleared and rebuilt from disk so that added or deleted gene
             // lists show up without reloading the whole tree.
             objTreeGeneList.Nodes.Clear();
@@ -733,8 +733,8 @@ namespace microArray {
             string[] arrGeneList = Directory.GetFiles(strGeneList);
             int intLastBS, intLen;
             for (int f = 0; f < arrGeneList.Length; f++) {
-                intLastBS = arrGeneList[f].LastIndexOf("\\") + 1;
-                intLen = arrGeneList[f].Length - arrGeneList[f].LastIndexOf("\\") - 1;
+                intLastBS = arrGeneList[f].LastIndexOf("/") + 1;
+                intLen = arrGeneList[f].Length - arrGeneList[f].LastIndexOf("/") - 1;
                 objTreeGeneList.Nodes.Add(arrGeneList[f].Substring(intLastBS, intLen));
             }
             objTreeGeneList.ExpandAll();

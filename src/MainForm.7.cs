@@ -73,7 +73,7 @@ namespace microArray
 						this.ICMenuItemAction.MenuItems[15].Enabled=false;
 					}						
 				}
-				else if(this.ICTreeView.SelectedNode.FullPath.IndexOf("\\") == -1) //this is an experiment
+				else if(this.ICTreeView.SelectedNode.FullPath.IndexOf("/") == -1) //this is an experiment
 				{
 					this.ICTreeView.ContextMenu.MenuItems[1].Enabled=true; //rename
 					this.ICTreeView.ContextMenu.MenuItems[2].Enabled=true;
@@ -83,14 +83,14 @@ namespace microArray
 					this.ICMenuItemAction.MenuItems[17].Enabled = true; //duplicate
 					// A node whose FullPath has no backslash is a top-level node, so it maps
 					// directly to a folder under experiments.
-					string datadir = strUserDataDir+"\\experiments\\"+this.ICTreeView.SelectedNode.FullPath;
+					string datadir = strUserDataDir+"/experiments/"+this.ICTreeView.SelectedNode.FullPath;
 					
 					this.ICStatusBar.Text = "Creation time: "+System.IO.Directory.GetCreationTime(datadir);
 					
 					// Item 14 is offered only when the first numbered treatment folder, treated-1,
 					// exists; other treated-N folders are not checked.
-					string examineTreatedDir = getDataDirectory()+"\\experiments\\"+this.ICTreeView.SelectedNode.FullPath; 
-					if (System.IO.Directory.Exists(examineTreatedDir + "\\treated-1"))
+					string examineTreatedDir = getDataDirectory()+"/experiments/"+this.ICTreeView.SelectedNode.FullPath; 
+					if (System.IO.Directory.Exists(examineTreatedDir + "/treated-1"))
 					{
 						this.ICTreeView.ContextMenu.MenuItems[14].Enabled=true; 
 						this.ICMenuItemAction.MenuItems[14].Enabled=true; 
@@ -171,20 +171,20 @@ namespace microArray
 				// No backslash in FullPath means a top-level node, which is renamed as an
 				// experiment folder; otherwise the node is renamed as a file inside its parent
 				// folder.
-				int slashIndex = e.Node.FullPath.LastIndexOf("\\");
+				int slashIndex = e.Node.FullPath.LastIndexOf("/");
 				if(slashIndex == -1) //if no slash, we didn't edit a file so this must be and experiment
 				{
 					// The existence check and the move are separate steps, so if the name is taken
 					// between them Directory.Move throws.
-					if(System.IO.Directory.Exists(this.strUserDataDir+"\\experiments\\"+e.Label))
+					if(System.IO.Directory.Exists(this.strUserDataDir+"/experiments/"+e.Label))
 					{
 						MessageBox.Show(e.Label+" already exists.  Please choose another name");
 						e.CancelEdit=true;
 					}
 					else
 					{
-						string oldpath = strUserDataDir+"\\experiments\\"+e.Node.FullPath;
-						string newpath = strUserDataDir+"\\experiments\\"+e.Label;
+						string oldpath = strUserDataDir+"/experiments/"+e.Node.FullPath;
+						string newpath = strUserDataDir+"/experiments/"+e.Label;
 						System.IO.Directory.Move(oldpath,newpath);
 					}
 				}
@@ -194,19 +194,19 @@ namespace microArray
 					// "exp1\raw\a.dat" gives "exp1\raw", and the file is renamed within that
 					// folder.
 					string fullPath = e.Node.FullPath.Substring(0,slashIndex);
-					string oldpath = strUserDataDir+"\\experiments\\"+e.Node.FullPath;
-					string newpath = strUserDataDir+"\\experiments\\"+fullPath+"\\"+ e.Label;
+					string oldpath = strUserDataDir+"/experiments/"+e.Node.FullPath;
+					string newpath = strUserDataDir+"/experiments/"+fullPath+"/"+ e.Label;
 					// Only File.Exists is tested, so a subfolder with the new name is not caught
 					// here and File.Move throws in that case.
-					if (System.IO.File.Exists(strUserDataDir+"\\experiments\\"+fullPath+"\\"+e.Label))
+					if (System.IO.File.Exists(strUserDataDir+"/experiments/"+fullPath+"/"+e.Label))
 					{
 						MessageBox.Show("file already exists");
 						e.CancelEdit=true;
 					}
 					else
 					{
-						oldpath = strUserDataDir+"\\experiments\\"+e.Node.FullPath;
-						newpath = strUserDataDir+"\\experiments\\"+fullPath+"\\"+e.Label;
+						oldpath = strUserDataDir+"/experiments/"+e.Node.FullPath;
+						newpath = strUserDataDir+"/experiments/"+fullPath+"/"+e.Label;
 						System.IO.File.Move(oldpath,newpath);
 					}
 				}
@@ -228,7 +228,7 @@ namespace microArray
 		public void RemoveExperiment(string strRemoveLabName)
 		{
 			//Delete experiment folder and folder contents.
-			string strRemoveDirPath = strUserDataDir+"\\experiments\\"+strRemoveLabName+"";
+			string strRemoveDirPath = strUserDataDir+"/experiments/"+strRemoveLabName+"";
 			if (System.IO.Directory.Exists(strRemoveDirPath))
 			{
 				System.IO.Directory.Delete(strRemoveDirPath,true);
@@ -251,12 +251,12 @@ namespace microArray
 			bool isExp = false;
 			// As in rename, a node without a backslash in FullPath is treated as an experiment
 			// folder and deleted recursively; anything deeper is deleted as a single file.
-			int slash_index = this.ICTreeView.SelectedNode.FullPath.LastIndexOf("\\");
+			int slash_index = this.ICTreeView.SelectedNode.FullPath.LastIndexOf("/");
 			if(slash_index == -1)
 			{
 				isExp = true;
 			}
-			string path = this.strUserDataDir+"\\experiments\\"+this.ICTreeView.SelectedNode.FullPath.ToString();
+			string path = this.strUserDataDir+"/experiments/"+this.ICTreeView.SelectedNode.FullPath.ToString();
 			string message = "Are you sure you want to delete this ";
 			if(isExp)
 			{
@@ -299,7 +299,7 @@ namespace microArray
 		
 		private void UpdateMapFile_Click(object sender, System.EventArgs e)
 		{
-			string strExpLabDir = this.strUserDataDir+"\\experiments\\"+this.ICTreeView.SelectedNode.FullPath.ToString();
+			string strExpLabDir = this.strUserDataDir+"/experiments/"+this.ICTreeView.SelectedNode.FullPath.ToString();
 			microArray.menuActions.UpdateMapFileForm mapform = new microArray.menuActions.UpdateMapFileForm(this,strExpLabDir);
 			mapform.StartPosition = FormStartPosition.CenterParent;
 			mapform.Show();
@@ -309,7 +309,7 @@ namespace microArray
 		{
 			//File Info on Pre and Treated Data Files.
 			this.ICTreeView.LabelEdit = true;
-			string path = this.strUserDataDir+"\\experiments\\"+this.ICTreeView.SelectedNode.FullPath.ToString();
+			string path = this.strUserDataDir+"/experiments/"+this.ICTreeView.SelectedNode.FullPath.ToString();
 			common.FileHandling fileHandle = new common.FileHandling();
 			string msgtxt = fileHandle.GetFileInfo(path);
 			microArray.common.InfoForm infoform = new microArray.common.InfoForm(msgtxt,false);
@@ -324,9 +324,9 @@ namespace microArray
 			// For a gene-list file, every file in the experiment's "treated" folder is passed
 			// along; otherwise the list stays null, and Directory.GetFiles throws if that folder
 			// is missing.
-			if (this.ICTreeView.SelectedNode.FullPath.ToString().LastIndexOf("\\gene-list\\")>=0)
+			if (this.ICTreeView.SelectedNode.FullPath.ToString().LastIndexOf("/gene-list/")>=0)
 			{
-				string strPreTrtDirectory = this.strUserDataDir+"\\experiments\\"+this.getSelectedLabName()+"\\treated\\";
+				string strPreTrtDirectory = this.strUserDataDir+"/experiments/"+this.getSelectedLabName()+"/treated/";
 				arrFileList = Directory.GetFiles(strPreTrtDirectory);
 			}
 
@@ -338,7 +338,7 @@ namespace microArray
 		private void Quick_View(object sender, System.EventArgs e)
 		{
 			this.Cursor = Cursors.WaitCursor;
-			string path = this.strUserDataDir+"\\experiments\\"+this.ICTreeView.SelectedNode.FullPath;
+			string path = this.strUserDataDir+"/experiments/"+this.ICTreeView.SelectedNode.FullPath;
 
 			//opens a window containing a histogram of the RNA
 			microArray.common.QuickViewForm form = new microArray.common.QuickViewForm(this,path);

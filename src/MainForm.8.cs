@@ -97,7 +97,7 @@ namespace microArray
 
                 // A gene-list file is loaded together with the first file of the lab's first
                 // "treated*" folder. This throws if that folder or file is absent.
-                if (strSClusterFileName.IndexOf("\\gene-list") > 0)
+                if (strSClusterFileName.IndexOf("/gene-list") > 0)
                 {               
                     string strTemp = getSelectedLabNameFullPath();
                     strTemp = Directory.GetDirectories(strTemp, "treated*")[0];

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Reflection.Emit;
 using microArray.plots;
 using microArray.common;
-using microArray.utilities;
 namespace microArray{
     public partial class MainForm : Form, IMessageFilter{
         #region S-Cluster Events
@@ -68,10 +67,10 @@ namespace microArray{
             string geneName = LinkLabelIndicatedWhere.Text;
             string dataDir = this.strSClusterLabName;
             string[] filenames = null;
-            if (!Directory.Exists(this.getDataDirectory() + "\\experiments\\"+dataDir+"\\treated")){
+            if (!Directory.Exists(this.getDataDirectory() + "/experiments/"+dataDir+"/treated")){
                 // When there is no plain "treated" folder, the files from every subfolder whose
                 // name starts with "treated" are gathered into one list.
-                string[] fileSubDirs = System.IO.Directory.GetDirectories(this.getDataDirectory()+"\\experiments\\"+dataDir+"\\","treated*");
+                string[] fileSubDirs = System.IO.Directory.GetDirectories(this.getDataDirectory()+"/experiments/"+dataDir+"/","treated*");
                 string allFiles = "";
                 for (int v = 0; v < fileSubDirs.Length; v++){
                     filenames = System.IO.Directory.GetFiles(fileSubDirs[v]);
@@ -90,7 +89,7 @@ namespace microArray{
                 }
             }
             else{
-                filenames = System.IO.Directory.GetFiles(this.getDataDirectory()+"\\experiments\\"+dataDir+"\\treated");
+                filenames = System.IO.Directory.GetFiles(this.getDataDirectory()+"/experiments/"+dataDir+"/treated");
             }
             // A single gene name is passed here, while the grid path passes a comma-separated list
             // of IDs.
@@ -167,8 +166,8 @@ namespace microArray{
             else{
                 string dataDir = this.strSClusterLabName;
                 string[] filenames = null;
-                if (!Directory.Exists(getDataDirectory() + "\\experiments\\" + dataDir + "\\treated")){
-                    string[] fileSubDirs = Directory.GetDirectories(this.getDataDirectory()+"\\experiments\\"+dataDir+"\\","treated*");
+                if (!Directory.Exists(getDataDirectory() + "/experiments/" + dataDir + "/treated")){
+                    string[] fileSubDirs = Directory.GetDirectories(this.getDataDirectory()+"/experiments/"+dataDir+"/","treated*");
                     string allFiles = "";
                     for (int v = 0; v < fileSubDirs.Length; v++){
                         filenames = Directory.GetFiles(fileSubDirs[v]);
@@ -183,7 +182,7 @@ namespace microArray{
                     }
                 }
                 else{
-                    filenames = Directory.GetFiles(this.getDataDirectory()+"\\experiments\\"+dataDir+"\\treated");
+                    filenames = Directory.GetFiles(this.getDataDirectory()+"/experiments/"+dataDir+"/treated");
                 }
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, allSelectedGeneID, dataDir, filenames);
                 objViewDetailForm.StartPosition = FormStartPosition.Manual;
@@ -418,7 +417,7 @@ namespace microArray{
             this.ICTabcontrol.SelectedTab = this.ICTabSFilter;
             this.blnFirstRunSFilter = true;
             // The tree path of the selected node is relative to the experiments folder.
-            string strFilename = strUserDataDir + "\\experiments\\" + this.ICTreeView.SelectedNode.FullPath;
+            string strFilename = strUserDataDir + "/experiments/" + this.ICTreeView.SelectedNode.FullPath;
             this.objGeneTableSFilter = new GeneTable();
             objGeneTableSFilter = objGeneTableSFilter.loadFromFile(strFilename);
             // Load errors are reported through strErrorMessage. On error, the method returns
@@ -484,9 +483,9 @@ namespace microArray{
                 // view.
                 string dataDir = this.objGeneTableSFilter.getLabName();
                 string[] filenames = null;
-                if (!Directory.Exists(getDataDirectory()+"\\experiments\\"+dataDir+"\\treated")){
+                if (!Directory.Exists(getDataDirectory()+"/experiments/"+dataDir+"/treated")){
                     //get the filenames
-                    string[] fileSubDirs = System.IO.Directory.GetDirectories(this.getDataDirectory()+"\\experiments\\"+dataDir+"\\","treated*");
+                    string[] fileSubDirs = System.IO.Directory.GetDirectories(this.getDataDirectory()+"/experiments/"+dataDir+"/","treated*");
                     string allFiles = "";
                     for (int v = 0; v < fileSubDirs.Length; v++){
                         filenames = System.IO.Directory.GetFiles(fileSubDirs[v]);
@@ -501,7 +500,7 @@ namespace microArray{
                     }
                 }
                 else{
-                    filenames = Directory.GetFiles(this.getDataDirectory()+"\\experiments\\"+dataDir+"\\treated");
+                    filenames = Directory.GetFiles(this.getDataDirectory()+"/experiments/"+dataDir+"/treated");
                 }
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, allSelectedGeneID, dataDir, filenames);
                 objViewDetailForm.StartPosition = FormStartPosition.Manual;

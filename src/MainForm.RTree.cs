@@ -22,7 +22,7 @@ namespace microArray
 			intRTreeNumNodes = Convert.ToInt32(ICTextBoxRTreeNumPoints.Text);
 			// Takes the text before the first backslash of the node path. A node with no backslash
 			// makes Substring throw because IndexOf returns -1.
-			string strTemp = ICTreeView.SelectedNode.FullPath.Substring(0,ICTreeView.SelectedNode.FullPath.IndexOf("\\"));
+			string strTemp = ICTreeView.SelectedNode.FullPath.Substring(0,ICTreeView.SelectedNode.FullPath.IndexOf("/"));
 			strRTreeLabName = getSelectedLabName();
 
 			//need to make the file to the same lab name
@@ -84,10 +84,10 @@ namespace microArray
 
 				arrRTreeFileList = new string[ICListboxFileListRTree.Items.Count];
 				for (int intFile=0;intFile<ICListboxFileListRTree.Items.Count;intFile++) {
-					arrRTreeFileList[intFile] = this.strUserDataDir + "\\experiments\\" + ICListboxFileListRTree.Items[intFile];
+					arrRTreeFileList[intFile] = this.strUserDataDir + "/experiments/" + ICListboxFileListRTree.Items[intFile];
 				}
 				//generate rtree tables
-				string strMapFile = Directory.GetDirectories(strUserDataDir + "\\experiments\\" + strRTreeLabName,"treated*")[0];
+				string strMapFile = Directory.GetDirectories(strUserDataDir + "/experiments/" + strRTreeLabName,"treated*")[0];
 				strMapFile = Directory.GetFiles(strMapFile)[0];
 				objRTreeTables = new ReplicateTables(arrRTreeFileList);
 				//load replicate tables!
@@ -288,12 +288,12 @@ namespace microArray
 			for (int i=0;i<arrRTreeFileList.Length;i++) {
 				strFileList = strFileList + "," + arrRTreeFileList[i];
 			}
-			int s = arrRTreeFileList[0].LastIndexOf("\\");
+			int s = arrRTreeFileList[0].LastIndexOf("/");
 			int e1 = arrRTreeFileList[0].Length;
 			string str1 = arrRTreeFileList[0].Substring(s,e1-s);
 			// Swaps the file name part, from the last backslash on, for "{multiple- N}.dat". For 3
 			// files, "...\lab\a.dat" becomes "...\lab\{multiple- 3}.dat".
-			objGeneTableRTree.setFileName(arrRTreeFileList[0].Replace(str1,"\\{multiple- " + arrRTreeFileList.Length + "}.dat"));
+			objGeneTableRTree.setFileName(arrRTreeFileList[0].Replace(str1,"/{multiple- " + arrRTreeFileList.Length + "}.dat"));
 
 			SaveFileForm objSaveFileForm = new SaveFileForm("R-Tree",this,objGeneTableRTree,true,"");
 			objSaveFileForm.StartPosition = FormStartPosition.Manual;

@@ -7,20 +7,11 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 
 using microArray.common;
-using microArray.utilities;
 using microArray.newExperiment;
-using microArray.search;
-using microArray.sFilter;
-using microArray.rFilter;
 using microArray.replicate;
 using microArray.plots;
-using microArray.venn;
-using microArray.sCluster;
-using microArray.rSort;
 using microArray.anova;
 using microArray.geneset;
-using microArray.launchDefault;
-using microArray.console;
 
 namespace microArray
 {
@@ -28,63 +19,8 @@ namespace microArray
 	{
 
 		
-		/// <summary>
-		/// Only one help window is kept, so repeated help requests can reuse this instance instead
-		/// of opening new ones.
-		/// </summary>
-		private microArray.common.HelpForm objHelpForm;
-		/// <summary>
-		/// Each array of child windows is paired with the count just below it; the count, not the
-		/// array length, tells how many slots are filled.
-		/// </summary>
-		private microArray.common.QuickViewForm[] arrQuickViewForm;
-		/// <summary>
-		/// Number of quick-view windows stored in arrQuickViewForm; starts at zero, so the array
-		/// holds no windows until one is opened.
-		/// </summary>
-		private int intQuickViewFormCount = 0;
-		private microArray.common.ViewDetailForm[] arrViewDetailForm;
-		/// <summary>
-		/// Paired with arrViewDetailForm in the same way as the quick-view count above.
-		/// </summary>
-		private int intViewDetailFormCount = 0;
-		private microArray.common.SaveFileForm[] arrSaveFileForm;
-		/// <summary>
-		/// Paired with arrSaveFileForm in the same way as the quick-view count above.
-		/// </summary>
-		private int intSaveFileFormCount = 0;
-		/// <summary>
-		/// Starts true so that the first visit to the plot tab can run one-time setup; once
-		/// cleared, it never becomes true again unless code sets it back.
-		/// </summary>
-		private bool blnPlotsFirstTime=true;
-		/// <summary>
-		/// Same one-time role as blnPlotsFirstTime, but for the cluster tab.
-		/// </summary>
-		private bool blnSCluterFirstTime=true;
-		bool blnLicenseDisabled = false;
 		
 		#region data variable, get this from database when user open a given directory
-		/// <summary>
-		/// Tracks whether a mouse button is currently held, so that move events can tell a drag
-		/// from a plain hover.
-		/// </summary>
-		bool blnMouseDown = false;
-		/// <summary>
-		/// Starts true, so cluster results are sorted unless the user turns sorting off.
-		/// </summary>
-		bool blnSortSCluster = true;
-		private bool blnFirstRunSFilter=true;
-		private bool blnFirstRunRFilter=true;
-		private bool blnAllowSaveSearch = false;
-		private bool blnAllowSaveSFilter = false;
-		/// <summary>
-		/// Starts true, meaning no cluster selection drag is in progress when the form opens.
-		/// </summary>
-		private bool blnClusterMouseUp = true;
-		private bool blnRanRFilter = false;
-		private bool blnPlotLabelChanged;
-		private bool blnRePlot;
 		/// <summary>
 		/// The four Venn flag arrays and arrBlnVennAll are read alongside the ratio arrays and file
 		/// names numbered the same, so each index position must refer to the same gene in all of
@@ -108,44 +44,6 @@ namespace microArray
 		private double[] arrRatioVenn2;
 		private double[] arrRatioVenn3;
 		private double[] arrRatioVenn4;
-		private int intRvsG_X;
-		private int intRvsG_Y;
-		/// <summary>
-		/// Each intKeepHeight field stores a height for one tab, so that layout changes on one tab
-		/// do not affect the stored sizes of the others.
-		/// </summary>
-		private int intKeepHeightSearch;
-		private int intKeepHeightSCluster;
-		private int intKeepHeightSFilter;
-		private int intKeepHeightRTree;
-		private int intKeepHeightRSort;
-		private int intKeepHeightRSort2;
-		private int intKeepHeightRFilter;
-		private int intKeepHeightVenn;
-		private int intKeepHeightGeneSet;
-		private int intKeepHeightANOVA;
-		/// <summary>
-		/// Start and end of a vertical span on the cluster picture, in pixel coordinates.
-		/// </summary>
-		private int intStartSClusterY;
-		private int intEndSClusterY;
-		/// <summary>
-		/// Vertical bounds of the cluster range the user has selected; the start may be greater
-		/// than the end if the drag went upward, so code reading them should not assume an order.
-		/// </summary>
-		private int intSelectedClusterYStart;
-		private int intSelectedClusterYEnd;
-		/// <summary>
-		/// Number of sets taking part in the Venn comparison; it decides which of the four numbered
-		/// Venn arrays and file names are in use.
-		/// </summary>
-		private int intNumVenn;
-		private int intSFilterNumIterations;
-		private int intRFilterRun;
-		private int intRFilterCount;
-		private int intClusterBarHeight;
-		private int intRTreeNumNodes;
-		private int intPlotNumFileLoaded;
 		/// <summary>
 		/// Y positions of the cluster rows, in parallel with arrSClusterYIDIndex, which gives the
 		/// index of the row drawn at each position.
@@ -153,58 +51,10 @@ namespace microArray
 		private int[] arrSClusterY;
 		private int[] arrSClusterYIDIndex;
 
-		/// <summary>
-		/// Folder that holds the user's experiment data; the tool reads its files from this folder.
-		/// </summary>
-		private string strUserDataDir;
 
-		private string strMessage;
-		private string strPlotType;
-		private string strPlotLabName;
-		private string strSFilterMessage;
-		private string strRFilterMessage;
-		private string strRSortMessage;
-		private string strSClusterMessage;
-		private string strANOVAMessage;
-		private string strGeneSetMessage;
-		/// <summary>
-		/// Each tab keeps its own current map file, so choosing a map on one tab does not change
-		/// the map used by another.
-		/// </summary>
-		private string strCurrentMapFileSearch;
-		private string strCurrentMapFileVenn;
-		private string strCurrentMapFileRFilter;
-		private string strCurrentMapFileSFilter;
-		private string strCurrentMapFileRSort;
-		private string strCurrentMapFileSCluster;
-		private string strCurrentMapFileANOVA;
-		private string strCurrentMapFileGeneSet;
-		private string strSearchLabName;
-		private string strSClusterLabName;
-		private string strVennLabName;
-		private string strANOVALabName;
-		private string strGeneSetLabName;
-		private string strSClusterFileName;
-		private string strVennFileName;
-		private string strRTreeLabName;
 
-		/// <summary>
-		/// Each tab keeps its own status text, so switching tabs can restore the message that
-		/// belongs to that tab.
-		/// </summary>
-		private string strStatusBarPlot;
-		private string strStatusBarSearch;
-		private string strStatusBarSFilter;
-		private string strStatusBarSCluster;
-		private string strStatusBarRFilter;
-		private string strStatusBarRSort;
-		private string strStatusBarGeneTree;
-		private string strStatusBarVenn;
-		private string strStatusBarANOVA;
-		private string strStatusBarGeneSet;
 
 		private string[] arrSearchFileList;
-		private string[] arrPlotFile;
 		private string[] arrStrVennAll;
 		private string[] arrRFilterFileList;
 		private string[] arrRTreeFileList;
@@ -212,12 +62,6 @@ namespace microArray
 		private string[] arrANOVAFileList;
 		private string[] arrGeneSetFileList;
 		private string[] arrMapText;
-		private string[] arrVennFiles;
-		private string strVennFile1;
-		private string strVennFile2;
-		private string strVennFile3;
-		private string strVennFile4;
-		private string strGeneSetMapFile;
 
 		/// <summary>
 		/// Each analysis tab owns its own DataSet, GeneTable and GeneMap; clearing one tab's result
@@ -240,7 +84,6 @@ namespace microArray
 		/// arrays rather than single tables.
 		/// </summary>
 		private GeneTable[] objGeneTableSearch;
-		private GeneTable[] objGeneTablePlot;
 		private GeneTable objGeneTableSFilter;
 		private GeneTable objGeneTableRFilter;
 		private GeneTable objGeneTableRTree;
@@ -249,29 +92,13 @@ namespace microArray
 		
 		private microArray.common.GeneTable objGeneTableRvsGPlot;
 		
-		private microArray.common.GeneMap objGeneMapSearch;
-		private microArray.common.GeneMap objGeneMapRFilter;
-		private microArray.common.GeneMap objGeneMapRSort;
-		private microArray.common.GeneMap objGeneMapSFilter;
-		private microArray.common.GeneMap objGeneMapVenn;
-		private microArray.common.GeneMap objGeneMapSCluster;
-		private microArray.common.GeneMap objGeneMapANOVA;
-		private microArray.common.GeneMap objGeneMapGeneSet;
 
-		/// <summary>
-		/// Graphics objects wrap GDI resources and are bound to the surface they were made from;
-		/// they must not be used after that surface is disposed or replaced.
-		/// </summary>
-		private Graphics grphSFilter;
-		private Graphics grphRFilter;
-		private Graphics grphVenn;
 
 		/// <summary>
 		/// Off-screen picture box used to compose an image before it is saved.
 		/// </summary>
 		private System.Windows.Forms.PictureBox objPictureBoxForSaveImage;
 		
-		private microArray.replicate.ReplicateAlgorithms objReplicateAlgorithms;
 		/// <summary>
 		/// Replicate filter, tree and sort each keep separate tables so that running one does not
 		/// overwrite the results of another.
@@ -286,11 +113,6 @@ namespace microArray
 		private microArray.plots.ClusterGraphics objRSortGraphics;
 		private microArray.newExperiment.PopupProgress objPP;
 
-		/// <summary>
-		/// Start and end points of a mouse drag; both begin at the origin before the first drag.
-		/// </summary>
-		private Point m_StartingPoint = new Point(0,0);
-		private Point m_EndingPoint = new Point(0,0);
 		
 		#region default VS. .net winForm default
 

@@ -146,7 +146,7 @@ namespace microArray
             int i;
             for (i = 0; i < ICListboxFileListSearch.Items.Count; i++)
             {
-                arrSearchFileList[i] = strUserDataDir + "\\experiments\\" + ICListboxFileListSearch.Items[i].ToString();
+                arrSearchFileList[i] = strUserDataDir + "/experiments/" + ICListboxFileListSearch.Items[i].ToString();
             }
 
             SaveFileForm objSaveFileForm;
@@ -182,10 +182,10 @@ namespace microArray
                 // strFile keeps the leading backslash. For "...\\experiments\\a.dat" it is
                 // "\\a.dat", which is then replaced by "\\{multiple- 3}.dat" when three files are
                 // listed.
-                int intFind = arrSearchFileList[0].LastIndexOf("\\");
+                int intFind = arrSearchFileList[0].LastIndexOf("/");
                 int intLen  = arrSearchFileList[0].Length;
                 string strFile =  arrSearchFileList[0].Substring(intFind,intLen-intFind);
-                objSearchGenetableMulti.setFileName(objSearchGenetableMulti.getFileName().Replace(strFile, "\\{multiple- " + arrSearchFileList.Length.ToString() +"}.dat"));
+                objSearchGenetableMulti.setFileName(objSearchGenetableMulti.getFileName().Replace(strFile, "/{multiple- " + arrSearchFileList.Length.ToString() +"}.dat"));
                 objSaveFileForm = new SaveFileForm("Search", this, objSearchGenetableMulti, true, "Search Result of keywords : " + strMessage);
             }
             
@@ -248,7 +248,7 @@ namespace microArray
 			if (LoadMapFile())
 			{
 				
-				string strFile = strUserDataDir + "\\experiments\\" + ICListboxFileListSearch.Items[0].ToString();
+				string strFile = strUserDataDir + "/experiments/" + ICListboxFileListSearch.Items[0].ToString();
 				StreamReader objReader = new StreamReader(strFile);
 				string arrTempLine = objReader.ReadLine();
 				
@@ -476,9 +476,9 @@ namespace microArray
                 // When no plain "treated" folder exists, files from every "treated*" folder are
                 // gathered. They are joined with a leading '|', so element 0 after Split is empty
                 // and is dropped. With no files found, the result is an empty array.
-                if (!Directory.Exists(getDataDirectory() + "\\experiments\\" + strTemp + "\\" + "treated"))
+                if (!Directory.Exists(getDataDirectory() + "/experiments/" + strTemp + "/" + "treated"))
                 {
-                    String[] arrTemp = Directory.GetDirectories(getDataDirectory() + "\\experiments\\" + strTemp + "\\", "treated*");
+                    String[] arrTemp = Directory.GetDirectories(getDataDirectory() + "/experiments/" + strTemp + "/", "treated*");
                     String strNewTemp = "";
                     for (int a = 0; a < arrTemp.Length; a++)
                     {
@@ -497,7 +497,7 @@ namespace microArray
                 }
                 else
                 {
-                    arrFileName = Directory.GetFiles(getDataDirectory() + "\\experiments\\" + strTemp + "\\" + "treated");
+                    arrFileName = Directory.GetFiles(getDataDirectory() + "/experiments/" + strTemp + "/" + "treated");
                 }
 
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, strSelectedID, strSearchLabName, arrFileName);

@@ -11,7 +11,7 @@ namespace microArray.common
 	/// </summary>
 	public class CustomOutputForm : System.Windows.Forms.Form
 	{
-		private microArray.common.MainForm objMainForm;
+		private microArray.MainForm objMainForm;
 		private string strFileName;
 		private string [] arrFileNames;
 		private microArray.common.GeneMap objGeneMap;
@@ -1134,7 +1134,7 @@ namespace microArray.common
 		/// </summary>
 		private string GetFileNameOnly(string strFileName)
 		{
-			int intStart = strFileName.LastIndexOf('\\') + 1;
+			int intStart = strFileName.LastIndexOf('/') + 1;
 			int intLength = strFileName.Length - intStart;
 			return strFileName.Substring(intStart, intLength);
 		}

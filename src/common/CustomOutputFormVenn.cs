@@ -658,7 +658,7 @@ namespace microArray.common
 	/// </summary>
 	private string GetFileNameOnly(string strFileName)
 	{
-		int ind1 = strFileName.LastIndexOf('\\') + 1;
+		int ind1 = strFileName.LastIndexOf('/') + 1;
 		int len  = strFileName.Length - ind1;
 		return strFileName.Substring(ind1, len);
 	}

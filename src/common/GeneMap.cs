@@ -32,7 +32,7 @@ namespace microArray.common
         {
             objMainForm = objMainForm_in;  // set pointer to main form
 
-            strMapFile = objMainForm.getDataDirectory() + "\\MapFile\\" + strMapFile;  // pointer map file name appended to data location
+            strMapFile = objMainForm.getDataDirectory() + "/MapFile/" + strMapFile;  // pointer map file name appended to data location
 
             // The file is opened twice: once to count rows so the arrays can be sized exactly, and
             // once to fill them.

@@ -61,7 +61,7 @@ namespace microArray.common
 		/// </summary>
 		public string getLabName()
 		{
-			string[] arrParts = strFileName.Split('/', '\\');
+			string[] arrParts = strFileName.Split('/');
 			for (int i = 0; i < arrParts.Length - 1; i++)
 			{
 				if (arrParts[i].Equals("experiments"))

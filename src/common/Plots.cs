@@ -71,7 +71,7 @@ namespace microArray.common
 			// Each draw saves a blank JPEG named by the current tick count under the tmp subfolder
 			// and loads it back as the drawing surface. The folder must already exist, otherwise
 			// Save throws.
-			string strDir_temp = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks.ToString() + ".jpeg";
+			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
 			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
@@ -332,7 +332,7 @@ namespace microArray.common
 
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
-			string strDir_temp = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks.ToString() + ".jpeg";
+			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
 			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
@@ -578,7 +578,7 @@ namespace microArray.common
 
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
-			string strDir_temp = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks.ToString() + ".jpeg";
+			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
 			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
@@ -739,7 +739,7 @@ namespace microArray.common
 
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
-			string strDir_temp = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks.ToString() + ".jpeg";
+			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
 			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
@@ -1124,7 +1124,7 @@ namespace microArray.common
 
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
-			string strDir_temp = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks.ToString() + ".jpeg";
+			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
 			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
@@ -1298,7 +1298,7 @@ namespace microArray.common
 
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
-			string strDir_temp = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks.ToString() + ".jpeg";
+			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
 			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;

@@ -409,7 +409,7 @@ namespace microArray.common
 			// "treated\1.dat" added on. IndexOf throws if the first replicate path does not
 			// contain "treated".
 			string sampleFile	= arrReplicateFileList[0].Substring(0, arrReplicateFileList[0].IndexOf("treated"));
-			sampleFile			= sampleFile + "treated\\1.dat";
+			sampleFile			= sampleFile + "treated/1.dat";
 			objReplicateTables.loadReplicateTables(arrReplicateFileList, sampleFile);
 			ICRichtextSimilarGenes.Text	= "Similar Genes:\n\n";
 			arrRatios				= new double[objReplicateTables.arrGeneTables.Length][];
@@ -487,7 +487,7 @@ namespace microArray.common
 			// The blank bitmap goes through a tick-named JPEG under the data directory's tmp
 			// folder, and the plot is drawn onto the loaded copy. Image.FromFile keeps that file
 			// locked while the picture box shows the image.
-			string filename				= objMainForm.getDataDirectory()+"\\tmp\\"+DateTime.Now.Ticks.ToString()+".jpeg";
+			string filename				= objMainForm.getDataDirectory()+"/tmp/"+DateTime.Now.Ticks.ToString()+".jpeg";
 			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgPhoto	= System.Drawing.Image.FromFile(filename);
 			int iWidth						= this.ICPicturePlot.Size.Width;
@@ -569,7 +569,7 @@ namespace microArray.common
 			for (int i=0;i<iXTotal-1;i++) 
 			{
 				SetName = this.arrReplicateFileList[i];
-				SetName = SetName.Substring(SetName.LastIndexOf("\\")+1, SetName.Length-SetName.LastIndexOf("\\")-1);
+				SetName = SetName.Substring(SetName.LastIndexOf("/")+1, SetName.Length-SetName.LastIndexOf("/")-1);
 				SetName = SetName.Substring(0, Math.Min(5, SetName.Length));
 
 				//set the color
@@ -639,7 +639,7 @@ namespace microArray.common
 		private void plotMultiRatioValue(string IDs)
 		{
 			Bitmap ICbitmapBarchart 	= new Bitmap(this.ICPicturePlot.Width, this.ICPicturePlot.Height);
-			string filename				= objMainForm.getDataDirectory()+"\\tmp\\"+DateTime.Now.Ticks.ToString()+".jpeg";
+			string filename				= objMainForm.getDataDirectory()+"/tmp/"+DateTime.Now.Ticks.ToString()+".jpeg";
 			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
 			System.Drawing.Image imgPhoto	= System.Drawing.Image.FromFile(filename);
 			int iWidth						= this.ICPicturePlot.Size.Width;

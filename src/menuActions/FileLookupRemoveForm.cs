@@ -210,7 +210,7 @@ namespace microArray.menuActions
 		{
 			string sDataDirectory;
 
-			sDataDirectory = objMainForm.getDataDirectory() + @"\GeneType";
+			sDataDirectory = objMainForm.getDataDirectory() + @"/GeneType";
 			string[] sFileName = Directory.GetFiles(sDataDirectory);
 			int iPos = 0;
 			int iLength = 0;
@@ -222,7 +222,7 @@ namespace microArray.menuActions
 			{
 				// Keeps only the file name after the last backslash; for "C:\data\GeneType\Mouse"
 				// iPos points past "\" and "Mouse" is added.
-				iPos = sFileName[i].LastIndexOf(@"\")+1;
+				iPos = sFileName[i].LastIndexOf(@"/")+1;
 				iLength = sFileName[i].Length - iPos;
 				ICComboGeneType.Items.Add(sFileName[i].Substring(iPos, iLength));
 			}
@@ -230,13 +230,13 @@ namespace microArray.menuActions
 			ICComboGeneType.DropDownStyle = ComboBoxStyle.DropDownList;
 			ICComboGeneType.SelectedIndex = 0;
 			
-			sDataDirectory = objMainForm.getDataDirectory() + @"\FileFormat";
+			sDataDirectory = objMainForm.getDataDirectory() + @"/FileFormat";
 			sFileName = Directory.GetFiles(sDataDirectory);
 			ICComboFileFormat.Items.Clear();
 			ICComboFileFormat.Items.Add("<select>");
 			for (int i=0; i<sFileName.Length; i++)
 			{
-				iPos = sFileName[i].LastIndexOf(@"\")+1;
+				iPos = sFileName[i].LastIndexOf(@"/")+1;
 				iLength = sFileName[i].Length - iPos;
 				// File names containing "(new)" are left out of the list so they cannot be chosen
 				// for deletion.
@@ -248,7 +248,7 @@ namespace microArray.menuActions
 			ICComboFileFormat.DropDownStyle = ComboBoxStyle.DropDownList;
 			ICComboFileFormat.SelectedIndex = 0;		
 			
-			sDataDirectory = objMainForm.getDataDirectory() + @"\MapFile";
+			sDataDirectory = objMainForm.getDataDirectory() + @"/MapFile";
 			sFileName = Directory.GetFiles(sDataDirectory);
 			// Only map files are sorted; genome types and formats stay in the order
 			// Directory.GetFiles returns them.
@@ -257,7 +257,7 @@ namespace microArray.menuActions
 			ICComboMapFile.Items.Add("<select>");
 			for (int i=0; i<sFileName.Length; i++)
 			{
-				iPos = sFileName[i].LastIndexOf(@"\")+1;
+				iPos = sFileName[i].LastIndexOf(@"/")+1;
 				iLength = sFileName[i].Length - iPos;
 				// File names containing "(none)" are left out of the list so they cannot be chosen
 				// for deletion.
@@ -281,7 +281,7 @@ namespace microArray.menuActions
 				return;
 			}
 
-			string sDataDirectory = objMainForm.getDataDirectory() + @"\experiments\";
+			string sDataDirectory = objMainForm.getDataDirectory() + @"/experiments/";
 			string[] sProjectDir = Directory.GetDirectories(sDataDirectory);
 			bool liveReference = false;
 			string sExpFolder = "";
@@ -289,7 +289,7 @@ namespace microArray.menuActions
 			{
 				// Only the first line of treated\1.dat is read, and it must exist in every
 				// experiment folder, else the constructor throws and the check stops.
-				StreamReader sRead = new StreamReader(sProjectDir[i] + @"\treated\1.dat");
+				StreamReader sRead = new StreamReader(sProjectDir[i] + @"/treated/1.dat");
 				string aLine = sRead.ReadLine();
 				// The header line is expected as tab-separated "key=value" fields, and a match is
 				// any field whose text contains the key name anywhere.
@@ -309,7 +309,7 @@ namespace microArray.menuActions
 							// The name kept begins at the last backslash, so it shows as "\name"
 							// under the preceding newline; for "...\experiments\Run1" the text
 							// added is "\n\Run1".
-							sExpFolder += "\n" + sProjectDir[i].Substring(sProjectDir[i].LastIndexOf(@"\"), sProjectDir[i].Length - sProjectDir[i].LastIndexOf(@"\"));
+							sExpFolder += "\n" + sProjectDir[i].Substring(sProjectDir[i].LastIndexOf(@"/"), sProjectDir[i].Length - sProjectDir[i].LastIndexOf(@"/"));
 							break;
 						}
 					}
@@ -330,7 +330,7 @@ namespace microArray.menuActions
 			result = MessageBox.Show(this, sMsg, sCaption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign); 
 			if (result == DialogResult.Yes) 
 			{
-				string sLookupDir = objMainForm.getDataDirectory() + @"\GeneType\" + ICComboGeneType.SelectedItem;
+				string sLookupDir = objMainForm.getDataDirectory() + @"/GeneType/" + ICComboGeneType.SelectedItem;
 				System.IO.File.Delete(sLookupDir);
 			}
 			// Reloads all three lists whether or not the user confirmed, so the combo boxes show
@@ -356,7 +356,7 @@ namespace microArray.menuActions
 			result = MessageBox.Show(this, sMsg, sCaption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign); 
 			if (result == DialogResult.Yes) 
 			{
-				string sLookupDir = objMainForm.getDataDirectory() + @"\FileFormat\" + ICComboFileFormat.SelectedItem;
+				string sLookupDir = objMainForm.getDataDirectory() + @"/FileFormat/" + ICComboFileFormat.SelectedItem;
 				System.IO.File.Delete(sLookupDir);
 			}
 			this.FileLookupRemove_Load(sender, e);
@@ -370,13 +370,13 @@ namespace microArray.menuActions
 				return;
 			}
 
-			string sDataDirectory = objMainForm.getDataDirectory() + @"\experiments\";
+			string sDataDirectory = objMainForm.getDataDirectory() + @"/experiments/";
 			string[] sProjectDir = Directory.GetDirectories(sDataDirectory);
 			bool liveReference = false;
 			string sExpFolder = "";
 			for (int i=0; i<sProjectDir.Length; i++)
 			{
-				StreamReader sRead = new StreamReader(sProjectDir[i] + @"\treated\1.dat");
+				StreamReader sRead = new StreamReader(sProjectDir[i] + @"/treated/1.dat");
 				string aLine = sRead.ReadLine();
 				String[] sLineParse = aLine.Split('\t');
 				for (int j=0; j<sLineParse.Length; j++)
@@ -387,7 +387,7 @@ namespace microArray.menuActions
 						if (sValue.Equals(ICComboMapFile.SelectedItem))
 						{
 							liveReference = true;
-							sExpFolder += "\n" + sProjectDir[i].Substring(sProjectDir[i].LastIndexOf(@"\"), sProjectDir[i].Length - sProjectDir[i].LastIndexOf(@"\"));
+							sExpFolder += "\n" + sProjectDir[i].Substring(sProjectDir[i].LastIndexOf(@"/"), sProjectDir[i].Length - sProjectDir[i].LastIndexOf(@"/"));
 							break;
 						}
 					}
@@ -406,7 +406,7 @@ namespace microArray.menuActions
 			result = MessageBox.Show(this, sMsg, sCaption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign); 
 			if (result == DialogResult.Yes) 
 			{
-				string sLookupDir = objMainForm.getDataDirectory() + @"\MapFile\" + ICComboMapFile.SelectedItem;
+				string sLookupDir = objMainForm.getDataDirectory() + @"/MapFile/" + ICComboMapFile.SelectedItem;
 				System.IO.File.Delete(sLookupDir);
 			}
 			this.FileLookupRemove_Load(sender, e);

@@ -184,7 +184,7 @@ namespace microArray.menuActions
             int intLastIndex;
             int intNameLength;
 
-            strDataPath = objMainForm.getDataDirectory() + "\\GeneType";
+            strDataPath = objMainForm.getDataDirectory() + "/GeneType";
             strFiles = Directory.GetFiles(strDataPath);
 
             intLastIndex = 0;
@@ -197,7 +197,7 @@ namespace microArray.menuActions
             {
                 // This keeps the text after the last backslash; e.g. "C:\data\MapFile\a.map" gives
                 // start 16 and length 5, so "a.map".
-                intLastIndex = strFiles[index].LastIndexOf("\\") + 1;
+                intLastIndex = strFiles[index].LastIndexOf("/") + 1;
                 intNameLength = strFiles[index].Length - intLastIndex;
                 this.ICComboGeneType.Items.Add(strFiles[index].Substring(intLastIndex, intNameLength));
             }
@@ -207,7 +207,7 @@ namespace microArray.menuActions
             ICComboGeneType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.ICComboGeneType.SelectedIndex = 0;
 
-            strDataPath = objMainForm.getDataDirectory() + "\\MapFile";
+            strDataPath = objMainForm.getDataDirectory() + "/MapFile";
             strFiles = Directory.GetFiles(strDataPath);
             // The map files are sorted by full path; the genome type list keeps the order
             // Directory.GetFiles returns.
@@ -222,7 +222,7 @@ namespace microArray.menuActions
 
             for (int index = 0; index < strFiles.Length; index++)
             {
-                intLastIndex = strFiles[index].LastIndexOf("\\") + 1;
+                intLastIndex = strFiles[index].LastIndexOf("/") + 1;
                 intNameLength = strFiles[index].Length - intLastIndex;
                 this.ICComboMapFile.Items.Add(strFiles[index].Substring(intLastIndex, intNameLength));
             }
@@ -234,7 +234,7 @@ namespace microArray.menuActions
 
             // Only the last path segment is shown; a trailing backslash on the experiment path
             // would give an empty name.
-            string strTemp = strExperimentPath.Substring(strExperimentPath.LastIndexOf("\\") + 1, strExperimentPath.Length - strExperimentPath.LastIndexOf("\\") - 1);
+            string strTemp = strExperimentPath.Substring(strExperimentPath.LastIndexOf("/") + 1, strExperimentPath.Length - strExperimentPath.LastIndexOf("/") - 1);
                     
             ICLabelFileName.Text = ICLabelFileName.Text + " '" + strTemp + "'.";
         }
@@ -281,20 +281,20 @@ namespace microArray.menuActions
                 // The match is a substring test on the full path, so any folder whose path
                 // contains "\gene-list", "\raw" or "\treated" is included, and the comparison is
                 // case-sensitive.
-                if (dataFolder[outer].IndexOf("\\gene-list") >=0 || dataFolder[outer].IndexOf("\\raw") >= 0  || dataFolder[outer].IndexOf("\\treated") >= 0 )
+                if (dataFolder[outer].IndexOf("/gene-list") >=0 || dataFolder[outer].IndexOf("/raw") >= 0  || dataFolder[outer].IndexOf("/treated") >= 0 )
                 {
                     dataFiles = Directory.GetFiles(dataFolder[outer]);
                     for (int inner = 0; inner < dataFiles.Length; inner++)
                     {
                         // All files share one temp.dat in the experiment folder, so it is cleared
                         // before each file. File.Delete does not throw when the file is absent.
-                        File.Delete(strExperimentPath + "\\temp.dat");
+                        File.Delete(strExperimentPath + "/temp.dat");
                         // The copy is overwritten at once by the StreamWriter below; because the
                         // writer truncates, only what is written to it ends up in temp.dat.
-                        File.Copy(dataFiles[inner], strExperimentPath + "\\temp.dat");
+                        File.Copy(dataFiles[inner], strExperimentPath + "/temp.dat");
 
                         objInfo = new StreamReader(dataFiles[inner]);
-                        objTempInfo = new StreamWriter(strExperimentPath + "\\temp.dat");
+                        objTempInfo = new StreamWriter(strExperimentPath + "/temp.dat");
 
                         strLine = objInfo.ReadLine();
                         string[] strParam = strLine.Split(new char[] { '\t' });
@@ -366,7 +366,7 @@ namespace microArray.menuActions
                         // File.Move fails if the target exists, so the original has to be deleted
                         // first.
                         File.Delete(dataFiles[inner]);
-                        File.Move(strExperimentPath + "\\temp.dat", dataFiles[inner]);
+                        File.Move(strExperimentPath + "/temp.dat", dataFiles[inner]);
                     }
 
                 }

@@ -81,7 +81,7 @@ namespace microArray.newExperiment {
 			this.intNumRows = intNumRows_in;
 			this.objMultiInputForm = objMultiInputForm;
 
-			int intI = strFileName.LastIndexOf("\\");
+			int intI = strFileName.LastIndexOf("/");
 			int intLength = strFileName.Length;
 			String s1 = strFileName.Substring(intI, intLength - intI);
 			intI = s1.LastIndexOf(".");
@@ -510,7 +510,7 @@ namespace microArray.newExperiment {
 			// GetDirectories returns full paths, while strExperimentName is compared as it stands.
 			// The directory calls below also run when the folders already exist, since
 			// CreateDirectory does nothing for an existing path.
-			string[] arrDirectories = Directory.GetDirectories(objMainForm.getDataDirectory() + "\\experiments");
+			string[] arrDirectories = Directory.GetDirectories(objMainForm.getDataDirectory() + "/experiments");
 			bool blnFound = false;
 			for (int intJ = 0; intJ < arrDirectories.Length; intJ++) {
 				if (arrDirectories[intJ].Equals(strExperimentName)) {
@@ -519,10 +519,10 @@ namespace microArray.newExperiment {
 				}
 			}
 			if (!blnFound) {
-				Directory.CreateDirectory(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName);
-				Directory.CreateDirectory(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\raw\\");
-				Directory.CreateDirectory(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\plots\\");
-				Directory.CreateDirectory(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\gene-list\\");
+				Directory.CreateDirectory(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName);
+				Directory.CreateDirectory(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/raw/");
+				Directory.CreateDirectory(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/plots/");
+				Directory.CreateDirectory(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/gene-list/");
 			}
 
 			// The Start button does two jobs. Its first click runs the chain and relabels it
@@ -538,7 +538,7 @@ namespace microArray.newExperiment {
 				//
 				for (int intI = 0; intI < arrGeneTable.Length; intI++) {
 					GeneTable objGeneTable = arrGeneTable[intI];
-					objGeneTable.WriteToFile(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\raw\\orignal-" + (intI + 1) + ".dat", "Original Data");
+					objGeneTable.WriteToFile(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/raw/orignal-" + (intI + 1) + ".dat", "Original Data");
 				}
 				//
 				// Write Treated Data
@@ -551,15 +551,15 @@ namespace microArray.newExperiment {
 					// position plus one, so file names match the combo box entries "treated-1",
 					// "treated-2" and so on.
 					if (arrGeneTableCopy[intI].intGroupNumber == -1) {
-						if (!Directory.Exists(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\treated\\"))
-							Directory.CreateDirectory(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\treated\\");
+						if (!Directory.Exists(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/treated/"))
+							Directory.CreateDirectory(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/treated/");
 						GeneTable objGeneTable = arrGeneTableCopy[intI];
-						objGeneTable.WriteToFile(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\treated\\" + (intI + 1) + ".dat", strAlgorithm);
+						objGeneTable.WriteToFile(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/treated/" + (intI + 1) + ".dat", strAlgorithm);
 					} else {
-						if (!Directory.Exists(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\treated-" + arrGeneTableCopy[intI].intGroupNumber + "\\"))
-							Directory.CreateDirectory(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\treated-" + arrGeneTableCopy[intI].intGroupNumber + "\\");
+						if (!Directory.Exists(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/treated-" + arrGeneTableCopy[intI].intGroupNumber + "/"))
+							Directory.CreateDirectory(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/treated-" + arrGeneTableCopy[intI].intGroupNumber + "/");
 						GeneTable objGeneTable = arrGeneTableCopy[intI];
-						objGeneTable.WriteToFile(objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\treated-" + arrGeneTableCopy[intI].intGroupNumber + "\\" + (intI + 1) + ".dat", strAlgorithm);
+						objGeneTable.WriteToFile(objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/treated-" + arrGeneTableCopy[intI].intGroupNumber + "/" + (intI + 1) + ".dat", strAlgorithm);
 					}
 				}
 				//
@@ -572,8 +572,8 @@ namespace microArray.newExperiment {
 					// carry intReRunCount, so this must read the same count the last run wrote
 					// with. If a run threw before any plot was written, the source file is missing
 					// and File.Copy throws.
-					s1 = objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatAfterBig" + (intJ + 1) + "-" + intReRunCount + ".gif";
-					s2 = objMainForm.getDataDirectory() + "\\experiments\\" + strExperimentName + "\\plots\\R_vs_G-" + (intJ + 1) + ".gif";
+					s1 = objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatAfterBig" + (intJ + 1) + "-" + intReRunCount + ".gif";
+					s2 = objMainForm.getDataDirectory() + "/experiments/" + strExperimentName + "/plots/R_vs_G-" + (intJ + 1) + ".gif";
 					File.Copy(s1, s2, true);
 				}
 				objMainForm.InitialLoadTree();
@@ -714,12 +714,12 @@ namespace microArray.newExperiment {
 								// Regular
 								//
 								try {
-									img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\Normalization.jpeg");
+									img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/Normalization.jpeg");
 								}
 								catch(Exception e1) {
 									Bitmap bmp = new Bitmap(ICPictureNorm.Width, ICPictureNorm.Height);
-									bmp.Save(objMainForm.getDataDirectory() + "\\images\\Normalization.jpeg", ImageFormat.Jpeg);
-									img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\Normalization.jpeg");
+									bmp.Save(objMainForm.getDataDirectory() + "/images/Normalization.jpeg", ImageFormat.Jpeg);
+									img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/Normalization.jpeg");
 									Console.WriteLine(e1);
 								}
 								//
@@ -727,14 +727,14 @@ namespace microArray.newExperiment {
 								//
 								Image imgBig;
 								try {
-									imgBig = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\NormalizationBig.jpeg");
+									imgBig = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/NormalizationBig.jpeg");
 								}
 								catch(Exception e2) {
 									// The zoom template is k times the box size: 344×112 becomes
 									// 1032×336.
 									Bitmap bmp = new Bitmap(ICPictureNorm.Width * k, ICPictureNorm.Height * k);
-									bmp.Save(objMainForm.getDataDirectory() + "\\images\\NormalizationBig.jpeg", ImageFormat.Jpeg);
-									imgBig = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\NormalizationBig.jpeg");
+									bmp.Save(objMainForm.getDataDirectory() + "/images/NormalizationBig.jpeg", ImageFormat.Jpeg);
+									imgBig = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/NormalizationBig.jpeg");
 									Console.WriteLine(e2);
 								}
 								//
@@ -773,12 +773,12 @@ namespace microArray.newExperiment {
 								//
 								// Regular
 								//
-								ICPictureNorm.Image.Save(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-Normalization" + (intI + 1) + "-" + intReRunCount + ".gif", ImageFormat.Gif);
+								ICPictureNorm.Image.Save(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-Normalization" + (intI + 1) + "-" + intReRunCount + ".gif", ImageFormat.Gif);
 								ICPictureNorm.Refresh();
 								//
 								// Zoom
 								//
-								imgBig.Save(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-NormalizationBig" + (intI + 1) + "-" + intReRunCount + ".gif", ImageFormat.Gif);
+								imgBig.Save(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-NormalizationBig" + (intI + 1) + "-" + intReRunCount + ".gif", ImageFormat.Gif);
 							}
 							plotRvsG(intI + 1, objAlgorithms_G.getGeneTable(), "after");
 							plotRvsGBig(intI + 1, objAlgorithms_GBig.getGeneTable(), "after");
@@ -882,12 +882,12 @@ namespace microArray.newExperiment {
 
 			if (strBeforeOrAfter.ToLower().Equals("before")) {
 				try {
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatBefore.jpeg");
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatBefore.jpeg");
 				} catch(Exception e1) {
 					Console.WriteLine(e1);
 					Bitmap bmp = new Bitmap(ICPictureboxTreatBefore.Width, ICPictureboxTreatBefore.Height);
-					bmp.Save(objMainForm.getDataDirectory() + "\\images\\DataTreatBefore.jpeg", ImageFormat.Jpeg);
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatBefore.jpeg");
+					bmp.Save(objMainForm.getDataDirectory() + "/images/DataTreatBefore.jpeg", ImageFormat.Jpeg);
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatBefore.jpeg");
 				}
 				intW = ICPictureboxTreatBefore.Size.Width;
 				intH = ICPictureboxTreatBefore.Size.Height;
@@ -895,13 +895,13 @@ namespace microArray.newExperiment {
 			}
 			else {
 				try {
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatAfter.jpeg");
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatAfter.jpeg");
 				}
 				catch(Exception e1) {
 					Console.WriteLine(e1);
 					Bitmap bmp = new Bitmap(ICPictureboxTreatAfter.Width, ICPictureboxTreatAfter.Height);
-					bmp.Save(objMainForm.getDataDirectory() + "\\images\\DataTreatAfter.jpeg", ImageFormat.Jpeg);
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatAfter.jpeg");
+					bmp.Save(objMainForm.getDataDirectory() + "/images/DataTreatAfter.jpeg", ImageFormat.Jpeg);
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatAfter.jpeg");
 				}
 				intW = ICPictureboxTreatAfter.Size.Width;
 				intH = ICPictureboxTreatAfter.Size.Height;
@@ -1044,11 +1044,11 @@ namespace microArray.newExperiment {
 			// Regular
 			//
 			if (strBeforeOrAfter.ToLower().Equals("before")) {
-				ICPictureboxTreatBefore.Image.Save(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatBefore" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
+				ICPictureboxTreatBefore.Image.Save(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatBefore" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
 				ICPictureboxTreatBefore.Refresh();
 			}
 			else {
-				ICPictureboxTreatAfter.Image.Save(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatAfter" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
+				ICPictureboxTreatAfter.Image.Save(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatAfter" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
 				ICPictureboxTreatAfter.Refresh();
 			}
 		}
@@ -1065,25 +1065,25 @@ namespace microArray.newExperiment {
 			int k = 5;
 			if (strBeforeOrAfter.ToLower().Equals("before")) {
 				try {
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatBeforeBig.jpeg");
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatBeforeBig.jpeg");
 				} catch(Exception e1) {
 					Console.WriteLine(e1);
 					Bitmap bmp = new Bitmap(ICPictureboxTreatBefore.Width * k, ICPictureboxTreatBefore.Height * k);
-					bmp.Save(objMainForm.getDataDirectory() + "\\images\\DataTreatBeforeBig.jpeg", ImageFormat.Jpeg);
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatBeforeBig.jpeg");
+					bmp.Save(objMainForm.getDataDirectory() + "/images/DataTreatBeforeBig.jpeg", ImageFormat.Jpeg);
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatBeforeBig.jpeg");
 				}
 				intW = ICPictureboxTreatBefore.Size.Width * k;
 				intH = ICPictureboxTreatBefore.Size.Height * k;
 			}
 			else {
 				try {
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatAfterBig.jpeg");
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatAfterBig.jpeg");
 				}
 				catch(Exception e1) {
 					Console.WriteLine(e1);
 					Bitmap bmp = new Bitmap(ICPictureboxTreatAfter.Width * k, ICPictureboxTreatAfter.Height * k);
-					bmp.Save(objMainForm.getDataDirectory() + "\\images\\DataTreatAfterBig.jpeg", ImageFormat.Jpeg);
-					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatAfterBig.jpeg");
+					bmp.Save(objMainForm.getDataDirectory() + "/images/DataTreatAfterBig.jpeg", ImageFormat.Jpeg);
+					img = System.Drawing.Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatAfterBig.jpeg");
 				}
 				intW = ICPictureboxTreatAfter.Size.Width * k;
 				intH = ICPictureboxTreatAfter.Size.Height * k;
@@ -1208,9 +1208,9 @@ namespace microArray.newExperiment {
 			// Zoom
 			//
 			if (strBeforeOrAfter.ToLower().Equals("before"))
-				img.Save(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatBeforeBig" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
+				img.Save(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatBeforeBig" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
 			else
-				img.Save(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatAfterBig" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
+				img.Save(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatAfterBig" + intI + "-" + intReRunCount + ".gif", ImageFormat.Gif);
 		}
 
 		private void ICButtonClear_Click(object sender, System.EventArgs e) {
@@ -1224,11 +1224,11 @@ namespace microArray.newExperiment {
 			// Reloads the templates the plot methods draw on. Those drawings were drawn onto the
 			// loaded images, not saved back, so these show the files as stored. A missing template
 			// throws here.
-			Image img = Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatBefore.jpeg");
+			Image img = Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatBefore.jpeg");
 			ICPictureboxTreatBefore.Image = img;
-			Image img2 = Image.FromFile(objMainForm.getDataDirectory() + "\\images\\DataTreatAfter.jpeg");
+			Image img2 = Image.FromFile(objMainForm.getDataDirectory() + "/images/DataTreatAfter.jpeg");
 			ICPictureboxTreatAfter.Image = img2;
-			Image img3 = Image.FromFile(objMainForm.getDataDirectory() + "\\images\\Normalization.jpeg");
+			Image img3 = Image.FromFile(objMainForm.getDataDirectory() + "/images/Normalization.jpeg");
 			ICPictureNorm.Image = img3;
 			ICComboxBox.Visible = false;
 			ICPictureboxTreatBefore.Refresh();
@@ -1310,14 +1310,14 @@ namespace microArray.newExperiment {
 			// normalization plot exists only with intensity normalization. The BG plot files are
 			// produced by plotBG3D, which is not shown here.
 			try {
-				Bitmap bmp2 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatBefore" + intK + "-" + intReRunCount + ".gif");
+				Bitmap bmp2 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatBefore" + intK + "-" + intReRunCount + ".gif");
 				ICPictureboxTreatBefore.Image = bmp2;
 				ICPictureboxTreatBefore.Refresh();
 			} catch(Exception e1) {
 				Console.WriteLine(e1);
 			}
 			try {
-				Bitmap bmp3 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatAfter" + intK + "-" + intReRunCount + ".gif");
+				Bitmap bmp3 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatAfter" + intK + "-" + intReRunCount + ".gif");
 				ICPictureboxTreatAfter.Image = bmp3;
 				ICPictureboxTreatAfter.Refresh();
 			}
@@ -1325,7 +1325,7 @@ namespace microArray.newExperiment {
 				Console.WriteLine(e1);
 			}
 			try {
-				Bitmap bmp4 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-BGTreatBefore" + intK + "-" + intReRunCount + ".gif");
+				Bitmap bmp4 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-BGTreatBefore" + intK + "-" + intReRunCount + ".gif");
 				ICPictureBGBefore.Image = bmp4;
 				ICPictureBGBefore.Refresh();
 			}
@@ -1333,7 +1333,7 @@ namespace microArray.newExperiment {
 				Console.WriteLine(e1);
 			}
 			try {
-				Bitmap bmp5 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-BGTreatAfter" + intK + "-" + intReRunCount + ".gif");
+				Bitmap bmp5 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-BGTreatAfter" + intK + "-" + intReRunCount + ".gif");
 				ICPictureBGAfter.Image = bmp5;
 				ICPictureBGAfter.Refresh();
 			}
@@ -1341,7 +1341,7 @@ namespace microArray.newExperiment {
 				Console.WriteLine(e1);
 			}
 			try {
-				Bitmap bmp = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-Normalization" + intK + "-" + intReRunCount + ".gif");
+				Bitmap bmp = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-Normalization" + intK + "-" + intReRunCount + ".gif");
 				ICPictureNorm.Image = bmp;
 				ICPictureNorm.Refresh();
 			}
@@ -1361,7 +1361,7 @@ namespace microArray.newExperiment {
 			
 			// Opens the zoomed file of the current run and chip. The file name must match the one
 			// its plot method writes.
-			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-BGTreatBeforeBig" + intI + "-" + intReRunCount + ".gif");
+			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-BGTreatBeforeBig" + intI + "-" + intReRunCount + ".gif");
 			PicturePopupForm objPictureDialog = new PicturePopupForm(bmp7);
 			objPictureDialog.Show();
 			objPictureDialog.Left = 10;
@@ -1377,7 +1377,7 @@ namespace microArray.newExperiment {
 			int intJ = s1.Length - intI;
 			intI = Convert.ToInt32(s1.Substring(intI, intJ));
 			
-			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-BGTreatAfterBig" + intI + "-" + intReRunCount + ".gif");
+			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-BGTreatAfterBig" + intI + "-" + intReRunCount + ".gif");
 			PicturePopupForm objPictureDialog = new PicturePopupForm(bmp7);
 			objPictureDialog.Show();
 			objPictureDialog.Left = 10;
@@ -1392,7 +1392,7 @@ namespace microArray.newExperiment {
 			int intJ = s1.Length - intI;
 			intI = Convert.ToInt32(s1.Substring(intI, intJ));
 
-			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatBeforeBig" + intI + "-" + intReRunCount + ".gif");
+			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatBeforeBig" + intI + "-" + intReRunCount + ".gif");
 			PicturePopupForm objPictureDialog = new PicturePopupForm(bmp7);
 			objPictureDialog.Show();
 			objPictureDialog.Left = 10;
@@ -1407,7 +1407,7 @@ namespace microArray.newExperiment {
 			int intJ = s1.Length - intI;
 			intI = Convert.ToInt32(s1.Substring(intI, intJ));
 
-			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-DataTreatAfterBig" + intI + "-" + intReRunCount + ".gif");
+			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-DataTreatAfterBig" + intI + "-" + intReRunCount + ".gif");
 			PicturePopupForm objPictureDialog = new PicturePopupForm(bmp7);
 			objPictureDialog.Show();
 			objPictureDialog.Left = 10;
@@ -1422,7 +1422,7 @@ namespace microArray.newExperiment {
 			int intJ = s1.Length - intI;
 			intI = Convert.ToInt32(s1.Substring(intI, intJ));
 
-			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "\\tmp\\" + strExperimentName + "-NormalizationBig" + intI + "-" + intReRunCount + ".gif");
+			Bitmap bmp7 = new Bitmap(objMainForm.getDataDirectory() + "/tmp/" + strExperimentName + "-NormalizationBig" + intI + "-" + intReRunCount + ".gif");
 			PicturePopupForm objPictureDialog = new PicturePopupForm(bmp7);
 			objPictureDialog.Show();
 			objPictureDialog.Left = 10;

@@ -228,7 +228,7 @@ namespace microArray.newExperiment
 			
 			if(strFileName!=null)
 			{
-				int start	= strFileName.LastIndexOf("\\");
+				int start	= strFileName.LastIndexOf("/");
 				int end		= strFileName.LastIndexOf(".");
 				string n	= "";
 				if(end>start)
@@ -355,7 +355,7 @@ namespace microArray.newExperiment
 			//has selected relavent information in the combo box
 			bool	strResult		= false;
 			string	strTargetDir	= "";
-			strTargetDir			= objMainForm.getDataDirectory() + "\\MapFile";
+			strTargetDir			= objMainForm.getDataDirectory() + "/MapFile";
 			if(strResult==false && checkUserInput())
 			{		
 				this.Cursor = Cursors.WaitCursor;
@@ -365,7 +365,7 @@ namespace microArray.newExperiment
 					objStreamReader.ReadLine();
 				}
 				string[] arrFilePath	= Directory.GetFiles(objMainForm.getDataDirectory()
-										+ "\\MapFile");
+										+ "/MapFile");
 				foreach(string searchFileName in arrFilePath)
 				{                                                                           
 					if(searchFileName.ToLower().IndexOf(
@@ -388,7 +388,7 @@ namespace microArray.newExperiment
 				}
 				StreamWriter objStreamWriter	= new StreamWriter(
 												objMainForm.getDataDirectory() 
-												+ "\\MapFile\\"
+												+ "/MapFile/"
 												+ ICTextBoxMapName.Text);
 				string line						= "";
 				CImportColumn	objColumnList	= new CImportColumn();

@@ -208,7 +208,7 @@ namespace microArray.newExperiment
 				checkSaveGenomeFormat.Visible = false;
 				txtGenomeFormat.Visible = false;
 				
-				string strFileSpec = objMainForm.getDataDirectory()+"\\FileFormat\\"+strFileFormat;
+				string strFileSpec = objMainForm.getDataDirectory()+"/FileFormat/"+strFileFormat;
 				StreamReader objStreamReader = new StreamReader(strFileSpec);
 				strBuffer = objStreamReader.ReadLine();
 				delimiter = new char[]{'='};
@@ -359,7 +359,7 @@ namespace microArray.newExperiment
 		{
 			Cursor = Cursors.WaitCursor;
 			bool blnContinue = false;
-			string strDir = objMainForm.getDataDirectory()+"\\FileFormat";
+			string strDir = objMainForm.getDataDirectory()+"/FileFormat";
 			if (checkSaveGenomeFormat.Checked)
 			{
 				if (txtGenomeFormat.Text.Length == 0)
@@ -372,7 +372,7 @@ namespace microArray.newExperiment
 					string[] arrFiles = Directory.GetFiles (strDir);
 					for (int i=0; i<arrFiles.Length; i++)
 					{
-						if (arrFiles [i].Substring(arrFiles[i].LastIndexOf("\\")+1, arrFiles[i].Length-arrFiles[i].LastIndexOf("\\")-1).ToLower().Equals(this.txtGenomeFormat.Text.ToLower()))
+						if (arrFiles [i].Substring(arrFiles[i].LastIndexOf("/")+1, arrFiles[i].Length-arrFiles[i].LastIndexOf("/")-1).ToLower().Equals(this.txtGenomeFormat.Text.ToLower()))
 						{
 							MessageBox.Show("The genome format file name <"+txtGenomeFormat.Text+"> already exists");
 							txtGenomeFormat.Focus();
@@ -755,7 +755,7 @@ namespace microArray.newExperiment
 		{
 			// Any existing file is overwritten. The layout written here must match what the load
 			// routine parses: a line_number line first, then "Label=index" lines.
-			string strFilePathName = strDir+"\\"+strFileName;
+			string strFilePathName = strDir+"/"+strFileName;
 			StreamWriter objStreamWriter = new StreamWriter(strFilePathName, false);
 			objStreamWriter.WriteLine("line_number="+strStartLineNumber);
 			for (int i = 1; i < arrHeaderLabel.Length; i++)

@@ -368,7 +368,7 @@ namespace microArray.newExperiment {
 		/// the combo boxes accordingly
 		/// </summary>
 		private void microNewExpForm_Load(object sender, System.EventArgs e) {
-			string strPath = objMainForm.getDataDirectory() + "\\GeneType";
+			string strPath = objMainForm.getDataDirectory() + "/GeneType";
 			string[] arrFile = Directory.GetFiles(strPath);
 			int intIdx = 0;
 			int intRightIdx = 0;
@@ -379,7 +379,7 @@ namespace microArray.newExperiment {
 				// The +1 skips the backslash itself. For example, for C:\data\GeneType\human.txt,
 				// intIdx points at 'h' and the length taken is the rest of the string, so
 				// "human.txt" is added.
-				intIdx = arrFile[intCntr].LastIndexOf("\\") + 1;
+				intIdx = arrFile[intCntr].LastIndexOf("/") + 1;
 				intRightIdx = arrFile[intCntr].Length - intIdx;
 				ICComboGeneType.Items.Add(arrFile[intCntr].Substring(intIdx, intRightIdx));
 			}
@@ -393,10 +393,10 @@ namespace microArray.newExperiment {
 
 			// Read the FileFormat folder and
 			// get all file names
-			strPath = objMainForm.getDataDirectory() + "\\FileFormat";
+			strPath = objMainForm.getDataDirectory() + "/FileFormat";
 			arrFile = Directory.GetFiles(strPath);
 			for (int intCntr = 0; intCntr < arrFile.Length; intCntr++) {
-				intIdx = arrFile[intCntr].LastIndexOf("\\") + 1;
+				intIdx = arrFile[intCntr].LastIndexOf("/") + 1;
 				intRightIdx = arrFile[intCntr].Length - intIdx;
 				ICComboFileFormat.Items.Add(arrFile[intCntr].Substring(intIdx, intRightIdx));
 			}
@@ -408,13 +408,13 @@ namespace microArray.newExperiment {
 
 			// Read the MapFile folder and
 			// get all file names
-			strPath = objMainForm.getDataDirectory() + "\\MapFile";
+			strPath = objMainForm.getDataDirectory() + "/MapFile";
 			arrFile = Directory.GetFiles(strPath);
 			// Map files are sorted here and in ReloadImportFile so both fill the combo box in the
 			// same order.
 			System.Array.Sort(arrFile);
 			for (int intCntr = 0; intCntr < arrFile.Length; intCntr++) {
-				intIdx = arrFile[intCntr].LastIndexOf("\\") + 1;
+				intIdx = arrFile[intCntr].LastIndexOf("/") + 1;
 				intRightIdx = arrFile[intCntr].Length - intIdx;
 				ICComboMapFile.Items.Add(arrFile[intCntr].Substring(intIdx, intRightIdx));
 			}
@@ -460,7 +460,7 @@ namespace microArray.newExperiment {
 			// Check for duplicate experiment name
 			string strExpPath;
 			string[] arrExpDir;
-			strExpPath = objMainForm.getDataDirectory() + "\\experiments";
+			strExpPath = objMainForm.getDataDirectory() + "/experiments";
 			arrExpDir = Directory.GetDirectories(strExpPath);
 			string strDirName = "";
 			int		intRightIdx;
@@ -469,7 +469,7 @@ namespace microArray.newExperiment {
 			// Get the directories in the experiment folder....
 			for (int intCntr = 0; intCntr < arrExpDir.Length; intCntr++) {
 				// strip the folder name
-				intLeftIdx = arrExpDir[intCntr].LastIndexOf("\\") + 1;
+				intLeftIdx = arrExpDir[intCntr].LastIndexOf("/") + 1;
 				intRightIdx = arrExpDir[intCntr].Length;
 				strDirName = arrExpDir[intCntr].Substring(intLeftIdx, intRightIdx-intLeftIdx);
 					// Names are compared in lower case, so "Exp1" and "exp1" count as the same
@@ -548,13 +548,13 @@ namespace microArray.newExperiment {
 			ICComboMapFile.Items.Clear();
 			// Read the MapFile folder and
 			// get all file names
-			string strPath = objMainForm.getDataDirectory() + "\\MapFile";
+			string strPath = objMainForm.getDataDirectory() + "/MapFile";
 			string[] arrFile = Directory.GetFiles(strPath);
 			System.Array.Sort(arrFile);
 			int intIdx = 0;
 			int intRightIdx = 0;
 			for (int intCntr = 0; intCntr < arrFile.Length; intCntr++) {
-				intIdx = arrFile[intCntr].LastIndexOf("\\") + 1;
+				intIdx = arrFile[intCntr].LastIndexOf("/") + 1;
 				intRightIdx = arrFile[intCntr].Length - intIdx;
 				ICComboMapFile.Items.Add(arrFile[intCntr].Substring(intIdx, intRightIdx));
 				// Items are added in the same order as arrFile, so the loop counter is also the
@@ -587,28 +587,28 @@ namespace microArray.newExperiment {
 			// The experiment name is the text after the last backslash. For example,
 			// C:\lab\experiments\Exp1 gives "Exp1". A trailing backslash gives an empty name, and
 			// text with no backslash is taken whole.
-			strImportName = strImportPath.Substring(strImportPath.LastIndexOf("\\")+1,
-													strImportPath.Length-(strImportPath.LastIndexOf("\\")+1));
+			strImportName = strImportPath.Substring(strImportPath.LastIndexOf("/")+1,
+													strImportPath.Length-(strImportPath.LastIndexOf("/")+1));
 
 			// Directory.Move throws if the destination already exists, so the name clash is caught
 			// here first and reported instead.
-			if (Directory.Exists(objMainForm.getDataDirectory()+"\\experiments\\"+strImportName)) {
+			if (Directory.Exists(objMainForm.getDataDirectory()+"/experiments/"+strImportName)) {
 				MessageBox.Show("The experiement '"+strImportName+"' already exist.  Please rename the existing experiment first.");
 				return;
 			}
-			Directory.Move(strImportPath,objMainForm.getDataDirectory()+"\\experiments\\"+strImportName);
+			Directory.Move(strImportPath,objMainForm.getDataDirectory()+"/experiments/"+strImportName);
 			// Now, get its map file so it is available as a choice in the combo box...
 			// Stip the mapfile path from the original path....
-			string strExperimentDir = strImportPath.Substring(0, strImportPath.LastIndexOf("\\"));
-			strExperimentDir = strExperimentDir.Substring(0, strExperimentDir.LastIndexOf("\\"));
+			string strExperimentDir = strImportPath.Substring(0, strImportPath.LastIndexOf("/"));
+			strExperimentDir = strExperimentDir.Substring(0, strExperimentDir.LastIndexOf("/"));
 
-			if (Directory.Exists(strExperimentDir+"\\MapFile\\")) {
-				string tmp_str1 = strExperimentDir+"\\MapFile\\";
-				string tmp_str2 = objMainForm.getDataDirectory()+"\\MapFile\\";
+			if (Directory.Exists(strExperimentDir+"/MapFile/")) {
+				string tmp_str1 = strExperimentDir+"/MapFile/";
+				string tmp_str2 = objMainForm.getDataDirectory()+"/MapFile/";
 				string[] arrFile = Directory.GetFiles(tmp_str1);
 				for (int i=0; i<arrFile.Length; i++)
-					arrFile[i] = arrFile[i].Substring(arrFile[i].LastIndexOf("\\")+1,
-						arrFile[i].Length-(arrFile[i].LastIndexOf("\\")+1));
+					arrFile[i] = arrFile[i].Substring(arrFile[i].LastIndexOf("/")+1,
+						arrFile[i].Length-(arrFile[i].LastIndexOf("/")+1));
 				// Map files already in the data store are kept as they are. File.Copy is called
 				// without overwrite, so copying onto an existing name would throw.
 				for (int i=0; i<arrFile.Length; i++)

@@ -52,7 +52,7 @@ namespace microArray.plots
             // The blank bitmap is written to a file named with the current tick count and loaded
             // back, so the picture box holds a file-backed Image; this needs a tmp folder under
             // the data directory.
-            string filename = strDataDirectory + @"\tmp\SC" + DateTime.Now.Ticks + ".jpeg";
+            string filename = strDataDirectory + @"/tmp/SC" + DateTime.Now.Ticks + ".jpeg";
             image.Save(filename, ImageFormat.Jpeg);
             Image img = Image.FromFile(filename);
             PBox.Image = img;
@@ -169,7 +169,7 @@ namespace microArray.plots
             }
 
             Bitmap bitmap2 = new Bitmap(PBox2.Width, PBox2.Height);
-            filename = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks + ".jpeg";
+            filename = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks + ".jpeg";
             bitmap2.Save(filename, ImageFormat.Jpeg);
             Image image3 = Image.FromFile(filename);
             PBox2.Image = image3;
@@ -353,7 +353,7 @@ namespace microArray.plots
             // column for the mean ratio, less a 30 pixel gap.
             int num4 = (PBox.Width / (arrGeneTable.numTables() + 1)) - 30;
             Bitmap image = new Bitmap(PBox.Width, PBox.Height);
-            string filename = strDataDirectory + @"\tmp\" + DateTime.Now.Ticks + ".jpeg";
+            string filename = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks + ".jpeg";
             image.Save(filename, ImageFormat.Jpeg);
             Image img = Image.FromFile(filename);
             PBox.Image = img;

@@ -221,7 +221,7 @@ namespace microArray.plots
 				{
 					String strGraphLabel=arrFileName[intCounter];
 					// Keeps the part after the last backslash, then at most 5 characters.
-					strGraphLabel=strGraphLabel.Substring(strGraphLabel.LastIndexOf(@"\")+1,strGraphLabel.Length-strGraphLabel.LastIndexOf(@"\")-1);
+					strGraphLabel=strGraphLabel.Substring(strGraphLabel.LastIndexOf(@"/")+1,strGraphLabel.Length-strGraphLabel.LastIndexOf(@"/")-1);
 					strGraphLabel=strGraphLabel.Substring(0,Math.Min(5,strGraphLabel.Length));
 					g.DrawString(strGraphLabel, font1, brush, point, format);
 					intCounter++;

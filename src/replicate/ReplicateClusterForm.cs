@@ -152,7 +152,7 @@ namespace microArray.replicate
 			// The first file path must contain "gene-list". The treated file is taken from the
 			// same parent, so "...\x\gene-list\a" gives "...\x\treated\1.dat".
 			string tempStr=arrReplicateFileList[0].Substring(0,arrReplicateFileList[0].IndexOf("gene-list"));
-			tempStr=tempStr+"treated\\1.dat";
+			tempStr=tempStr+"treated/1.dat";
 			objReplicateTables.loadReplicateTables(arrReplicateFileList,tempStr);
 			this.ICLabelInfo.Text="Total number of rows = "+objReplicateTables.arrGeneTables[0].intNumRows+" in "+
 				objReplicateTables.arrGeneTables.Length+" files";

@@ -1,0 +1,12 @@
+namespace microArray.common
+{
+	using System;
+	using System.Windows.Forms;
+
+	public class HelpForm : System.Windows.Forms.Form
+	{
+		public HelpForm(string strTopic)
+		{
+		}
+	}
+}
