@@ -292,8 +292,13 @@ namespace microArray {
             try {
                 string strTempDir = this.strUserDataDir + "/tmp";
 
+                // Only the files go: removing the folder itself would change the data folder's
+                // time, which the trial counts from (Mono gives a folder's last change as its
+                // creation time).
                 if (Directory.Exists(strTempDir)) {
-                    Directory.Delete(strTempDir, true);
+                    foreach (string strTempFile in Directory.GetFiles(strTempDir)) {
+                        File.Delete(strTempFile);
+                    }
                 }
             } catch (Exception ex) {
                 Console.WriteLine(ex);
@@ -779,6 +784,8 @@ namespace microArray {
         }
 
         private void menuItemAbout_Click(object sender, EventArgs e) {
+            WelcomeForm objWelcomeForm = new WelcomeForm();
+            objWelcomeForm.ShowDialog();
         }
     } // end MainForm
 

@@ -81,6 +81,8 @@ namespace microArray
 					this.ICMenuItemAction.MenuItems[1].Enabled=true; //rename
 					this.ICMenuItemAction.MenuItems[2].Enabled=true;
 					this.ICMenuItemAction.MenuItems[17].Enabled = true; //duplicate
+					this.ICTreeView.ContextMenu.MenuItems[16].Enabled = true; //export
+					this.ICMenuItemAction.MenuItems[16].Enabled = true; //export
 					// A node whose FullPath has no backslash is a top-level node, so it maps
 					// directly to a folder under experiments.
 					string datadir = strUserDataDir+"/experiments/"+this.ICTreeView.SelectedNode.FullPath;

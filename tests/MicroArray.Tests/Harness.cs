@@ -101,11 +101,15 @@ namespace MicroArray.Tests
 		}
 
 		/// <summary>
-		/// Runs act, closing each message box it shows; returns their texts.
+		/// Runs act, closing each message box it shows; returns their texts. Every other window
+		/// that opens meanwhile (a dialog, say) is handed once to handle, which may fill and
+		/// close it. A message box is answered with answer (e.g. Yes) when one is given, else
+		/// closed.
 		/// </summary>
-		public static List<string> Messages(Action act)
+		public static List<string> Messages(Action act, Action<Form> handle = null, DialogResult answer = DialogResult.None)
 		{
 			List<string> lstTexts = new List<string>();
+			List<Form> lstSeen = new List<Form>(ApplicationForms());
 			Timer objTimer = new Timer();
 			objTimer.Interval = 50;
 			objTimer.Tick += delegate
@@ -116,7 +120,17 @@ namespace MicroArray.Tests
 					{
 						FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 						lstTexts.Add(fi != null ? (string)fi.GetValue(f) : f.Text);
-						f.Close();
+						if (answer != DialogResult.None)
+							f.DialogResult = answer;
+						else
+							f.Close();
+					}
+					else if (handle != null && f.Visible && !(f is MainForm) && !lstSeen.Contains(f))
+					{
+						// Handled after the tick, so that a window it opens gets ticks too.
+						Form objSeen = f;
+						lstSeen.Add(f);
+						f.BeginInvoke(new MethodInvoker(delegate { handle(objSeen); }));
 					}
 				}
 			};
@@ -130,6 +144,48 @@ namespace MicroArray.Tests
 				objTimer.Stop();
 			}
 			return lstTexts;
+		}
+
+		/// <summary>
+		/// Presses the button with the given text inside objParent.
+		/// </summary>
+		public static void Press(Control objParent, string strText)
+		{
+			foreach (Control c in objParent.Controls)
+			{
+				if (c is Button && c.Text == strText)
+				{
+					((Button)c).PerformClick();
+					return;
+				}
+				Press(c, strText);
+			}
+		}
+
+		/// <summary>
+		/// Answers a folder dialog, or an open or save dialog, with strPath, as a user would.
+		/// </summary>
+		public static void Choose(Form objDialog, string strPath)
+		{
+			object objOwner = Get<object>(objDialog, "owner");
+			if (objOwner is FolderBrowserDialog)
+			{
+				((FolderBrowserDialog)objOwner).SelectedPath = strPath;
+				objDialog.DialogResult = DialogResult.OK;
+				return;
+			}
+			TypeInto(objDialog, strPath);
+			Press(objDialog, objOwner is SaveFileDialog ? "Save" : "Open");
+		}
+
+		static void TypeInto(Control objParent, string strPath)
+		{
+			foreach (Control c in objParent.Controls)
+			{
+				if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+					c.Text = strPath;
+				TypeInto(c, strPath);
+			}
 		}
 
 		static IEnumerable<Form> ApplicationForms()
