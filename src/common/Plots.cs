@@ -1157,28 +1157,24 @@ namespace microArray.common
 
 			// Set the base number of bars in histogram
 			int intNumBars = 200;
-			// The bin width is one two-hundredth of the log range. When all readings are equal the
-			// width is 0, every comparison fails, and intInd runs past the array end.
+			// The bin width is one two-hundredth of the log range.
 			double intDiff = (arrR[(arrR.Length - 1)] - arrR[0]) / intNumBars;
 
 			int intInd = 0;
 			double dblDiff = arrR[0] + intDiff; //start min val of Log(R)
 			int[] arrLog10RInterval = new int[intNumBars + 1];
 			double[] arrIntervalPivot = new double[intNumBars + 1];
-			// Rows are walked in sorted order. A row that reaches the current upper edge only
-			// advances the bin and is not counted itself, so each bin boundary drops one row.
+			// Rows are walked in sorted order. The bin advances until the row lies below its upper
+			// edge; the last bin takes the largest readings.
 			for(int i = 0; i < arrR.Length; i++)
 			{
-				if (arrR[i] < dblDiff)
-				{
-					arrLog10RInterval[intInd] = arrLog10RInterval[intInd] + 1;
-				}
-				else
+				while (arrR[i] >= dblDiff && intInd < intNumBars)
 				{					
 					arrIntervalPivot[intInd] = dblDiff;
 					dblDiff = dblDiff + intDiff;
 					intInd++;
 				}
+				arrLog10RInterval[intInd] = arrLog10RInterval[intInd] + 1;
 			}
 			
 			// set the number of bars use for histogram
