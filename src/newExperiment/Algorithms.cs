@@ -154,8 +154,7 @@ namespace microArray.newExperiment
                 else
                 {
                     // Reached on the first row of a new block: averages the finished block. That
-                    // row itself is not stored in the grid, so its background is left unaveraged
-                    // and R, G and Ratio are not set for it.
+                    // row is then taken again, into the new block's grid.
                     for (y_local = 1; y_local < intNumCols + 1; y_local++)
                     {
                         for (x_local = 1; x_local < intNumRows + 1; x_local++)
@@ -196,9 +195,10 @@ namespace microArray.newExperiment
                     }
 
                     intBlock = arrGeneColumns[row].Block;
-                    // Forces a grid reset on the next row; the next row then joins the new block
-                    // because intBlock now matches it.
+                    // Forces a grid reset on the next row; the row taken again then joins the new
+                    // block because intBlock now matches it.
                     newBlock = true;
+                    row--;
                 }
             }
         }

@@ -5,7 +5,7 @@ namespace microArray.newExperiment {
         /// <summary>
         /// Index 0 is the empty mapping choice; the rest are the required scan columns.
         /// </summary>
-        private string[] arrNames = new string[] {"<none>", "ID", "Block", "Column", "Row", "F635", "B635", "F532", "B532", "F635 - B635", "F532 - B532", "Flags"};
+        private string[] arrNames = new string[] {"<none>", "ID", "Block", "Row", "Column", "F635", "B635", "F532", "B532", "F635 - B635", "F532 - B532", "Flags"};
 
         public CRequiredColumnNames() {
         }

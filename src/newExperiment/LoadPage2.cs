@@ -594,10 +594,38 @@ namespace microArray.newExperiment
 				intReadLineCounter++;                   
 			}
 
+			// Grid positions with no line in the file get a placeholder flagged -50 with ID
+			// "empty". Its block, row and column are rebuilt from the slot index and shifted back
+			// to 1-based values. It counts as a row, so every chip has one row per slot.
+			int intMissingCoordinate = 0;
+			for (int intCounter = 0; intCounter<arrRows.Length; intCounter++)
+			{
+				if (arrRows[intCounter]==0)
+				{
+					intMissingCoordinate ++;
+					objGeneData.arrGeneColumns[intCounter] = new microArray.common.GeneColumns();
+					objGeneData.arrGeneColumns[intCounter].Block = intCounter / (intNumCols*intNumRows);
+					int intRemainder = intCounter-(objGeneData.arrGeneColumns[intCounter].Block*intNumCols*intNumRows);
+					objGeneData.arrGeneColumns[intCounter].Row = intRemainder / intNumRows;
+					objGeneData.arrGeneColumns[intCounter].Column = intRemainder - (objGeneData.arrGeneColumns[intCounter].Row) *intNumRows;
+					objGeneData.arrGeneColumns[intCounter].Block += 1;
+					objGeneData.arrGeneColumns[intCounter].Row += 1;
+					objGeneData.arrGeneColumns[intCounter].Column += 1;
+					objGeneData.arrGeneColumns[intCounter].Flags = "-50";
+					objGeneData.arrGeneColumns[intCounter].ID = "empty";
+					objGeneData.arrGeneColumns[intCounter].intIndex = intCounter;
+					arrCols[intCounter] = intCounter;
+					objGeneData.intNumRows ++;
+				}
+			}
+			// Sorting arrCols with arrGeneColumns as the items array reorders the genes in step
+			// with their slot keys.
+			System.Array.Sort(arrCols, objGeneData.arrGeneColumns);
+
 			objPP.SetCompletionStatus(50);
-			// IDs are compared through the hash codes of their upper-case forms. Both hash lists
-			// are sorted so BinarySearch can be used. IDs not found are flagged -2000 and
-			// collected for the report.
+			// IDs are compared through the hash codes of their upper-case forms. The map's hash
+			// list is sorted so BinarySearch can be used. IDs of the file not found are flagged
+			// -2000 and collected for the report.
 			string strIdMissingFromMapFile = "";
 			if (objGeneMap != null)
 			{
@@ -623,14 +651,13 @@ namespace microArray.newExperiment
 				{
 					arrMap[i] = strMapColumn[i].ToUpper().GetHashCode();
 				}
-				System.Array.Sort(arrMain);
 				System.Array.Sort(arrMap);
 				int intMissingCount=0;
 				int intPosition = 0;
 				for (int i = 0; i < arrMain.Length; i++)
 				{
 					intPosition = System.Array.BinarySearch(arrMap, arrMain[i]);
-					if (intPosition<0)
+					if (intPosition<0 && arrRows[i]==1)
 					{
 						objGeneData.arrGeneColumns[i].Flags = "-2000";
 						intMissingCount ++;
@@ -656,7 +683,7 @@ namespace microArray.newExperiment
 					System.Array.Sort(arrIdMissList);
 					string strFinal="";
 					string strIdString = arrIdMissList[0];
-					int intIdCounter = 1;
+					int intIdCounter = 0;
 					int intCounter;
 					for (intCounter = 0; intCounter < arrIdMissList.Length; intCounter++)
 					{
@@ -666,7 +693,7 @@ namespace microArray.newExperiment
 						}
 						else
 						{
-							strFinal = strFinal+"\n"+intIdCounter.ToString()+"\t"+arrIdMissList[intCounter];
+							strFinal = strFinal+"\n"+intIdCounter.ToString()+"\t"+strIdString;
 							intIdCounter = 1;
 							strIdString = arrIdMissList[intCounter];
 						}
@@ -675,6 +702,7 @@ namespace microArray.newExperiment
 							break;
 						}
 					}
+					strFinal = strFinal+"\n"+intIdCounter.ToString()+"\t"+strIdString;
 					if (strFinal.Length > 200)
 					{
 						MessageBox.Show("There are "+intMissingCount.ToString()+" rows with IDs missing in the map file.  These value can not be participated in data treatment calculations and may cause errors.  Following are the missing IDs:\n\nCount\tID\n--------\t--------"+strFinal.Substring(0, 200)+"... (truncated)");
@@ -688,32 +716,6 @@ namespace microArray.newExperiment
 		
 			objStreamReader.Close();
 			objStreamReader = null;
-			
-			// Grid positions with no line in the file get a placeholder flagged -50 with ID
-			// "empty". Its block, row and column are rebuilt from the slot index and shifted back
-			// to 1-based values.
-			int intMissingCoordinate = 0;
-			for (int intCounter = 0; intCounter<arrRows.Length; intCounter++)
-			{
-				if (arrRows[intCounter]==0)
-				{
-					intMissingCoordinate ++;
-					objGeneData.arrGeneColumns[intCounter] = new microArray.common.GeneColumns();
-					objGeneData.arrGeneColumns[intCounter].Block = intCounter / (intNumCols*intNumRows);
-					int intRemainder = intCounter-(objGeneData.arrGeneColumns[intCounter].Block*intNumCols*intNumRows);
-					objGeneData.arrGeneColumns[intCounter].Row = intRemainder / intNumRows;
-					objGeneData.arrGeneColumns[intCounter].Column = intRemainder - (objGeneData.arrGeneColumns[intCounter].Row) *intNumCols;
-					objGeneData.arrGeneColumns[intCounter].Block += 1;
-					objGeneData.arrGeneColumns[intCounter].Row += 1;
-					objGeneData.arrGeneColumns[intCounter].Column += 1;
-					objGeneData.arrGeneColumns[intCounter].Flags = "-50";
-					objGeneData.arrGeneColumns[intCounter].ID = "empty";
-					objGeneData.arrGeneColumns[intCounter].intIndex = intCounter;
-				}
-			}
-			// Sorting arrCols with arrGeneColumns as the items array reorders the genes in step
-			// with their slot keys.
-			System.Array.Sort(arrCols, objGeneData.arrGeneColumns);
 
 			objPP.SetCompletionStatus(100);
 			if (intMissingCoordinate>0)

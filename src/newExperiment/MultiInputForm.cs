@@ -409,6 +409,7 @@ namespace microArray.newExperiment
                 objAlgorithmForm.Text = "Microarray Algorithm";
                 this.Visible = false;
                 objAlgorithmForm.ShowDialog();
+                objAlgorithmForm.Dispose();
             }
             else
             {
@@ -417,10 +418,12 @@ namespace microArray.newExperiment
                 this.arrGeneTable = new GeneTable[1];
                 this.arrGeneTable[0] = this.objGeneTable0;
                 this.arrGeneTable[0].strMapFile = this.strMapFile;
+                this.arrGeneTable[0].strOriginalFileName = this.strOriginalFileName;
                 AlgorithmForm objAlgorithmForm = new AlgorithmForm(objMainForm, strFileName, strExperimentName, arrGeneTable, strGeneType, intNumBlocks, intNumCols, intNumRows, blnControlReversed, this);
                 objAlgorithmForm.Text = "Microarray Algorithm";
                 this.Visible = false;
                 objAlgorithmForm.ShowDialog();
+                objAlgorithmForm.Dispose();
             }
         }
 
@@ -516,9 +519,8 @@ namespace microArray.newExperiment
                         objStreamReader.Close();
                         return null;
                     }
-                    // arrSelectedColumns holds token positions. Index 2 is taken as block, 3 as
-                    // column and 4 as row for the slot calculation, while lines 509 and 510 store
-                    // 3 as Row and 4 as Column.
+                    // arrSelectedColumns holds token positions: index 2 is the block, 3 the row and
+                    // 4 the column, in the order of CRequiredColumnNames.
                     iHeader = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[2]]);
                     iRow = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[4]]);
                     iDelimiter = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[3]]);
@@ -529,8 +531,6 @@ namespace microArray.newExperiment
                     intDeleteRow = iRow - 1 + ((iDelimiter - 1) * this.intNumRows) + ((iHeader - 1) * this.intNumCols * this.intNumRows);
 
                     fltBlockAccountedFor[intDeleteRow] = true;
-                    // Slots that are never filled stay 0 here, so several keys share 0 when the
-                    // later sort runs.
                     sortArray[intDeleteRow] = intDeleteRow;
                     // A slot that is already filled means the same block/column/row appeared
                     // twice, and the whole file is rejected.
@@ -550,12 +550,12 @@ namespace microArray.newExperiment
                     objGeneTable.arrGeneColumns[intDeleteRow].Block = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[2]]);
                     objGeneTable.arrGeneColumns[intDeleteRow].Row = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[3]]);
                     objGeneTable.arrGeneColumns[intDeleteRow].Column = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[4]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].F635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[5]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].B635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[6]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].F532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[7]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].B532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[8]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].R = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[9]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].G = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[10]]);
+                    objGeneTable.arrGeneColumns[intDeleteRow].F635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 7 : 5]]);
+                    objGeneTable.arrGeneColumns[intDeleteRow].B635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 8 : 6]]);
+                    objGeneTable.arrGeneColumns[intDeleteRow].F532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 5 : 7]]);
+                    objGeneTable.arrGeneColumns[intDeleteRow].B532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 6 : 8]]);
+                    objGeneTable.arrGeneColumns[intDeleteRow].R = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 10 : 9]]);
+                    objGeneTable.arrGeneColumns[intDeleteRow].G = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 9 : 10]]);
                     objGeneTable.arrGeneColumns[intDeleteRow].Flags = strTokens[this.arrSelectedColumns[11]];
                     // Ratio is R/G with no zero check; with doubles, a zero G gives infinity or
                     // NaN, not an exception.
@@ -578,23 +578,23 @@ namespace microArray.newExperiment
                 {
                     intNumAddedSpots++;
                     objGeneTable.arrGeneColumns[i] = new GeneColumns();
-                    // Decodes the slot back into 1-based coordinates. Row and Column here divide
-                    // and multiply by intNumRows and intNumCols the opposite way from the encoding
-                    // on line 491, so the two agree only when those counts are equal.
+                    // Decodes the slot back into 1-based coordinates, as LoadPage2 does; the
+                    // placeholder counts as a row, so every chip has one row per slot.
                     objGeneTable.arrGeneColumns[i].Block = i / (this.intNumCols * this.intNumRows);
                     blockRowCol = i - (objGeneTable.arrGeneColumns[i].Block * this.intNumCols * this.intNumRows);
                     objGeneTable.arrGeneColumns[i].Row = blockRowCol / this.intNumRows;
-                    objGeneTable.arrGeneColumns[i].Column = blockRowCol - (objGeneTable.arrGeneColumns[i].Row * this.intNumCols);
+                    objGeneTable.arrGeneColumns[i].Column = blockRowCol - (objGeneTable.arrGeneColumns[i].Row * this.intNumRows);
                     objGeneTable.arrGeneColumns[i].Block++;
                     objGeneTable.arrGeneColumns[i].Row++;
                     objGeneTable.arrGeneColumns[i].Column++;
                     objGeneTable.arrGeneColumns[i].Flags = "-50";
                     objGeneTable.arrGeneColumns[i].ID = "empty";
                     objGeneTable.arrGeneColumns[i].intIndex = i;
+                    sortArray[i] = i;
+                    objGeneTable.intNumRows++;
                 }
             }
-            // Sorts the spots by the keys in sortArray. Filled slots carry their own index as key,
-            // and gaps carry 0.
+            // Sorts the spots by the keys in sortArray; every slot carries its own index as key.
             Array.Sort(sortArray, objGeneTable.arrGeneColumns);
             return objGeneTable;
         }
