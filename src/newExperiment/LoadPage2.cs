@@ -476,6 +476,8 @@ namespace microArray.newExperiment
 						{
 							intNumBlocks = intBlock;
 						}
+						// Index 3 is the row and 4 the column, so intNumCols counts the rows and
+						// intNumRows the columns; the slots below and BackgroundCorrection use them so.
 						int intCol = Convert.ToInt32(arrData[arrSelectedColumns[3] ]);
 						if (intCol > intNumCols)
 						{

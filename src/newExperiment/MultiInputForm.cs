@@ -519,15 +519,14 @@ namespace microArray.newExperiment
                         objStreamReader.Close();
                         return null;
                     }
-                    // arrSelectedColumns holds token positions: index 2 is the block, 3 the row and
-                    // 4 the column, in the order of CRequiredColumnNames.
+                    // arrSelectedColumns holds token positions: index 2 is the block, 3 the row
+                    // (iDelimiter) and 4 the column (iRow), in the order of CRequiredColumnNames.
                     iHeader = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[2]]);
                     iRow = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[4]]);
                     iDelimiter = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[3]]);
-                    // Flattens 1-based (block, column, row) into a 0-based slot: row varies
-                    // fastest, then column, then block. For example, with 4 rows, 3 columns, block
-                    // 2, column 3, row 1 gives 0 + 2*4 + 1*12 = 20. A position outside the
-                    // configured grid throws IndexOutOfRange on the next line.
+                    // Flattens 1-based (block, row, column) into a 0-based slot as LoadPage2 does:
+                    // the column varies fastest, then the row, then the block. A position outside
+                    // the configured grid throws IndexOutOfRange on the next line.
                     intDeleteRow = iRow - 1 + ((iDelimiter - 1) * this.intNumRows) + ((iHeader - 1) * this.intNumCols * this.intNumRows);
 
                     fltBlockAccountedFor[intDeleteRow] = true;
