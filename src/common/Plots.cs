@@ -276,8 +276,8 @@ namespace microArray.common
                     else { objColor = Color.FromArgb(255, 0, 0); } // red
 
                     //to handle 0 values
-                    dblR = dblR - x_axis_min_value;
-                    dblG = dblG - y_axis_min_value;
+                    dblR = dblR - y_axis_min_value;
+                    dblG = dblG - x_axis_min_value;
                     if (dblR >= 0 && dblG >= 0)
                     {
                         // plot the pg against gene ratio
@@ -406,9 +406,7 @@ namespace microArray.common
 				// determine max/min on both axis from dataset when no slider value are specified
 				for (int j = 0; j < intPlotNumFileLoaded; j++)
 				{
-					// The inner loop bound comes from slide 0's row count, so every slide in the
-					// loop is assumed to have at least that many rows.
-					for (int i = 0; i < arrGeneTable[0].intNumRows; i++)
+					for (int i = 0; i < arrGeneTable[j].intNumRows; i++)
 					{
 						// x axis
 						if (arrGeneTable[j].arrGeneColumns[i].G > this.x_axis_max_value)
@@ -530,8 +528,8 @@ namespace microArray.common
 						}
 						
 						//to handle 0 values
-						dblR = dblR - x_axis_min_value;
-						dblG = dblG - y_axis_min_value;
+						dblR = dblR - y_axis_min_value;
+						dblG = dblG - x_axis_min_value;
 						if (dblR >= 0 && dblG >= 0)
 						{
 							// plot the pg against gene ratio
