@@ -31,7 +31,7 @@ namespace MicroArray.Tests
 		}
 
 		/// <summary>
-		/// The pixel plotPoint gives the value v on an axis of intDecades decades; the plot area
+		/// The pixel plotPoint gives x, y on axes of intDecades decades each; the plot area
 		/// starts 80 pixels in and leaves 25 at the far side.
 		/// </summary>
 		static Point Pixel(PictureBox objBox, double x, double y, int intDecades)
