@@ -618,6 +618,8 @@ namespace microArray
         /// </summary>
         private void ExecuteClearSearch()
         {
+            // Focus leaves the grid while it is still bound; Mono's DataGrid fails on leaving unbound.
+            ICGroupBoxResearch.Focus();
             // ICMap12 and ICMap13 are not unchecked here, unlike in ICMapAll_CheckedChanged.
             ICMapAll.Checked = false;
             ICMap1.Checked = false;
@@ -643,7 +645,6 @@ namespace microArray
             objGeneTableSearch = null;
             ICButtonSearchClipboard.Visible = false;
             strSearchLabName = "";
-            ICGroupBoxResearch.Focus();
         } // clear search handling
 
 

@@ -489,7 +489,7 @@ namespace microArray.common
 			// locked while the picture box shows the image.
 			string filename				= objMainForm.getDataDirectory()+"/tmp/"+DateTime.Now.Ticks.ToString()+".jpeg";
 			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
-			System.Drawing.Image imgPhoto	= System.Drawing.Image.FromFile(filename);
+			System.Drawing.Image imgPhoto	= new Bitmap(System.Drawing.Image.FromFile(filename)); // Mono shows no picture of the JPEG itself
 			int iWidth						= this.ICPicturePlot.Size.Width;
 			int iHeight						= this.ICPicturePlot.Size.Height;
 			ICPicturePlot.Image		= imgPhoto;		
@@ -641,7 +641,7 @@ namespace microArray.common
 			Bitmap ICbitmapBarchart 	= new Bitmap(this.ICPicturePlot.Width, this.ICPicturePlot.Height);
 			string filename				= objMainForm.getDataDirectory()+"/tmp/"+DateTime.Now.Ticks.ToString()+".jpeg";
 			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
-			System.Drawing.Image imgPhoto	= System.Drawing.Image.FromFile(filename);
+			System.Drawing.Image imgPhoto	= new Bitmap(System.Drawing.Image.FromFile(filename)); // Mono shows no picture of the JPEG itself
 			int iWidth						= this.ICPicturePlot.Size.Width;
 			int iHeight						= this.ICPicturePlot.Size.Height;
 			ICPicturePlot.Image		= imgPhoto;		

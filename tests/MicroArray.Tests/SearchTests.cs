@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using microArray;
+using Xunit;
+
+namespace MicroArray.Tests
+{
+	public class SearchTests
+	{
+		/// <summary>
+		/// Experiment "Exp" with treated/1.dat and treated/2.dat (genes g1..g3) and map file m.map;
+		/// strMapFile "" writes headers without a MapFile entry.
+		/// </summary>
+		static MainForm StartWithExperiment(string strMapFile)
+		{
+			return Harness.Start(d =>
+			{
+				Harness.WriteMapFile(d, "m.map",
+					new[] { "g1", "ABC1", "protein kinase A" },
+					new[] { "g2", "DEF2", "phosphatase" },
+					new[] { "g3", "GHI3", "Kinase-like protein" });
+				Harness.WriteDataFile(d, "Exp", "treated", "1.dat", strMapFile, new double[] { 1, 2, 3 });
+				Harness.WriteDataFile(d, "Exp", "treated", "2.dat", strMapFile, new double[] { 4, 5, 6 });
+				if (strMapFile.Length == 0)
+					foreach (string f in new[] { "1.dat", "2.dat" })
+					{
+						string strFile = System.IO.Path.Combine(d, "experiments", "Exp", "treated", f);
+						System.IO.File.WriteAllText(strFile, System.IO.File.ReadAllText(strFile).Replace("MapFile=\t", ""));
+					}
+			});
+		}
+
+		/// <summary>
+		/// Adds both files through the tree's menu handler.
+		/// </summary>
+		static void Add(MainForm objForm)
+		{
+			Harness.Select(objForm, "Exp/treated/1.dat");
+			Harness.Click(objForm, "Search_Click");
+			Harness.Select(objForm, "Exp/treated/2.dat");
+			Harness.Click(objForm, "Search_Click");
+		}
+
+		/// <summary>
+		/// Checks the given map boxes only and runs Go for strTerm; returns the message boxes shown.
+		/// </summary>
+		static List<string> Go(MainForm objForm, string strTerm, params string[] arrBoxes)
+		{
+			Harness.Get<CheckBox>(objForm, "ICMapAll").Checked = true;
+			Harness.Get<CheckBox>(objForm, "ICMapAll").Checked = false;
+			foreach (string strBox in arrBoxes)
+				Harness.Get<CheckBox>(objForm, strBox).Checked = true;
+			Harness.Get<TextBox>(objForm, "ICTextboxSearch").Text = strTerm;
+			return Harness.Messages(() => Harness.Click(objForm, "ICButtonSearchGo_Click"));
+		}
+
+		static DataTable Result(MainForm objForm)
+		{
+			return Harness.Get<DataSet>(objForm, "dsSearch").Tables["GeneTable"];
+		}
+
+		[Fact]
+		public void SearchListsTheMatchingGenesOfEachFile()
+		{
+			MainForm objForm = StartWithExperiment("m.map");
+			Add(objForm);
+			Assert.Empty(Go(objForm, "kinase", "ICMap1", "ICMap4"));
+			DataTable objResult = Result(objForm);
+			Assert.Equal(new[] { "Ratio1", "Ratio2", "Gene ID", "Description" }, objResult.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+			Assert.Equal(2, objResult.Rows.Count);
+			Assert.Equal(new object[] { "1", "4", "g1", "protein kinase A" }, objResult.Rows[0].ItemArray);
+			Assert.Equal("g3", objResult.Rows[1]["Gene ID"]);
+			Assert.Equal("2 files loaded.", Harness.Get<Label>(objForm, "ICLabelHeaderSearch").Text);
+			objForm.Close();
+		}
+
+		[Fact]
+		public void ViewDetailShowsTheSelectedGenes()
+		{
+			MainForm objForm = StartWithExperiment("m.map");
+			Add(objForm);
+			Go(objForm, "kinase", "ICMap1", "ICMap4");
+			DataGrid objGrid = Harness.Get<DataGrid>(objForm, "ICDataGridSearch");
+			objGrid.Select(0);
+			objGrid.Select(1);
+			Harness.Click(objForm, "ICButtonSearchViewDetail_Click");
+			Form objDetail = Harness.Get<Form[]>(objForm, "arrViewDetailForm")[0];
+			Application.DoEvents();
+			DataTable objGenes = Harness.Get<DataSet>(objDetail, "ds").Tables["GeneTable"];
+			Assert.Equal(2, objGenes.Rows.Count);
+			Assert.Equal("g1", objGenes.Rows[0]["ID"]);
+			Assert.Equal(new[] { "3", "6" }, new[] { objGenes.Rows[1]["Ratio-1"].ToString(), objGenes.Rows[1]["Ratio-2"].ToString() }.OrderBy(r => r));
+			objDetail.Close();
+			objForm.Close();
+		}
+
+		[Fact]
+		public void SearchResultMatchesBySubstringOrWholeWord()
+		{
+			MainForm objForm = Harness.Start();
+			bool[] arrFound = new[] {
+				("Protein Kinase", "kinase", false, false), ("Protein Kinase", "kinase", true, false),
+				("abc-def", "def", false, true), ("abc-def", "de", false, true),
+				("Kinase", "kinase", false, true), ("Kinase", "kinase", true, true) }
+				.Select(t => (bool)Harness.Call(objForm, "SearchResult", t.Item1, t.Item2, t.Item3, t.Item4)).ToArray();
+			Assert.Equal(new[] { true, false, true, false, true, false }, arrFound);
+			objForm.Close();
+		}
+
+		[Fact]
+		public void GoSearchesOnlyTheCheckedMapColumns()
+		{
+			MainForm objForm = StartWithExperiment("m.map");
+			Add(objForm);
+			Assert.Equal(new[] { "Please select at least one column to search" }, Go(objForm, "kinase"));
+			Assert.Null(Harness.Get<DataSet>(objForm, "dsSearch"));
+
+			Go(objForm, "kinase", "ICMap2");
+			Assert.Equal(0, Result(objForm).Rows.Count);
+
+			Harness.Click(objForm, "ICButtonSearchClear_Click");
+			Add(objForm);
+			Go(objForm, "def2", "ICMapAll");
+			Assert.Equal(new[] { false, true, true, true, true, true, true, true, true, true, true, true, true, true }, Harness.Get<bool[]>(objForm, "arrMapCheck"));
+			Assert.Equal(15, Result(objForm).Columns.Count);
+			Assert.Equal("g2", Result(objForm).Rows[0]["Gene ID"]);
+			objForm.Close();
+		}
+
+		[Fact]
+		public void HeaderWithoutMapFileSearchesTheIDsOnly()
+		{
+			MainForm objForm = StartWithExperiment("");
+			Add(objForm);
+			Assert.Equal(new[] { "Note, there is no map file for this experiment." }, Go(objForm, "G3", "ICMap1", "ICMap4"));
+			Assert.Equal(new object[] { "3", "6", "g3", null }, Result(objForm).Rows.Cast<DataRow>().Single().ItemArray.Select(v => v == System.DBNull.Value ? null : v));
+			objForm.Close();
+		}
+	}
+}
