@@ -18,7 +18,6 @@ namespace microArray
 		{
 			bool blnError = false;
 
-			ICDataGridSFilter.Visible = false;
 			this.Cursor = Cursors.WaitCursor;
 
 			// check is the filter opts is empty , if so , then there is no filter !
@@ -28,6 +27,7 @@ namespace microArray
 				this.Cursor = Cursors.Default;
 				return;
 			} 
+			ICDataGridSFilter.Visible = false;
 
 			if (System.String.Copy(ICComboSFilterOptions.Text).Equals("Percent Cutoff"))
 			{
@@ -390,8 +390,8 @@ namespace microArray
 
 			for (int i=0;i<objGeneTableSFilter.intNumRows;i++)
 			{
-				// Every row starts unmarked so marks from an earlier search do not carry over.
-				objGeneTableSFilter.arrGeneColumns[i].blnSaveThis = false;
+				// Only rows still in the result are searched, so each search narrows it.
+				if (!objGeneTableSFilter.arrGeneColumns[i].blnSaveThis) continue;
 				// Rows whose ID is EMPTY, in any case, are never counted as matches.
 				if (objGeneTableSFilter.arrGeneColumns[i].ID.ToUpper().Equals("EMPTY"))
 				{

@@ -121,9 +121,11 @@ namespace microArray
             int intEndY = (objGeneTableSCluster.intNumRows - 1);
 
             // Integer division happens before the multiply. For example, 5000 rows with a 500 px
-            // box (400 usable) and a bar height of 6 give 5000/400*6 = 72. If there are fewer rows
-            // than 80% of the box height, this is 0 and the next line divides by zero.
+            // box (400 usable) and a bar height of 6 give 5000/400*6 = 72. Fewer rows than 80% of
+            // the box height give 0, which is raised to 1 row per bar.
             int intBarHeight = objGeneTableSCluster.intNumRows / Convert.ToInt32(ICPictureboxCluster2D.Height * 0.8) * intClusterBarHeight;
+            if (intBarHeight < 1)
+                intBarHeight = 1;
            
             int intClusters = objGeneTableSCluster.intNumRows / intBarHeight + 1;
 

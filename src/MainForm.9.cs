@@ -218,7 +218,7 @@ namespace microArray{
                 this, 
                 objGeneTableSCluster, 
                 true, 
-                "Search Result of keywords : " + strMessage);
+                "Search Result of keywords : " + strSClusterMessage);
             objSaveFileForm.StartPosition = FormStartPosition.Manual;
             intSaveFileFormCount++;
             for (int a = 0; a < arrSaveFileForm.Length; a++){

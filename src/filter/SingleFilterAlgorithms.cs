@@ -120,11 +120,12 @@ namespace microArray.filter
             //now set all .blnSaveThis values back in genetable
             if (blnFirstTime)
             {
-                // On a first call only matching rows are set to true. Rows outside the range keep
-                // whatever blnSaveThis they already had.
+                // On a first call every row's flag is overwritten: true inside the range, false
+                // outside.
                 objGeneTable.intNumTrueRows = 0;
                 for (int i = 0; i < objGeneTable.intNumRows; i++)
                 {
+                    objGeneTable.arrGeneColumns[i].blnSaveThis = false;
                     if (objGeneTable.arrGeneColumns[i].F635 >= dbMin && objGeneTable.arrGeneColumns[i].F635 <= dbMax)
                     {
                         objGeneTable.arrGeneColumns[i].blnSaveThis = true;
@@ -162,6 +163,7 @@ namespace microArray.filter
                 objGeneTable.intNumTrueRows = 0;
                 for (int i = 0; i < objGeneTable.intNumRows; i++)
                 {
+                    objGeneTable.arrGeneColumns[i].blnSaveThis = false;
                     if (objGeneTable.arrGeneColumns[i].F532 >= dbMin && objGeneTable.arrGeneColumns[i].F532 <= dbMax)
                     {
                         objGeneTable.arrGeneColumns[i].blnSaveThis = true;
@@ -200,6 +202,7 @@ namespace microArray.filter
                 objGeneTable.intNumTrueRows = 0;
                 for (int i = 0; i < objGeneTable.intNumRows; i++)
                 {
+                    objGeneTable.arrGeneColumns[i].blnSaveThis = false;
                     if (objGeneTable.arrGeneColumns[i].Flags.Equals(strFlag))
                     {
                         objGeneTable.arrGeneColumns[i].blnSaveThis = true;
@@ -225,8 +228,7 @@ namespace microArray.filter
             return (objGeneTable);
         }
         /// <summary>
-        /// Keeps rows whose Ratio lies in the inclusive range dbMin to dbMax. On a first call, rows
-        /// outside the range keep their previous flag.
+        /// Keeps rows whose Ratio lies in the inclusive range dbMin to dbMax.
         /// </summary>
         public GeneTable ByRatio(bool blnFirstTime, GeneTable objGeneTable_in, double dbMax, double dbMin)
         {
@@ -238,6 +240,7 @@ namespace microArray.filter
                 objGeneTable.intNumTrueRows = 0;
                 for (int i = 0; i < objGeneTable.intNumRows; i++)
                 {
+                    objGeneTable.arrGeneColumns[i].blnSaveThis = false;
                     if (objGeneTable.arrGeneColumns[i].Ratio >= dbMin && objGeneTable.arrGeneColumns[i].Ratio <= dbMax)
                     {
                         objGeneTable.arrGeneColumns[i].blnSaveThis = true;
