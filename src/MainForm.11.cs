@@ -479,8 +479,11 @@ namespace microArray
             // pass the filters. All four values then stay 0.
             if (objGeneTableRFilter.intNumTrueRows > 0)
             {
-                for (int i = 0; i < objGeneTableRFilter.intNumTrueRows; i++)
+                for (int i = 0; i < objGeneTableRFilter.intNumRows; i++)
                 {
+                    if (!objGeneTableRFilter.arrGeneColumns[i].blnSaveThis)
+                        continue;
+
                     // intLow counts ratios of at least 1 and intHigh counts the rest. The labels
                     // further down print them as "Ratio >=1" and "Ratio < 1" in that order.
                     if (objGeneTableRFilter.arrGeneColumns[i].Ratio >= 1)

@@ -251,10 +251,11 @@ namespace microArray
 			ICListboxFileListRepCluster.Items.Clear();
 			ICListboxFileListRepCluster.Text="";
 			objRSortTables=null;
+			objGeneTableRSort=null;
 			arrRSortFileList=null;
 			ICButtonRSortGo.Text="Disabled";
 			ICButtonRSortGo.Enabled=false;
-			ICLabelHeaderSCluster.Text="No files loaded";
+			ICLabelHeaderRSort.Text="No files loaded";
 			ICRSortPicturebox.Visible=false;
 			ICDataGridRSort.SetDataBinding(null,"");
 			ICGroupBoxRSort2.Visible=false;
@@ -412,6 +413,14 @@ namespace microArray
 				return null;
 			}else{
 				for(i=0;i<objRSortTables.arrGeneTables[0].intNumRows;i++){
+					// The replicate tables are sorted, so row i takes the spot of their row i.
+					GeneColumns objSpot=objRSortTables.arrGeneTables[0].arrGeneColumns[i];
+					objGeneTableRSort.arrGeneColumns[i].intIndex=objSpot.intIndex;
+					objGeneTableRSort.arrGeneColumns[i].ID=objSpot.ID;
+					objGeneTableRSort.arrGeneColumns[i].Block=objSpot.Block;
+					objGeneTableRSort.arrGeneColumns[i].Column=objSpot.Column;
+					objGeneTableRSort.arrGeneColumns[i].Row=objSpot.Row;
+					objGeneTableRSort.arrGeneColumns[i].Flags=objSpot.Flags;
 					// The raw channel values are zeroed, so a saved R-Sort result holds only the
 					// mean ratio and the save flag of each row.
 					objGeneTableRSort.arrGeneColumns[i].B532=0;

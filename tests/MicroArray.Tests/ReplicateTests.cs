@@ -1,0 +1,191 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using microArray;
+using microArray.plots;
+using Xunit;
+
+namespace MicroArray.Tests
+{
+	/// <summary>
+	/// Replicate Filter, Sort and Tree over three chips of experiment Exp1 (12 genes, map file
+	/// map1) and one chip of Exp2.
+	/// </summary>
+	public class ReplicateTests
+	{
+		static readonly string[] arrChips = { "Exp1/treated/1.dat", "Exp1/treated/2.dat", "Exp1/treated/3.dat" };
+
+		static MainForm StartExperiment()
+		{
+			return Harness.Start(d =>
+			{
+				List<string[]> lstMap = new List<string[]>();
+				for (int i = 1; i <= 12; i++)
+					lstMap.Add(new[] { "g" + i, "name" + i, "desc" + i });
+				Harness.WriteMapFile(d, "map1", lstMap.ToArray());
+				Harness.WriteDataFile(d, "Exp1", "treated", "1.dat", "map1", new double[] { 1, 2, 3, 0.5, 0.2, 4, 1.1, 0.9, 2.5, 0.3, 1.5, 6 });
+				Harness.WriteDataFile(d, "Exp1", "treated", "2.dat", "map1", new double[] { 1.2, 2.2, 0.8, 0.6, 0.25, 3, 1.0, 1.3, 2.4, 0.35, 1.4, 5 });
+				Harness.WriteDataFile(d, "Exp1", "treated", "3.dat", "map1", new double[] { 0.9, 1.8, 2.0, 0.4, 0.3, 5, 1.2, 0.7, 2.6, 0.3, 1.6, 7 });
+				Harness.WriteDataFile(d, "Exp2", "treated", "1.dat", "map1", new double[] { 1, 2 });
+			});
+		}
+
+		/// <summary>
+		/// Selects each file and runs the tree menu's handler; returns the messages shown.
+		/// </summary>
+		static List<string> Add(MainForm objForm, string strHandler, params string[] arrFiles)
+		{
+			List<string> lstMessages = new List<string>();
+			foreach (string strFile in arrFiles)
+			{
+				Harness.Select(objForm, strFile);
+				lstMessages.AddRange(Harness.Messages(() => Harness.Click(objForm, strHandler)));
+			}
+			return lstMessages;
+		}
+
+		static List<string> Filter(MainForm objForm, string strOption, string strMin, string strMax)
+		{
+			Harness.Get<ComboBox>(objForm, "ICComboBoxRFilter").Text = strOption;
+			Harness.Get<TextBox>(objForm, "ICTextboxRFilterMin").Text = strMin;
+			Harness.Get<TextBox>(objForm, "ICTextboxRFilterMax").Text = strMax;
+			return Harness.Messages(() => Harness.Click(objForm, "ICButtonRFilterGo_Click"));
+		}
+
+		static List<string> Column(DataSet objDS, int intColumn)
+		{
+			List<string> lstValues = new List<string>();
+			foreach (DataRow r in objDS.Tables["GeneTable"].Rows)
+				lstValues.Add(r[intColumn].ToString());
+			return lstValues;
+		}
+
+		static MainForm Tree(string strStopAt)
+		{
+			MainForm objForm = StartExperiment();
+			Add(objForm, "Add_to_RTree_list_Click", arrChips);
+			Harness.Get<TextBox>(objForm, "ICTextBoxRTreeStopAt").Text = strStopAt;
+			Harness.Click(objForm, "ICButtonRTreeGo_Click");
+			return objForm;
+		}
+
+		static CNode Joined(CNode[] arrNodes, int intJoin)
+		{
+			foreach (CNode objNode in arrNodes)
+				if (objNode.node_left != null && objNode.joint_number == intJoin)
+					return objNode;
+			return null;
+		}
+
+		[Fact]
+		public void FilterRunsNarrowTheGenes()
+		{
+			MainForm objForm = StartExperiment();
+			Add(objForm, "Add_to_RFilter_list_Click", arrChips);
+			Assert.Empty(Filter(objForm, "Mean Ratio", "1", ""));
+			Assert.Equal(8, Harness.Get<int>(objForm, "intRFilterCount"));
+			Assert.Equal(8, Harness.Get<DataSet>(objForm, "dsRFilter").Tables["GeneTable"].Rows.Count);
+			Filter(objForm, "SD of Expression Ratios", "", "0.5");
+			Assert.Equal(new[] { "g1", "g2", "g7", "g9", "g11" }, Column(Harness.Get<DataSet>(objForm, "dsRFilter"), 0));
+			Assert.Equal(5, Harness.Get<int>(objForm, "intRFilterCount"));
+			objForm.Close();
+		}
+
+		[Fact]
+		public void FilterRefusesGoWithoutOptionOrWithAValueThatIsNoNumber()
+		{
+			MainForm objForm = StartExperiment();
+			Add(objForm, "Add_to_RFilter_list_Click", arrChips);
+			Assert.Equal(new[] { "Please select a filter option." }, Filter(objForm, "", "1", ""));
+			Assert.Null(Harness.Get<object>(objForm, "objRFilterTables"));
+			Assert.Equal(new[] { "Error!  Please be sure you entered a proper value for Max or Min." }, Filter(objForm, "Mean Ratio", "", "many"));
+			Assert.Null(Harness.Get<DataSet>(objForm, "dsRFilter"));
+			Assert.Equal(0, Harness.Get<int>(objForm, "intRFilterRun"));
+			objForm.Close();
+		}
+
+		[Fact]
+		public void ListsTakeOneExperimentAndWaitForASecondFile()
+		{
+			MainForm objForm = StartExperiment();
+			string[,] arrLists = { { "Add_to_RFilter_list_Click", "ICListboxFileListRFilter", "ICButtonRFilterGo", "" },
+				{ "Add_to_RSort_list_Click", "ICListboxFileListRepCluster", "ICButtonRSortGo", "One file loaded.  You need to load at least 2 files to continue." },
+				{ "Add_to_RTree_list_Click", "ICListboxFileListRTree", "ICButtonRTreeGo", "1 file is selected for Replicate Tree.  You need at least one more file to continue." } };
+			for (int i = 0; i < arrLists.GetLength(0); i++)
+			{
+				Assert.Equal(arrLists[i, 3], string.Join("", Add(objForm, arrLists[i, 0], arrChips[0])));
+				Assert.False(Harness.Get<Button>(objForm, arrLists[i, 2]).Enabled);
+				Assert.Contains("You can not add different experiment to the same replicated list", Add(objForm, arrLists[i, 0], "Exp2/treated/1.dat"));
+				Assert.Single(Harness.Get<ListBox>(objForm, arrLists[i, 1]).Items);
+				Assert.False(Harness.Get<Button>(objForm, arrLists[i, 2]).Enabled);
+			}
+			objForm.Close();
+		}
+
+		[Fact]
+		public void SortListsTheGenesByRootMeanSquare()
+		{
+			MainForm objForm = StartExperiment();
+			Add(objForm, "Add_to_RSort_list_Click", arrChips);
+			Harness.Click(objForm, "ICButtonRSortGo_Click");
+			DataSet objDS = Harness.Get<DataSet>(objForm, "dsRSort");
+			Assert.Equal(12, objDS.Tables["GeneTable"].Rows.Count);
+			Assert.Equal(new[] { "g5", "g10", "g4" }, Column(objDS, 1).GetRange(0, 3));
+			Assert.Equal("0.25", objDS.Tables["GeneTable"].Rows[0]["Mean Ratio"].ToString());
+			Assert.NotNull(Harness.Get<PictureBox>(objForm, "ICRSortPicturebox").Image);
+			objForm.Close();
+		}
+
+		[Fact]
+		public void SortRangeKeepsTheGenesWithinItAndSearchFindsThemInSortedOrder()
+		{
+			MainForm objForm = StartExperiment();
+			Add(objForm, "Add_to_RSort_list_Click", arrChips);
+			Harness.Click(objForm, "ICButtonRSortGo_Click");
+			Harness.Get<ComboBox>(objForm, "ICComboBoxRSort").SelectedIndex = 4;	// sort by mean ratio
+			Harness.Get<ComboBox>(objForm, "ICComboBoxRSort2").SelectedIndex = 0;	// range of root mean square
+			Harness.Get<TextBox>(objForm, "ICTextBoxRSortFrom").Text = "2";
+			Harness.Get<TextBox>(objForm, "ICTextBoxRSortTo").Text = "5";
+			Harness.Click(objForm, "ICButtonRSortGo2_Click");
+			Assert.Equal(new[] { "g11", "g3", "g2", "g9" }, Column(Harness.Get<DataSet>(objForm, "dsRSort"), 1));
+
+			Harness.Get<ComboBox>(objForm, "ICComboBoxRSortSearch").Text = "Search by Gene ID";
+			Harness.Get<TextBox>(objForm, "ICTextBoxRSortSearch").Text = "g3";
+			Assert.Equal(new[] { "Found : 1" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortSearchGo_Click")));
+			DataRow objRow = Harness.Get<DataSet>(objForm, "dsRSort").Tables["GeneTable"].Rows[0];
+			Assert.Equal(new object[] { "g3", "3000", "800", "2000" }, new[] { objRow["ID"], objRow["R1"], objRow["R2"], objRow["R3"] });
+			objForm.Close();
+		}
+
+		[Fact]
+		public void TreeJoinsTheGenesUnderOneRootAndItsLinkListsThem()
+		{
+			MainForm objForm = Tree("1");
+			RTree objTree = Harness.Get<RTree>(objForm, "objRTree");
+			CNode[] arrNodes = Harness.Get<CNode[]>(objTree, "arrNodes");
+			Assert.Equal(19, arrNodes.Length);	// 10 genes and 9 joins
+			LinkLabel objRootLink = null;
+			foreach (Control c in Harness.Get<PictureBox>(objForm, "ICPictureBoxRTree").Controls)
+				if (c.Text == "9")
+					objRootLink = (LinkLabel)c;
+			Harness.Call(objTree, "objLabel_MouseDown", objRootLink, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Assert.Equal(10, Harness.Get<DataSet>(objForm, "dsRTree").Tables["GeneTable"].Rows.Count);
+			Assert.Equal("Total # of genes under the selected node is 10", Harness.Get<Label>(objForm, "ICRTreeLabel").Text);
+			objForm.Close();
+		}
+
+		[Fact]
+		public void TreeJoinsTheClosestBranchesFirstAndStopsAtTheGivenCount()
+		{
+			MainForm objForm = Tree("4");
+			CNode[] arrNodes = Harness.Get<CNode[]>(Harness.Get<RTree>(objForm, "objRTree"), "arrNodes");
+			Assert.Equal(16, arrNodes.Length);	// 10 genes, joined until 4 branches are left
+			CNode objFirst = Joined(arrNodes, 1);
+			Assert.Equal(new[] { "g5", "g10" }, new[] { objFirst.node_left.myPoint.GeneID, objFirst.node_right.myPoint.GeneID });
+			CNode objSecond = Joined(arrNodes, 2);
+			Assert.Equal(new[] { "g1", "g8" }, new[] { objSecond.node_left.myPoint.GeneID, objSecond.node_right.myPoint.GeneID });
+			Assert.Equal(0.3, objFirst.myPoint.arrRatios[1], 10);	// the mean of g5's 0.25 and g10's 0.35
+			objForm.Close();
+		}
+	}
+}
