@@ -199,7 +199,7 @@ namespace microArray.common
             srStreamReader = new System.IO.StreamReader(objHoldVenn.getFileName());
 
             strLine = srStreamReader.ReadLine();  // read in first two lines
-            strLine = srStreamReader.ReadLine();
+            strLine = Decrypt(srStreamReader.ReadLine());
 
             // Initialize some variables
             string[] arrMap = null;
@@ -217,10 +217,10 @@ namespace microArray.common
                 // Discard everything up to and including the first comma
                 strLine = strLine.Substring(strLine.IndexOf(",") + 1, (strLine.Length - (strLine.IndexOf(",") + 1)));
 
-                // Every column after the first becomes "(new)", so these rows carry no values from
-                // the source file beyond the first field.
+                // Every column after the ID (field 1) becomes "(new)", so these rows carry no values
+                // from the source file beyond the first two fields.
                 arrMap = strLine.Split(',');  // split by commas
-                for(int j = 1; j < arrMap.Length; j++)  // for each column after the first
+                for(int j = 2; j < arrMap.Length; j++)  // for each column after the ID
                     arrMap[j] = "(new)";   // change it to an unmarked note
 
                 // allocate a new map row, and place the data in there
