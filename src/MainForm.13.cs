@@ -405,11 +405,12 @@ namespace microArray{
 			ICDataGridVenn.Resize += new EventHandler(autoResize.OnDataGridResize);
 			ICDataGridVenn.VisibleChanged += new EventHandler(autoResize.OnDataGridResize);
 			// The mapping name must match the table name, or the style is not applied to the bound
-			// table.
+			// table. The new table is bound first, as the style takes its columns from the table
+			// bound when it is added.
 			autoResize.MappingName = "GeneTable";
+			ICDataGridVenn.SetDataBinding(dsVenn, "GeneTable");
 			ICDataGridVenn.TableStyles.Clear();
 			ICDataGridVenn.TableStyles.Add(autoResize);
-			ICDataGridVenn.SetDataBinding(dsVenn, "GeneTable");
 			ICButtonVennSave.Enabled = true;
 			ICButtonVennViewDetail.Enabled = true;
 			ICDataGridVenn.Visible = true;

@@ -125,12 +125,13 @@ namespace microArray
 			for (int p = 0; p < arrPictures.Length; p++)
 				arrPictures[p].Visible = (p == intNumVenn - 1);
 
-			// The files loaded, numbered as the sets of the diagram.
+			// The files loaded, numbered as the sets of the diagram, on a new picture: the picture
+			// made at start does not show what is drawn on it before it is first shown.
+			ICGroupBoxVenn4.Visible = true;
+			grphVenn = Graphics.FromImage(ICPictureBoxVennCircleDesc.Image = new Bitmap(ICPictureBoxVennCircleDesc.Width, ICPictureBoxVennCircleDesc.Height));
 			grphVenn.FillRectangle(new SolidBrush(Color.LightSteelBlue), 0, 0, ICPictureBoxVennCircleDesc.Width, ICPictureBoxVennCircleDesc.Height);
 			for (int i = 0; i < intNumVenn; i++)
 				grphVenn.DrawString((i + 1) + ": " + Path.GetFileName(arrVennFiles[i]), new Font("Tahoma", 8f), new SolidBrush(Color.Navy), 4, 4 + 18 * i);
-			ICPictureBoxVennCircleDesc.Refresh();
-			ICGroupBoxVenn4.Visible = true;
 
 			// A region of the new diagram has to be chosen before its genes are shown again.
 			dsVenn = null;

@@ -379,67 +379,67 @@ namespace microArray.common
 
 							if (ICMap1.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[0]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[1]);
 								blnNeedComma = true;
 							}
 							if (ICMap2.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[1]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[2]);
 								blnNeedComma = true;
 							}
 							if (ICMap3.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[2]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[3]);
 								blnNeedComma = true;
 							}
 							if (ICMap4.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[3]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[4]);
 								blnNeedComma = true;
 							}
 							if (ICMap5.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[4]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[5]);
 								blnNeedComma = true;
 							}
 							if (ICMap6.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[5]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[6]);
 								blnNeedComma = true;
 							}
 							if (ICMap7.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[6]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[7]);
 								blnNeedComma = true;
 							}
 							if (ICMap8.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[7]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[8]);
 								blnNeedComma = true;
 							}
 							if (ICMap9.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[8]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[9]);
 								blnNeedComma = true;
 							}
 							if (ICMap10.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[9]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[10]);
 								blnNeedComma = true;
 							}
 							if (ICMap11.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[10]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[11]);
 								blnNeedComma = true;
 							}
 							if (ICMap12.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[11]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[12]);
 								blnNeedComma = true;
 							}
 							if (ICMap13.Checked)
 							{
-								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[12]);
+								AddText(myStream, blnNeedComma, objGeneMap.arrHeaders[13]);
 								blnNeedComma = true;
 							}
 
@@ -473,67 +473,67 @@ namespace microArray.common
 								{
 									if (ICMap1.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[0]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[1]);
 										blnNeedComma = true;
 									}
 									if (ICMap2.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[1]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[2]);
 										blnNeedComma = true;
 									}
 									if (ICMap3.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[2]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[3]);
 										blnNeedComma = true;
 									}
 									if (ICMap4.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[3]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[4]);
 										blnNeedComma = true;
 									}
 									if (ICMap5.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[4]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[5]);
 										blnNeedComma = true;
 									}
 									if (ICMap6.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[5]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[6]);
 										blnNeedComma = true;
 									}
 									if (ICMap7.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[6]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[7]);
 										blnNeedComma = true;
 									}
 									if (ICMap8.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[7]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[8]);
 										blnNeedComma = true;
 									}
 									if (ICMap9.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[8]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[9]);
 										blnNeedComma = true;
 									}
 									if (ICMap10.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[9]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[10]);
 										blnNeedComma = true;
 									}
 									if (ICMap11.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[10]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[11]);
 										blnNeedComma = true;
 									}
 									if (ICMap12.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[11]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[12]);
 										blnNeedComma = true;
 									}
 									if (ICMap13.Checked)
 									{
-										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[12]);
+										AddText(myStream, blnNeedComma, objGeneMap.arrGeneMapRow[ind].Map[13]);
 										blnNeedComma = true;
 									}
 									if (ICMap19.Checked)

@@ -33,7 +33,8 @@ namespace MicroArray.Tests
 		}
 
 		/// <summary>
-		/// The visible region links as "letter: count", each checked against the rows its link lists.
+		/// The visible region links as "letter: count", each checked against the rows its link lists
+		/// and the grid's columns against the region's table.
 		/// </summary>
 		static List<string> Regions(MainForm objForm)
 		{
@@ -45,7 +46,9 @@ namespace MicroArray.Tests
 					continue;
 				lstRegions.Add(objLink.Text);
 				Harness.Call(objForm, "ICLinkLabelVenn" + c + "_LinkClicked", objForm, null);
-				Assert.Equal(c + ": " + Harness.Get<DataSet>(objForm, "dsVenn").Tables[0].Rows.Count, objLink.Text);
+				DataTable objTable = Harness.Get<DataSet>(objForm, "dsVenn").Tables[0];
+				Assert.Equal(c + ": " + objTable.Rows.Count, objLink.Text);
+				Assert.Equal(objTable.Columns.Count, Harness.Get<DataGrid>(objForm, "ICDataGridVenn").TableStyles[0].GridColumnStyles.Count);
 			}
 			return lstRegions;
 		}
