@@ -465,7 +465,7 @@ namespace microArray
             // file open for as long as the image is in use.
             string imageFileName = DateTime.Now.Ticks + ".jpeg";
             string imageFile = imageDir + imageFileName;
-            bpBitmap.Save(imageFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+            bpBitmap.Save(imageFile, System.Drawing.Imaging.ImageFormat.Png);
 
             Image image = Image.FromFile(imageFile);
             ICPictureboxRFilterSummary.Image = (Image)image;

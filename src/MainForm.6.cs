@@ -372,14 +372,14 @@ namespace microArray {
             // Adding the tick count to the name keeps each run's placeholder file name distinct
             // inside tmp.
             string strFullPath = strUserDataDir + "/tmp/S" + DateTime.Now.Ticks.ToString() + ".jpeg";
-            bmpPicCluster.Save(strFullPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+            bmpPicCluster.Save(strFullPath, System.Drawing.Imaging.ImageFormat.Png);
             // Image.FromFile keeps the file locked while the image is alive, which is why the tmp
             // folder is cleared at the next start-up and not on exit.
             Image imgCluster = Image.FromFile(strFullPath);
 
             Bitmap bmpCircle = new Bitmap(ICPictureboxRFilterCircle.Width, ICPictureboxRFilterCircle.Height);
             string strFullPath2 = strUserDataDir + "/tmp/R" + DateTime.Now.Ticks.ToString() + ".jpeg";
-            bmpCircle.Save(strFullPath2, System.Drawing.Imaging.ImageFormat.Jpeg);
+            bmpCircle.Save(strFullPath2, System.Drawing.Imaging.ImageFormat.Png);
             Image imgCirlce = Image.FromFile(strFullPath2);
 
             // Put the image into the picturebox
@@ -394,7 +394,7 @@ namespace microArray {
 
             Bitmap bmpVennCircleDesc = new Bitmap(ICPictureBoxVennCircleDesc.Width, ICPictureBoxVennCircleDesc.Height);
             string strFullPath3 = strUserDataDir + "/tmp/V" + DateTime.Now.Ticks.ToString() + ".jpeg";
-            bmpVennCircleDesc.Save(strFullPath3, System.Drawing.Imaging.ImageFormat.Jpeg);
+            bmpVennCircleDesc.Save(strFullPath3, System.Drawing.Imaging.ImageFormat.Png);
             Image imgVennCirlceDesc = Image.FromFile(strFullPath3);
             // Put the image into the picturebox
             ICPictureBoxVennCircleDesc.Image = imgVennCirlceDesc;
@@ -405,7 +405,7 @@ namespace microArray {
             //Prepare the picturebox for R Tree chart
             Bitmap bmpRTreeWind = new Bitmap(ICGroupBoxRTree3.Width + ICGroupBoxExperiments.Width, ICGroupBoxRTree3.Height + ICGroupBoxRTree.Height);
             string strFullPath4 = strUserDataDir + "/tmp/RTree" + DateTime.Now.Ticks.ToString() + ".jpeg";
-            bmpRTreeWind.Save(strFullPath4, System.Drawing.Imaging.ImageFormat.Jpeg);
+            bmpRTreeWind.Save(strFullPath4, System.Drawing.Imaging.ImageFormat.Png);
             Image imgRTreeWind = Image.FromFile(strFullPath4);
 
             // Put the image into the picturebox

@@ -89,9 +89,6 @@ namespace microArray
 			// only the single-file R vs G plot keeps the points' positions, so only its points
 			// can be clicked
 			objGeneTableRvsGPlot = objPlots.GetRvsGData();
-			// Mono does not paint the 24-bit image read back from the temporary JPEG; a 32-bit
-			// copy of it is painted
-			ICPictureBoxPlot2.Image = new System.Drawing.Bitmap(ICPictureBoxPlot2.Image);
 
 			ICLabelHeaderPlot.Text = strPlotType + ": " + String.Join(", ", arrPlotFile, 0, intPlotNumFileLoaded).Replace(getDataDirectory() + "/experiments/", "");
 			strStatusBarPlot = intPlotNumFileLoaded + " file(s) plotted";

@@ -68,11 +68,12 @@ namespace microArray.common
 
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
-			// Each draw saves a blank JPEG named by the current tick count under the tmp subfolder
-			// and loads it back as the drawing surface. The folder must already exist, otherwise
+			// Each draw saves a blank picture named by the current tick count under the tmp subfolder
+			// and loads it back as the drawing surface (as PNG: Mono does not repaint a JPEG it has
+			// shown once it is drawn on). The folder must already exist, otherwise
 			// Save throws.
 			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
-			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
+			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Png);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
 			// Drawing goes into the image that the picture box already shows, so the points appear
@@ -333,7 +334,7 @@ namespace microArray.common
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
 			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
-			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
+			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Png);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
 			System.Drawing.Graphics g = Graphics.FromImage(imgTemp);
@@ -577,7 +578,7 @@ namespace microArray.common
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
 			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
-			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
+			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Png);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
 			System.Drawing.Graphics g = Graphics.FromImage(imgTemp);
@@ -738,7 +739,7 @@ namespace microArray.common
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
 			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
-			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
+			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Png);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
 			System.Drawing.Graphics g = Graphics.FromImage(imgTemp);
@@ -1123,7 +1124,7 @@ namespace microArray.common
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
 			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
-			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
+			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Png);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
 			System.Drawing.Graphics g = Graphics.FromImage(imgTemp);
@@ -1293,7 +1294,7 @@ namespace microArray.common
 			// new PictureBoxes object and provide a location for the bitmap
 			Bitmap b = new Bitmap(PBox.Width, PBox.Height);
 			string strDir_temp = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks.ToString() + ".jpeg";
-			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Jpeg);
+			b.Save(strDir_temp, System.Drawing.Imaging.ImageFormat.Png);
 			System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(strDir_temp);
 			PBox.Image = imgTemp;
 			System.Drawing.Graphics g = Graphics.FromImage(imgTemp);

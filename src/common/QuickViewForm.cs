@@ -27,8 +27,6 @@ namespace microArray.common
 		private void QuickViewForm_Load(object sender, System.EventArgs e)
 		{
 			new Plots().Histogram(ICPictureBoxQuickView, new GeneTable().loadFromFile(strPath), objMainForm.getDataDirectory(), "Count", "ln(R)", 0, 0, 0, 0, 2);
-			// Mono's GDI+ shows a picture drawn after it was assigned only from a fresh copy.
-			ICPictureBoxQuickView.Image = new Bitmap(ICPictureBoxQuickView.Image);
 		}
 
 		/// <summary>

@@ -484,12 +484,12 @@ namespace microArray.common
 		private void plotRatioValue()
 		{
 			Bitmap ICbitmapBarchart 	= new Bitmap(this.ICPicturePlot.Width, this.ICPicturePlot.Height);
-			// The blank bitmap goes through a tick-named JPEG under the data directory's tmp
+			// The blank bitmap goes through a tick-named picture file under the data directory's tmp
 			// folder, and the plot is drawn onto the loaded copy. Image.FromFile keeps that file
 			// locked while the picture box shows the image.
 			string filename				= objMainForm.getDataDirectory()+"/tmp/"+DateTime.Now.Ticks.ToString()+".jpeg";
-			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
-			System.Drawing.Image imgPhoto	= new Bitmap(System.Drawing.Image.FromFile(filename)); // Mono shows no picture of the JPEG itself
+			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Png);
+			System.Drawing.Image imgPhoto	= System.Drawing.Image.FromFile(filename);
 			int iWidth						= this.ICPicturePlot.Size.Width;
 			int iHeight						= this.ICPicturePlot.Size.Height;
 			ICPicturePlot.Image		= imgPhoto;		
@@ -640,8 +640,8 @@ namespace microArray.common
 		{
 			Bitmap ICbitmapBarchart 	= new Bitmap(this.ICPicturePlot.Width, this.ICPicturePlot.Height);
 			string filename				= objMainForm.getDataDirectory()+"/tmp/"+DateTime.Now.Ticks.ToString()+".jpeg";
-			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
-			System.Drawing.Image imgPhoto	= new Bitmap(System.Drawing.Image.FromFile(filename)); // Mono shows no picture of the JPEG itself
+			ICbitmapBarchart.Save(filename, System.Drawing.Imaging.ImageFormat.Png);
+			System.Drawing.Image imgPhoto	= System.Drawing.Image.FromFile(filename);
 			int iWidth						= this.ICPicturePlot.Size.Width;
 			int iHeight						= this.ICPicturePlot.Size.Height;
 			ICPicturePlot.Image		= imgPhoto;		

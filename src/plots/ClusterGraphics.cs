@@ -53,7 +53,7 @@ namespace microArray.plots
             // back, so the picture box holds a file-backed Image; this needs a tmp folder under
             // the data directory.
             string filename = strDataDirectory + @"/tmp/SC" + DateTime.Now.Ticks + ".jpeg";
-            image.Save(filename, ImageFormat.Jpeg);
+            image.Save(filename, ImageFormat.Png);
             Image img = Image.FromFile(filename);
             PBox.Image = img;
             Graphics graphics = Graphics.FromImage(img);
@@ -170,7 +170,7 @@ namespace microArray.plots
 
             Bitmap bitmap2 = new Bitmap(PBox2.Width, PBox2.Height);
             filename = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks + ".jpeg";
-            bitmap2.Save(filename, ImageFormat.Jpeg);
+            bitmap2.Save(filename, ImageFormat.Png);
             Image image3 = Image.FromFile(filename);
             PBox2.Image = image3;
             Graphics graphics2 = Graphics.FromImage(image3);
@@ -354,7 +354,7 @@ namespace microArray.plots
             int num4 = (PBox.Width / (arrGeneTable.numTables() + 1)) - 30;
             Bitmap image = new Bitmap(PBox.Width, PBox.Height);
             string filename = strDataDirectory + @"/tmp/" + DateTime.Now.Ticks + ".jpeg";
-            image.Save(filename, ImageFormat.Jpeg);
+            image.Save(filename, ImageFormat.Png);
             Image img = Image.FromFile(filename);
             PBox.Image = img;
             Graphics graphics = Graphics.FromImage(img);
