@@ -294,6 +294,7 @@ namespace microArray
 		/// </summary>
 		private void ExecuteClearSFilter()
 		{
+			ICGroupBoxResearch.Focus();
 			ICButtonSFilterClear.Enabled = false;
 			ICButtonSFilterViewDetail.Enabled = false;
 			ICButtonSFilterSave.Enabled = false;
@@ -325,7 +326,6 @@ namespace microArray
 			ICButtonSFilterSearchGo.Visible = false;
 			ICButtonSFilterClipboard.Visible = false;
 
-			ICGroupBoxResearch.Focus();
 		}
  
 		/// <summary>

@@ -390,6 +390,7 @@ namespace microArray
         }
         private void ExecuteClearRFilter()
         {
+            ICGroupBoxResearch.Focus();
             ICPictureboxRFilterSummary.Visible = false;
             ICButtonRFilterClear.Enabled = false;
             ICButtonRFilterSave.Enabled = false;
@@ -427,7 +428,6 @@ namespace microArray
             ICTextboxRFilterMin.Text = "";
             ICButtonRFilterClipboard.Visible = false;
 
-            ICGroupBoxResearch.Focus();
         }
 
         /// <summary>

@@ -248,6 +248,7 @@ namespace microArray
 		/// objRSortTables against null to detect this state.
 		/// </summary>
 		private void ExecuteClearRSort(){
+			ICGroupBoxResearch.Focus();
 			ICListboxFileListRepCluster.Items.Clear();
 			ICListboxFileListRepCluster.Text="";
 			objRSortTables=null;
@@ -267,7 +268,6 @@ namespace microArray
 			ICButtonRSortSearchGo.Visible=false;
 			ICButtonRSortClipboard.Visible=false;
 
-			ICGroupBoxResearch.Focus();
 
 			//reset drop down menus
 			ICComboBoxRSort.Visible=false;

@@ -25,6 +25,7 @@ namespace microArray{
             ExecuteClearSCluster();
         }
         private void ExecuteClearSCluster(){
+            this.ICGroupBoxResearch.Focus();
             ICButtonSClusterSave.Enabled = false;
             ICPictureboxCluster3D.Enabled = false;
             intEndSClusterY = 0;
@@ -56,7 +57,6 @@ namespace microArray{
             ICComboBoxSClusterSearch.Visible = false;
             ICButtonSClusterSearchGo.Visible = false;
             ICButtonSClusterClipboard.Visible = false;
-            this.ICGroupBoxResearch.Focus();
         }
 
         public void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e){

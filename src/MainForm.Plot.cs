@@ -102,6 +102,7 @@ namespace microArray
 		/// </summary>
 		private void ExecuteClearPlot()
 		{
+			ICGroupBoxResearch.Focus();
 			Array.Clear(arrPlotFile, 0, arrPlotFile.Length);
 			Array.Clear(objGeneTablePlot, 0, objGeneTablePlot.Length);
 			intPlotNumFileLoaded = 0;
@@ -121,7 +122,6 @@ namespace microArray
 			ICButtonPlotClear.Enabled = ICButtonPlotRepaint.Enabled = ICButtonPlotAvsM.Enabled = ICButtonPlotHistogram.Enabled = ICButtonPlotRvsG.Enabled = false;
 			ICLabelHeaderPlot.Text = "No files loaded";
 			strStatusBarPlot = "";
-			ICGroupBoxResearch.Focus();
 		}
 
 		/// <summary>

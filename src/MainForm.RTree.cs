@@ -198,6 +198,7 @@ namespace microArray
 			ExecuteClearRTree();
 		}
 		private void ExecuteClearRTree() {
+			ICGroupBoxResearch.Focus();
 			ICRTreeLabel.Visible = false;
 			ICPictureBoxRTree.Visible = false;
 			// A null source unbinds the grid and leaves the "GeneTable" mapping name as it was.
@@ -224,7 +225,6 @@ namespace microArray
 			ICButtonRTreeClipboard.Visible = false;
 			
 			strRTreeLabName = "";
-			ICGroupBoxResearch.Focus();
 		}
 		private void ICButtonRTreeViewDetail_Click(object sender, System.EventArgs e)	 {
 			ExecuteViewDetailRTree();

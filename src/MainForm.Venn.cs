@@ -18,6 +18,7 @@ namespace microArray
 		/// Resets all Venn state so a new comparison starts from no files.
 		/// </summary>
 		private void ExecuteClearVenn() {
+			ICGroupBoxResearch.Focus();
 			ICPictureBoxVenn1.Visible = false;
 			ICPictureBoxVenn2.Visible = false;
 			ICPictureBoxVenn3.Visible = false;
@@ -55,7 +56,6 @@ namespace microArray
 
 			ICGroupBoxVenn4.Visible = false;
 			ICButtonVennClipboard.Visible = false;
-			ICGroupBoxResearch.Focus();
 			strVennFileName = "";
 		}
 	}

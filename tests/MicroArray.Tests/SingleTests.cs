@@ -100,6 +100,11 @@ namespace MicroArray.Tests
 			Assert.Equal(3, Count(f));
 			Assert.Equal(new[] { "g4", "g5", "g6" }, Grid(f, "dsSFilter"));
 
+			// Esc clears the tab while its grid holds the focus.
+			Harness.Get<DataGrid>(f, "ICDataGridSFilter").Focus();
+			f.HandleKeys(Keys.Escape);
+			Assert.Null(Harness.Get<GeneTable>(f, "objGeneTableSFilter"));
+
 			Harness.Click(f, "Add_to_RFilter_list_Click");
 			Assert.Equal("Exp/treated/1.dat", Harness.Get<ListBox>(f, "ICListboxFileListRFilter").Items[0]);
 			f.Close();
