@@ -768,9 +768,8 @@ namespace microArray.newExperiment
                 for (a = start; a <= end; a++)
                 {
                     arrBackgroundSubtracted[a].A = (arrBackgroundSubtracted[a].A) - median;
-                    // Ratio is rebuilt with base 2 although A was formed with a natural log, so it
-                    // is 2^A rather than sqrt(R/G).
-                    arrBackgroundSubtracted[a].Ratio = Math.Pow(2.0, arrBackgroundSubtracted[a].A);
+                    // A is the natural log of sqrt(R/G), so the ratio is e^(2A).
+                    arrBackgroundSubtracted[a].Ratio = Math.Exp(2 * arrBackgroundSubtracted[a].A);
                     cordX = (arrBackgroundSubtracted[a].M) - minusX;
                     cordY = (arrBackgroundSubtracted[a].A) - minusY;
                     A_vs_M.plotPoint(cordX, cordY, 2, "", System.Drawing.Color.Blue);

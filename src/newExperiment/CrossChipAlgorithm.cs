@@ -165,9 +165,8 @@ namespace microArray.newExperiment
                     // out of the spread.
                     if (arrGeneTable[j].arrGeneColumns[m].Ratio > 0)
                     {
-                        // Scales the natural log ratio but rebuilds with base 2, so a factor of 1
-                        // still changes the ratio: a ratio e becomes 2.
-                        arrGeneTable[j].arrGeneColumns[m].Ratio = Math.Pow(2.0, Math.Log(arrGeneTable[j].arrGeneColumns[m].Ratio) * scalingFactor[j]);
+                        // Scales the natural log ratio, so a factor of 1 keeps the ratio.
+                        arrGeneTable[j].arrGeneColumns[m].Ratio = Math.Exp(Math.Log(arrGeneTable[j].arrGeneColumns[m].Ratio) * scalingFactor[j]);
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using microArray.common;
 using microArray.newExperiment;
+using microArray.plots;
 using Xunit;
 
 namespace MicroArray.Tests
@@ -137,6 +138,23 @@ namespace MicroArray.Tests
 		}
 
 		[Fact]
+		public void SmoothNormalizationDividesEachRatioByItsIntensityBandsMedian()
+		{
+			// 100 spots of rising intensity, R/G 4 on odd and 1 on even spots: bands of two after
+			// the first hold one of each, and their median ratio is 1.
+			GeneColumns[] arrSpots = new GeneColumns[100];
+			for (int i = 0; i < arrSpots.Length; i++)
+				arrSpots[i] = Spot((i % 2 == 1 ? 4 : 1) * Math.Pow(2.5, i), Math.Pow(2.5, i), "0");
+			GeneTable objTable = TestData.Table(arrSpots);
+			xyplot objPlot = new xyplot(System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(200, 200)), 0, 0, 200, 200, System.Drawing.Color.Black);
+			new Algorithms(objTable).SmoothNormalization(true, objPlot, 5, 5, 190, 190);
+			Assert.Equal(4, objTable.arrGeneColumns[1].Ratio, 9);
+			Assert.Equal(1, objTable.arrGeneColumns[2].Ratio, 9);
+			// the last band holds spot 99 alone
+			Assert.Equal(1, objTable.arrGeneColumns[99].Ratio, 9);
+		}
+
+		[Fact]
 		public void CrossChipScalesEachChipByTheOtherChipsSpreadOverItsOwn()
 		{
 			// 40 positive ratios per chip and one that is not. Log ratios: chip A 0.01..0.40, chip B
@@ -151,10 +169,12 @@ namespace MicroArray.Tests
 			arrChips[0].arrGeneColumns[40].Ratio = -1;
 			Assert.Equal("", new CrossChipAlgorithm(arrChips).Normalization());
 
-			// each ratio becomes base^(log ratio * factor); quotients of logs leave the base out
+			// each ratio becomes e^(ln ratio * factor)
 			for (int i = 0; i < 39; i += 13)
-				Assert.Equal(0.5 * Math.Pow(1.96 / 0.38, 2), Math.Log(arrChips[0].arrGeneColumns[i].Ratio) / Math.Log(arrChips[1].arrGeneColumns[i].Ratio), 6);
-			Assert.Equal(27, Math.Log(arrChips[0].arrGeneColumns[26].Ratio) / Math.Log(arrChips[0].arrGeneColumns[0].Ratio), 6);
+			{
+				Assert.Equal(0.01 * (i + 1) * 1.96 / 0.38, Math.Log(arrChips[0].arrGeneColumns[i].Ratio), 6);
+				Assert.Equal(0.02 * (i + 1) * 0.38 / 1.96, Math.Log(arrChips[1].arrGeneColumns[i].Ratio), 6);
+			}
 			Assert.Equal(-1, arrChips[0].arrGeneColumns[40].Ratio);
 
 			// chips of different lengths are refused and left as they were
