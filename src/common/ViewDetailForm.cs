@@ -472,6 +472,11 @@ namespace microArray.common
 			}
 			int iTotal = intAfter5-intBefore5;
 			ICRichtextSimilarGenes.Text	= "Similar Genes (+/- 5%) Total Count = "+iTotal+"\n\n";
+			// A loaded table has every row marked, so the others are unmarked first.
+			for (int j=0;j<objReplicateTables.arrGeneTables[0].intNumRows;j++) 
+			{
+				objReplicateTables.arrGeneTables[0].arrGeneColumns[j].blnSaveThis	= false;
+			}
 			for (int j=intBefore5;j<intAfter5;j++) 
 			{
 				// blnSaveThis marks the rows that the Save Similar Genes dialog writes out for

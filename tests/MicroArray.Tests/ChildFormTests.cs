@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using microArray;
 using microArray.common;
@@ -31,6 +32,43 @@ namespace MicroArray.Tests
 			SaveFileForm objSave = Harness.Get<SaveFileForm[]>(objForm, "arrSaveFileForm")[0];
 			Harness.Get<TextBox>(objSave, "ICTextBoxFileName").Text = strName;
 			return Harness.Messages(() => Harness.Click(objSave, "ICButtonSave_Click"));
+		}
+
+		[Fact]
+		public void ViewDetailSavesTheSimilarGenesAlone()
+		{
+			double[] arrRatios = new double[200];
+			string[][] arrMap = new string[200][];
+			for (int i = 0; i < arrRatios.Length; i++)
+			{
+				arrRatios[i] = 1 + i / 100.0;
+				arrMap[i] = new[] { "g" + (i + 1), "n", "d" };
+			}
+			MainForm objForm = Harness.Start(d =>
+			{
+				Harness.WriteMapFile(d, "m.map", arrMap);
+				Harness.WriteDataFile(d, "Exp", "treated", "1.dat", "m.map", arrRatios);
+				Harness.WriteDataFile(d, "Exp", "treated", "2.dat", "m.map", arrRatios);
+				Directory.CreateDirectory(Path.Combine(d, "experiments", "Exp", "gene-list"));
+			});
+			Harness.Select(objForm, "Exp/treated/1.dat");
+			Harness.Click(objForm, "SFilter_Click");
+			Harness.Get<ComboBox>(objForm, "ICComboSFilterOptions").SelectedItem = "Ratio";
+			Harness.Get<TextBox>(objForm, "ICTxtSFilterMin").Text = "1.5";
+			Harness.Messages(() => Harness.Click(objForm, "ICButtonSFilterGo_Click"));
+			Harness.Get<DataGrid>(objForm, "ICDataGridSFilter").Select(0);
+			Assert.Empty(Harness.Messages(() => Harness.Click(objForm, "ICButtonSFilterViewDetail_Click")));
+			Form objDetail = Harness.Get<Form[]>(objForm, "arrViewDetailForm")[0];
+			Harness.Messages(() => Harness.Click(objDetail, "ICBtnSaveSimilarGene_Click"), f =>
+			{
+				Harness.Get<TextBox>(f, "ICTextBoxFileName").Text = "similar";
+				Harness.Click(f, "ICButtonSave_Click");
+			});
+			// 1% of 200 rows on each side of the gene
+			GeneTable objList = new GeneTable().loadFromFile(Path.Combine(Harness.DataDir, "experiments", "Exp", "gene-list", "similar"));
+			Assert.Equal(new[] { "g49", "g50", "g51", "g52" }, Array.ConvertAll(objList.arrGeneColumns, r => r == null ? null : r.ID).Where(s => s != null).ToArray());
+			objDetail.Close();
+			objForm.Close();
 		}
 
 		[Fact]
