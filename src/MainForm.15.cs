@@ -31,7 +31,7 @@ namespace microArray
 				return ;
 			}
 
-			string strFile = objGeneTableGeneSet.getFileName() ;
+			string strFile = arrGeneSetFileList[0] ;
 
 			StreamReader objReader = new StreamReader(strFile) ;
 			string strInput = objReader.ReadLine();

@@ -270,19 +270,20 @@ namespace microArray.anova
 
 					// Each check that does not pass narrows the range to the next smaller alpha,
 					// from [0.1-1] down to 0.01; a row keeps the widest range whose check passes.
-					if(objFValue.arrFAlpha100Check(int_test, int_test2, arrFValue[int_row]) != true)
+					// FValue reads the numerator's degrees of freedom from its second argument.
+					if(objFValue.arrFAlpha100Check(int_test2, int_test, arrFValue[int_row]) != true)
 					{
 						arrAlphaBegin[int_row] =.1;
 						arrAlphaEnd[int_row] =.05;
-						if(objFValue.arrFAlpha050Check(int_test, int_test2, arrFValue[int_row]) != true)
+						if(objFValue.arrFAlpha050Check(int_test2, int_test, arrFValue[int_row]) != true)
 						{
 							arrAlphaBegin[int_row] =.05;
 							arrAlphaEnd[int_row] =.025;
-							if(objFValue.arrFAlpha025Check(int_test, int_test2, arrFValue[int_row]) != true)
+							if(objFValue.arrFAlpha025Check(int_test2, int_test, arrFValue[int_row]) != true)
 							{
 								arrAlphaBegin[int_row] =.025;
 								arrAlphaEnd[int_row] =.01;
-								if(objFValue.arrFAlpha010Check(int_test, int_test2, arrFValue[int_row]) != true)
+								if(objFValue.arrFAlpha010Check(int_test2, int_test, arrFValue[int_row]) != true)
 								{
 									arrAlphaBegin[int_row] =.01;
 									arrAlphaEnd[int_row] =.01;
@@ -343,7 +344,7 @@ namespace microArray.anova
 						//this assignes the value of the string that 
 						//points out the range of significance level
 
-						if(arrAlphaBegin[i] == -1)
+						if(arrAlphaBegin[i] < 0)
 						{
 							//if there is no good replicates
 							objRowData[arrGeneTable.Length + 3] = "N/A";

@@ -2793,35 +2793,34 @@ namespace microArray.anova
       if (DF2 <= 10)
         return DF2-1;
 
-      // The bands run from here down. Each bound is exclusive, so a band's upper edge falls into
-      // the next slot. For example, DF2 = 12 gives slot 11, not slot 10. The bands are 11 -> 10,
-      // 12..14 -> 11, 15..19 -> 12, 20..23 -> 13, 24..29 -> 14, 30..39 -> 15, 40..59 -> 16 and
-      // 60..119 -> 17.
-      if (DF2 < 12)
+      // The bands run from here down. Each bound is inclusive, so a tabulated value reads its own
+      // slot. For example, DF2 = 12 gives slot 10. The bands are 11..12 -> 10, 13..15 -> 11,
+      // 16..20 -> 12, 21..24 -> 13, 25..30 -> 14, 31..40 -> 15, 41..60 -> 16 and 61..120 -> 17.
+      if (DF2 <= 12)
         return 10;
 
-      if (DF2 < 15)
+      if (DF2 <= 15)
         return 11;
 
-      if (DF2 < 20)
+      if (DF2 <= 20)
         return 12;
 
-      if (DF2 < 24)
+      if (DF2 <= 24)
         return 13;
 
-      if (DF2 < 30)
+      if (DF2 <= 30)
         return 14;
 
-      if (DF2 < 40)
+      if (DF2 <= 40)
         return 15;
 
-      if (DF2 < 60)
+      if (DF2 <= 60)
         return 16;
 
-      if (DF2 < 120)
+      if (DF2 <= 120)
         return 17;
 
-      // Every DF2 of 120 or more, however large, shares the last slot, 18.
+      // Every DF2 above 120, however large, shares the last slot, 18.
       return 18;
 
     }
@@ -2835,18 +2834,18 @@ namespace microArray.anova
       if (DF1 <= 30)
         return DF1-1;
 
-      // Each bound is exclusive. The bands are 31..39 -> 30, 40..59 -> 31 and 60..119 -> 32. For
+      // Each bound is inclusive. The bands are 31..40 -> 30, 41..60 -> 31 and 61..120 -> 32. For
       // example, DF1 = 45 gives slot 31.
-      if (DF1 < 40)
+      if (DF1 <= 40)
         return 30;
 
-      if (DF1 < 60)
+      if (DF1 <= 60)
         return 31;
 
-      if (DF1 < 120)
+      if (DF1 <= 120)
         return 32;
 
-      // Every DF1 of 120 or more shares the last slot, 33.
+      // Every DF1 above 120 shares the last slot, 33.
       return 33;
     }
 

@@ -36,6 +36,7 @@ namespace microArray.common
 		private string strFileName = "";
 		private double dblRThreshold = 0;
 		private double dblGThreshold = 0;
+		private DataTable objResultTable = null;  // the whole result getDSWithResult picks from
 
 		public GeneTable()
 		{
@@ -324,18 +325,21 @@ namespace microArray.common
 
 		/// <summary>
 		/// Rebuilds table "GeneTable" from a result table whose row i belongs to arrGeneColumns[i],
-		/// keeping the rows with blnSaveThis set.
+		/// keeping the rows with blnSaveThis set. The first table given is kept, so that a later
+		/// search, handed the table the last one narrowed, still picks from the whole result.
 		/// </summary>
 		public DataSet getDSWithResult(DataTable objResult)
 		{
+			if (objResultTable == null)
+				objResultTable = objResult;
 			DataSet objDS = new DataSet();
-			DataTable objTable = objResult.Clone();
+			DataTable objTable = objResultTable.Clone();
 			objTable.TableName = "GeneTable";
 			objDS.Tables.Add(objTable);
-			for (int i = 0; i < objResult.Rows.Count && i < intNumRows; i++)
+			for (int i = 0; i < objResultTable.Rows.Count && i < intNumRows; i++)
 			{
 				if (arrGeneColumns[i].blnSaveThis)
-					objTable.ImportRow(objResult.Rows[i]);
+					objTable.ImportRow(objResultTable.Rows[i]);
 			}
 			return objDS;
 		}

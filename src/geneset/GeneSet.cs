@@ -128,16 +128,16 @@ namespace microArray.geneset
             for (int i = 0; i < arrGeneTable[0].intNumRows; i++)
             {
                 // Rows with an ID of "empty" or a blank ID get no lookup and end up in "(None)".
-                if (!arrGeneTable[0].arrGeneColumns[i].ID.Equals("empty") && arrGeneTable[0].arrGeneColumns[i].ID.Length > 0)
+                if (!arrID[i].Equals("empty") && arrID[i].Length > 0)
                 {
                     if (objGeneMapGeneSet != null)
                     {
-                        intIndex = objGeneMapGeneSet.getIndex(arrGeneTable[0].arrGeneColumns[i].ID);
+                        intIndex = objGeneMapGeneSet.getIndex(arrID[i]);
                         if (intIndex >= 0)
                         {
-                            // The row counts as mapped only if column 8 is filled, whichever
-                            // category column is then copied.
-                            if (objGeneMapGeneSet.arrGeneMapRow[intIndex].Map[8].Length > 0)
+                            // The row counts as mapped only if the chosen category column is
+                            // filled.
+                            if (objGeneMapGeneSet.arrGeneMapRow[intIndex].Map[intIndexForCategory].Length > 0)
                             {
                                 arrCategory[i] = objGeneMapGeneSet.arrGeneMapRow[intIndex].Map[intIndexForCategory];// GO Function
                             }

@@ -631,8 +631,8 @@ namespace microArray.replicate
         /// <returns>double p value</returns>
         public double getPValue(int intNumReplicates, double TTestValue)
         {
-            // Index stays 0 when no interval matches. A negative or NaN TTestValue, or one at or
-            // above 10, reads the first row, which is 0.5 in every column.
+            // Index stays 0 when no interval matches. A negative or NaN TTestValue reads the first
+            // row, which is 0.5 in every column; one at or above 10 reads the last row.
             int Index = 0;
             double x2 = 0;
 
@@ -659,6 +659,7 @@ namespace microArray.replicate
                         break;
                     }
                 }
+            if (TTestValue >= TValue[TValue.Length - 1]) Index = TValue.Length - 1;
             
             // The column read is one past the replicate count: 2 replicates read N3, 3 read N4,
             // and so on up to 8, which reads N9.

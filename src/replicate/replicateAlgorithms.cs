@@ -57,7 +57,7 @@ namespace microArray.replicate
                 }//end for calculate mean
 
                 //divide by number of replicates
-                fltMean = fltMean /      objReplicateTable.numTables();
+                if (NumIndepGenes > 0) fltMean = fltMean / NumIndepGenes;
                
                 //number of logical agreements 
                 for (int j = 0; j < objReplicateTable.numTables(); j++)
