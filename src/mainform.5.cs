@@ -552,6 +552,9 @@ namespace microArray
 			// MainForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			// Laid out for its own font: Mono would widen the window for the wider font that
+			// stands in for it, and leave the tabs' right-anchored buttons beyond their edge.
+			this.AutoScale = false;
 			this.BackColor = System.Drawing.Color.SteelBlue;
 			this.ClientSize = new System.Drawing.Size(912, 609);
 			this.Controls.Add(this.ICPanelMainBottom);
