@@ -8,14 +8,15 @@ namespace microArray.common
 	/// Shows the help of one tab: PLOT, SEARCH, SFILTER, SCLUSTER, RFILTER, RSORT, RTREE, VENN,
 	/// ANOVA or GENESET.
 	/// </summary>
-	public class HelpForm : System.Windows.Forms.Form
+	public class HelpForm : InfoForm
 	{
-		private System.Windows.Forms.TextBox ICTextBoxHelp;
-		private System.Windows.Forms.Button ICButtonClose;
-
-		public HelpForm(string strTopic)
+		public HelpForm(string strTopic) : base(getHelp(strTopic), false)
 		{
-			InitializeComponent();
+			this.Text = "Help";
+		}
+
+		private static string getHelp(string strTopic)
+		{
 			string strHelp = "";
 			switch (strTopic)
 			{
@@ -83,55 +84,7 @@ namespace microArray.common
 						+ "Save keeps the genes as a gene-list; View Detail, Copy DataGrid and Clear as in the other tabs.";
 					break;
 			}
-			ICTextBoxHelp.Text = strHelp.Replace("\n", "\r\n");
+			return strHelp;
 		}
-
-		#region Windows Form Designer generated code
-		private void InitializeComponent()
-		{
-			this.ICTextBoxHelp = new System.Windows.Forms.TextBox();
-			this.ICButtonClose = new System.Windows.Forms.Button();
-			this.SuspendLayout();
-			// 
-			// ICTextBoxHelp
-			// 
-			this.ICTextBoxHelp.BackColor = System.Drawing.Color.White;
-			this.ICTextBoxHelp.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.ICTextBoxHelp.Location = new System.Drawing.Point(8, 8);
-			this.ICTextBoxHelp.Multiline = true;
-			this.ICTextBoxHelp.Name = "ICTextBoxHelp";
-			this.ICTextBoxHelp.ReadOnly = true;
-			this.ICTextBoxHelp.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.ICTextBoxHelp.Size = new System.Drawing.Size(456, 256);
-			this.ICTextBoxHelp.TabIndex = 0;
-			this.ICTextBoxHelp.TabStop = false;
-			// 
-			// ICButtonClose
-			// 
-			this.ICButtonClose.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.ICButtonClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.ICButtonClose.ForeColor = System.Drawing.Color.Navy;
-			this.ICButtonClose.Location = new System.Drawing.Point(384, 272);
-			this.ICButtonClose.Name = "ICButtonClose";
-			this.ICButtonClose.Size = new System.Drawing.Size(80, 20);
-			this.ICButtonClose.TabIndex = 1;
-			this.ICButtonClose.Text = "Close";
-			// 
-			// HelpForm
-			// 
-			this.AcceptButton = this.ICButtonClose;
-			this.CancelButton = this.ICButtonClose;
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.BackColor = System.Drawing.Color.LightSteelBlue;
-			this.ClientSize = new System.Drawing.Size(472, 301);
-			this.Controls.Add(this.ICTextBoxHelp);
-			this.Controls.Add(this.ICButtonClose);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.Name = "HelpForm";
-			this.Text = "Help";
-			this.ResumeLayout(false);
-		}
-		#endregion
 	}
 }

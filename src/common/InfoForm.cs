@@ -57,6 +57,7 @@ namespace microArray.common
 			// InfoForm
 			// 
 			this.AcceptButton = this.ICButtonClose;
+			this.CancelButton = this.ICButtonClose;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.Color.LightSteelBlue;
 			this.ClientSize = new System.Drawing.Size(472, 301);

@@ -191,7 +191,7 @@ namespace MicroArray.Tests
 				{
 					if (f is HelpForm && f.Visible)
 					{
-						strShown = Harness.Get<TextBox>(f, "ICTextBoxHelp").Text;
+						strShown = f.Controls.OfType<TextBox>().First().Text;
 						f.Close();
 						break;
 					}
