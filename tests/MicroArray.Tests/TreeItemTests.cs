@@ -220,6 +220,13 @@ namespace MicroArray.Tests
 			Harness.Click(objForm, "menuItemShowToolBar_Click");
 			Assert.True(objTree.Visible);
 			Assert.True(objToolbar.Visible);
+
+			// the toolbar's Show Tree button toggles the tree the same way
+			ToolBarButton objShowTree = Harness.Get<ToolBarButton>(objForm, "ICToolBarButtonShowTree");
+			objShowTree.Pushed = false;
+			Harness.Call(objForm, "ICToolBarMain_ButtonClick", objForm, new ToolBarButtonClickEventArgs(objShowTree));
+			Assert.False(objTree.Visible);
+			Assert.Equal("Show Experiments", Harness.Get<MenuItem>(objForm, "menuItemShowExperiments").Text);
 			objForm.Close();
 		}
 	}
