@@ -40,17 +40,6 @@ namespace MicroArray.Tests
 			return lstSpots.ToArray();
 		}
 
-		static Control[] AllControls(Control c)
-		{
-			List<Control> lstControls = new List<Control>();
-			foreach (Control x in c.Controls)
-			{
-				lstControls.Add(x);
-				lstControls.AddRange(AllControls(x));
-			}
-			return lstControls.ToArray();
-		}
-
 		/// <summary>
 		/// Opens the next file of queFiles in a file dialog that shows.
 		/// </summary>
@@ -59,13 +48,7 @@ namespace MicroArray.Tests
 			foreach (Form d in Application.OpenForms)
 				if (d.GetType().Name == "DialogForm" && d.Visible && setDone.Add(d))
 				{
-					Control[] arrControls = AllControls(d);
-					foreach (Control c in arrControls)
-						if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-							c.Text = queFiles.Dequeue();
-					foreach (Control c in arrControls)
-						if (c is Button && c.Text == "Open")
-							((Button)c).PerformClick();
+					Harness.Choose(d, queFiles.Dequeue());
 					return true;
 				}
 			return false;
