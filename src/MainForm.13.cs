@@ -511,11 +511,6 @@ namespace microArray{
 			
 			this.Cursor = Cursors.WaitCursor;
 
-			string[] strPath;
-			if(this.ICTreeView.SelectedNode.FullPath.ToString().LastIndexOf("/gene-list/") >= 0)
-			{
-				strPath = Directory.GetFiles(this.strUserDataDir + "/experiments/" + this.getSelectedLabName() + "/treated/");
-			}
 			microArray.common.CustomOutputFormVenn CustomOutputForm = new microArray.common.CustomOutputFormVenn(this ,this.strVennFileName, this.intNumVenn, this.arrStrVennAll, this.arrBlnVennAll, 
 								this.arrRatioVenn1, this.arrRatioVenn2, this.arrRatioVenn3, this.arrRatioVenn4);
 			CustomOutputForm.StartPosition = FormStartPosition.CenterScreen;

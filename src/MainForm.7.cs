@@ -323,13 +323,15 @@ namespace microArray
 		{
 			string[] arrFileList = null;
 
-			// For a gene-list file, every file in the experiment's "treated" folder is passed
-			// along; otherwise the list stays null, and Directory.GetFiles throws if that folder
-			// is missing.
+			// For a gene-list file, every file in the experiment's "treated" folder, or in its
+			// treated-1, treated-2 ... folders when it has replicate groups, is passed along;
+			// otherwise the list stays null.
 			if (this.ICTreeView.SelectedNode.FullPath.ToString().LastIndexOf("/gene-list/")>=0)
 			{
-				string strPreTrtDirectory = this.strUserDataDir+"/experiments/"+this.getSelectedLabName()+"/treated/";
-				arrFileList = Directory.GetFiles(strPreTrtDirectory);
+				System.Collections.ArrayList lstFiles = new System.Collections.ArrayList();
+				foreach (string strPreTrtDirectory in Directory.GetDirectories(this.strUserDataDir+"/experiments/"+this.getSelectedLabName()+"/", "treated*"))
+					lstFiles.AddRange(Directory.GetFiles(strPreTrtDirectory));
+				arrFileList = (string[])lstFiles.ToArray(typeof(string));
 			}
 
 			microArray.common.CustomOutputForm coform = new microArray.common.CustomOutputForm(this,this.getSelectedFileNameFullPath(),arrFileList);

@@ -542,13 +542,11 @@ namespace microArray.common
 							{
 								if (ICMap17.Checked)
 								{
-									// Row intCount1 of the main table is read from the same row
-									// index in every merged table. This assumes all files list the
-									// same genes in the same order and have at least as many rows
-									// as the main table.
+									// Each row reads its own spot's row from every merged table:
+									// a treated file holds spot intIndex in row intIndex.
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].R.ToString());
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].R.ToString());
 									}
 									blnNeedComma = true;
 								}
@@ -556,7 +554,7 @@ namespace microArray.common
 								{
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].G.ToString());
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].G.ToString());
 									}
 									blnNeedComma = true;
 								}
@@ -564,7 +562,7 @@ namespace microArray.common
 								{
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].Ratio.ToString());
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].Ratio.ToString());
 									}
 									blnNeedComma = true;
 								}
@@ -572,7 +570,7 @@ namespace microArray.common
 								{
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].Flags);
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].Flags);
 									}
 									blnNeedComma = true;
 								}
@@ -938,7 +936,7 @@ namespace microArray.common
 								{
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].R.ToString());
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].R.ToString());
 									}
 									blnNeedComma = true;
 								}
@@ -946,7 +944,7 @@ namespace microArray.common
 								{
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].G.ToString());
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].G.ToString());
 									}
 									blnNeedComma = true;
 								}
@@ -954,7 +952,7 @@ namespace microArray.common
 								{
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].Ratio.ToString());
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].Ratio.ToString());
 									}
 									blnNeedComma = true;
 								}
@@ -962,7 +960,7 @@ namespace microArray.common
 								{
 									for (int intCount = 0; intCount < arrGeneTable.Length; intCount++)
 									{
-										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[intCount1].Flags);
+										AddText(myStream, blnNeedComma, arrGeneTable[intCount].arrGeneColumns[objGeneTable.arrGeneColumns[intCount1].intIndex].Flags);
 									}
 									blnNeedComma = true;
 								}

@@ -287,9 +287,9 @@ namespace microArray.menuActions
 			string sExpFolder = "";
 			for (int i=0; i<sProjectDir.Length; i++)
 			{
-				// Only the first line of treated\1.dat is read, and it must exist in every
-				// experiment folder, else the constructor throws and the check stops.
-				StreamReader sRead = new StreamReader(sProjectDir[i] + @"/treated/1.dat");
+				// Only the first line of the first data file of the experiment's first treated
+				// folder (treated, or treated-1, treated-2 ... with replicate groups) is read.
+				StreamReader sRead = new StreamReader(Directory.GetFiles(Directory.GetDirectories(sProjectDir[i], "treated*")[0])[0]);
 				string aLine = sRead.ReadLine();
 				// The header line is expected as tab-separated "key=value" fields, and a match is
 				// any field whose text contains the key name anywhere.
@@ -376,7 +376,7 @@ namespace microArray.menuActions
 			string sExpFolder = "";
 			for (int i=0; i<sProjectDir.Length; i++)
 			{
-				StreamReader sRead = new StreamReader(sProjectDir[i] + @"/treated/1.dat");
+				StreamReader sRead = new StreamReader(Directory.GetFiles(Directory.GetDirectories(sProjectDir[i], "treated*")[0])[0]);
 				string aLine = sRead.ReadLine();
 				String[] sLineParse = aLine.Split('\t');
 				for (int j=0; j<sLineParse.Length; j++)

@@ -99,19 +99,20 @@ namespace MicroArray.Tests
 			objForm.Close();
 		}
 
-		[Fact]
-		public void CustomizeOutputWritesTheChosenColumnsWithTheMapColumns()
+		/// <summary>
+		/// Customize Output of the tree's file at strPath with the boxes ICMapN ticked; returns the
+		/// lines saved.
+		/// </summary>
+		static string[] CustomizeOutput(MainForm objForm, string strPath, params int[] arrBoxes)
 		{
-			MainForm objForm = StartWithTwoExperiments();
-			string strOut = Path.Combine(Harness.DataDir, "out.txt");
-			Harness.Select(objForm, "Exp1/treated/1.dat");
+			string strOut = Path.Combine(Harness.DataDir, Path.GetRandomFileName());
+			Harness.Select(objForm, strPath);
 			Harness.Messages(() => Harness.Click(objForm, "CustomizeOutput_Click"), f =>
 			{
 				if (f.GetType().Name == "CustomOutputForm")
 				{
-					Harness.Get<CheckBox>(f, "ICMap1").Checked = true;
-					Harness.Get<CheckBox>(f, "ICMap2").Checked = true;
-					Harness.Get<CheckBox>(f, "ICMap4").Checked = true;
+					foreach (int n in arrBoxes)
+						Harness.Get<CheckBox>(f, "ICMap" + n).Checked = true;
 					Harness.Press(f, "Save Output");
 				}
 				else
@@ -119,9 +120,45 @@ namespace MicroArray.Tests
 					Harness.Choose(f, strOut);
 				}
 			});
-			string[] arrLines = File.ReadAllLines(strOut);
+			return File.ReadAllLines(strOut);
+		}
+
+		[Fact]
+		public void CustomizeOutputWritesTheChosenColumnsWithTheMapColumns()
+		{
+			MainForm objForm = StartWithTwoExperiments();
+			string[] arrLines = CustomizeOutput(objForm, "Exp1/treated/1.dat", 1, 2, 4);
 			Assert.Equal("Unique ID\tGene Name\tDescription", arrLines[0].TrimStart('\uFEFF'));
 			Assert.Equal("g2\tbeta\tsecond gene", arrLines[2]);
+			objForm.Close();
+		}
+
+		[Fact]
+		public void CustomizeOutputOfAGeneListWritesEachGenesOwnValuesFromEachTreatedFile()
+		{
+			MainForm objForm = Harness.Start(d =>
+			{
+				Harness.WriteMapFile(d, "m.map", new[] { "g1", "a", "b" }, new[] { "g2", "c", "d" }, new[] { "g3", "e", "f" });
+				Harness.WriteDataFile(d, "Plain", "treated", "1.dat", "(none)", new double[] { 1, 2, 3 });
+				// with replicate groups: treated-1/, treated-2/ and no treated/
+				Harness.WriteDataFile(d, "Groups", "treated-1", "1.dat", "m.map", new double[] { 1, 2, 3 });
+				Harness.WriteDataFile(d, "Groups", "treated-2", "2.dat", "m.map", new double[] { 4, 5, 6 });
+				foreach (string strFile in new[] { "Plain/treated/1.dat", "Groups/treated-1/1.dat" })
+				{
+					// a gene-list of g3 and g2, in that order
+					string[] arrRows = File.ReadAllLines(Path.Combine(d, "experiments", strFile));
+					string strDir = Path.Combine(d, "experiments", strFile.Split('/')[0], "gene-list");
+					Directory.CreateDirectory(strDir);
+					File.WriteAllLines(Path.Combine(strDir, "list"), new[] { arrRows[0], arrRows[3], arrRows[2] });
+				}
+			});
+			string[] arrLines = CustomizeOutput(objForm, "Plain/gene-list/list", 17, 18, 19, 20);
+			Assert.Equal(new[] { "g3\t3000\t1000\t3\t0", "g2\t2000\t1000\t2\t0" }, new[] { arrLines[1], arrLines[2] });
+
+			arrLines = CustomizeOutput(objForm, "Groups/gene-list/list", 1, 19);
+			List<string> lstHead = new List<string>(arrLines[0].Split('\t'));
+			string[] arrG3 = arrLines[1].Split('\t');
+			Assert.Equal(new[] { "g3", "3", "6" }, new[] { arrG3[0], arrG3[lstHead.IndexOf("Ratio (1.dat)")], arrG3[lstHead.IndexOf("Ratio (2.dat)")] });
 			objForm.Close();
 		}
 
@@ -146,22 +183,37 @@ namespace MicroArray.Tests
 		}
 
 		[Fact]
-		public void RemoveGenomeFilesRefusesAMapFileInUseAndRemovesAnUnusedOne()
+		public void RemoveGenomeFilesRefusesAMapFileOrGenomeTypeInUseAndRemovesAnUnusedOne()
 		{
-			MainForm objForm = StartWithTwoExperiments();
-			Harness.WriteMapFile(Harness.DataDir, "unused.map", new[] { "g1", "a", "b" });
+			MainForm objForm = Harness.Start(d =>
+			{
+				foreach (string strMap in new[] { "m.map", "g.map", "unused.map" })
+					Harness.WriteMapFile(d, strMap, new[] { "g1", "a", "b" });
+				Harness.WriteDataFile(d, "Exp1", "treated", "1.dat", "m.map", new double[] { 1 });
+				// with replicate groups: treated-1/ and no treated/ nor treated/1.dat; genome type gt
+				string strFile = Path.Combine(d, "experiments", "Exp2", "treated-1", "2.dat");
+				Harness.WriteDataFile(d, "Exp2", "treated-1", "2.dat", "g.map", new double[] { 1 });
+				File.WriteAllText(strFile, File.ReadAllText(strFile).Replace("GeneType=", "GeneType=gt"));
+				File.WriteAllText(Path.Combine(d, "GeneType", "gt"), "");
+				File.WriteAllText(Path.Combine(d, "GeneType", "unused"), "");
+			});
 			Harness.Click(objForm, "ICMenuItemRemoveMapFile_Click");
 			Form objRemove = Application.OpenForms[Application.OpenForms.Count - 1];
-			ComboBox objMaps = Harness.Get<ComboBox>(objRemove, "ICComboMapFile");
+			Func<string, string, string> Delete = (strKind, strItem) =>
+			{
+				Harness.Get<ComboBox>(objRemove, strKind == "MapFile" ? "ICComboMapFile" : "ICComboGeneType").SelectedItem = strItem;
+				return Harness.Messages(() => Harness.Get<Button>(objRemove, strKind == "MapFile" ? "ICButtonDeleteMapFile" : "ICButtonDeleteGenomeType").PerformClick(), null, DialogResult.Yes)[0];
+			};
 
-			objMaps.SelectedItem = "m.map";
-			List<string> lstMessages = Harness.Messages(() => Harness.Get<Button>(objRemove, "ICButtonDeleteMapFile").PerformClick(), null, DialogResult.Yes);
-			Assert.StartsWith("Error!  The following experiments have a reference to this file.", lstMessages[0]);
-			Assert.True(File.Exists(Path.Combine(Harness.DataDir, "MapFile", "m.map")));
-
-			objMaps.SelectedItem = "unused.map";
-			Harness.Messages(() => Harness.Get<Button>(objRemove, "ICButtonDeleteMapFile").PerformClick(), null, DialogResult.Yes);
+			Assert.EndsWith("\n/Exp1", Delete("MapFile", "m.map"));
+			Assert.EndsWith("\n/Exp2", Delete("MapFile", "g.map"));
+			Assert.EndsWith("\n/Exp2", Delete("GeneType", "gt"));
+			Assert.StartsWith("Are you sure", Delete("MapFile", "unused.map"));
+			Assert.StartsWith("Are you sure", Delete("GeneType", "unused"));
+			foreach (string strFile in new[] { "MapFile/m.map", "MapFile/g.map", "GeneType/gt" })
+				Assert.True(File.Exists(Path.Combine(Harness.DataDir, strFile)));
 			Assert.False(File.Exists(Path.Combine(Harness.DataDir, "MapFile", "unused.map")));
+			Assert.False(File.Exists(Path.Combine(Harness.DataDir, "GeneType", "unused")));
 			objRemove.Close();
 			objForm.Close();
 		}

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using microArray;
 using microArray.common;
@@ -65,6 +66,8 @@ namespace MicroArray.Tests
 				WriteGeneList(d, "Exp", "1.dat", "m.map", 1, 4, 5, 7);
 				WriteGeneList(d, "Exp", "2.dat", "m.map", 2, 3, 5, 6, 7);
 				WriteGeneList(d, "Exp", "3.dat", "m.map", 4, 6, 7, 8);
+				// with replicate groups: treated-1/ and no treated/
+				Harness.WriteDataFile(d, "Exp", "treated-1", "1.dat", "m.map", new double[] { 1 });
 			});
 			Add(objForm, "Exp/gene-list/1.dat");
 			Add(objForm, "Exp/gene-list/2.dat");
@@ -75,6 +78,20 @@ namespace MicroArray.Tests
 			DataTable objTable = Harness.Get<DataSet>(objForm, "dsVenn").Tables[0];
 			Assert.Equal(new object[] { "g2", "name2", "desc2", "0", "2", "0" }, objTable.Rows[0].ItemArray);
 			Assert.Equal(new object[] { "g3", "name3", "desc3", "0", "3", "0" }, objTable.Rows[1].ItemArray);
+
+			// Save, with a gene-list selected, writes the region's genes
+			string strOut = Path.Combine(Harness.DataDir, "venn.txt");
+			Harness.Messages(() => Harness.Click(objForm, "ICButtonVennSave_Click"), f =>
+			{
+				if (f is CustomOutputFormVenn)
+				{
+					Harness.Get<CheckBox>(f, "ICMap2").Checked = true;
+					Harness.Press(f, "Save Output");
+				}
+				else
+					Harness.Choose(f, strOut);
+			});
+			Assert.Equal(new[] { "name2", "name3" }, File.ReadAllLines(strOut).Skip(1));
 			objForm.Close();
 		}
 
