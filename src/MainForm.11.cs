@@ -402,6 +402,7 @@ namespace microArray
             // Clearing resets the first-run flag and the pass counter. The next Go reloads the
             // files, reruns the algorithms and starts the circle sequence again at pass 1.
             objRFilterTables = null;
+            strRFilterMessage = "";
 
             ICButtonRFilterGo.Text = "Disabled";
             ICButtonRFilterGo.Enabled = false;

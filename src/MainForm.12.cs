@@ -79,6 +79,7 @@ namespace microArray
 						// or description search. A name search can therefore also match on the
 						// gene ID.
 						blnResult=SearchResult(objGeneTableRFilter.arrGeneColumns[i].ID,ICTextBoxRFilterSearch.Text,false,false);
+						intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);
 						if(ICComboBoxRFilterSearch.Text.ToLower().Equals("search by gene name") || ICComboBoxRFilterSearch.Text.ToLower().Equals("search by description")){
 							//first check if there is map file at all
 							if(objGeneMapRFilter==null){
@@ -86,10 +87,9 @@ namespace microArray
 								this.Cursor = Cursors.Default;
 								return;
 							}
-							// The map row is looked up by gene ID. A negative index means the gene
-							// has no map entry, so the row is skipped and keeps its earlier
+							// The map row is looked up by gene ID above. A negative index means the
+							// gene has no map entry, so the row is skipped and keeps its earlier
 							// blnSaveThis value.
-							intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);
 							if(intMap<0){
 								continue;
 							}else{
@@ -110,9 +110,6 @@ namespace microArray
 								}
 							}
 						}
-						// For an ID search intMap is never set inside this loop, so it is 0 or the
-						// index left from an earlier row. The map row named here is then that row,
-						// not one looked up for this gene.
 						if(blnResult==true){
 							objGeneTableRFilter.arrGeneColumns[i].blnSaveThis=true;
 							objGeneMapRFilter.arrGeneMapRow[intMap].blnSaveThis=true;
@@ -637,9 +634,7 @@ namespace microArray
 				string strRemove=arrRSortFileList[0].Substring(intStart,intEnd-intStart);
 				objGeneTableRSort.setFileName(arrRSortFileList[0].Replace
 					(strRemove,"/{multiple- " + arrRSortFileList.Length.ToString() + "}.dat"));
-				// The message passed here is strRFilterMessage, the trail built by the filter
-				// search, not by R-Sort.
-				SaveFileForm objSaveFileForm=new SaveFileForm("R-Sort",this,objGeneTableRSort,true,strRFilterMessage);
+				SaveFileForm objSaveFileForm=new SaveFileForm("R-Sort",this,objGeneTableRSort,true,strRSortMessage);
 				objSaveFileForm.StartPosition=FormStartPosition.Manual;
 
 				for(int i=0;i<arrSaveFileForm.Length;i++){

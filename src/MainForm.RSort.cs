@@ -69,6 +69,7 @@ namespace microArray
 					// The ID is always tested first. For name and description searches the map
 					// text is OR'ed in below, so an ID hit also counts.
 					blnGetResult = SearchResult(objGeneTableRSort.arrGeneColumns[intRow].ID, ICTextBoxRSortSearch.Text,false, false);
+					intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);
 					//checking the gene name and description
 					if (ICComboBoxRSortSearch.Text.ToLower().Equals("search by gene name") || ICComboBoxRSortSearch.Text.ToLower().Equals("search by description")) {
 						if (objGeneMapRSort == null) {
@@ -76,7 +77,6 @@ namespace microArray
 							this.Cursor = Cursors.Default;
 							return;
 						}
-						intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);
 						// A row whose ID is not in the map keeps its current blnSaveThis and is
 						// not counted.
 						if (intIndex < 0) continue; //ID not found!
@@ -90,8 +90,6 @@ namespace microArray
 					}
 					if (blnGetResult) {
 						objGeneTableRSort.arrGeneColumns[intRow].blnSaveThis = true;
-						// intIndex is the map row found above. For Gene ID searches it is never
-						// set, so it stays 0.
 						objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = true;
 						objGeneTableRSort.arrGeneColumns[intRow].GeneName = objGeneMapRSort.arrGeneMapRow[intIndex].Map[2];
 						objGeneTableRSort.arrGeneColumns[intRow].Description = objGeneMapRSort.arrGeneMapRow[intIndex].Map[4];

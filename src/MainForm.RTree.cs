@@ -121,6 +121,7 @@ namespace microArray
 			ICRTreeLabel.Text = "Total # of genes under the selected node is " + dsRTree.Tables[0].Rows.Count.ToString();
 			//need to convert dataset (geneid, description) to GeneTable for sel/unsel button
 			objGeneTableRTree = new GeneTable();
+			objGeneTableRTree.strMapFile = objRTreeTables.arrGeneTables[0].strMapFile;
 			for (int intRow = 0; intRow < dsRTree.Tables[0].Rows.Count; intRow++) {
 				// Assumes the new GeneTable's array is already sized for at least this many rows.
 				objGeneTableRTree.arrGeneColumns[intRow] = new GeneColumns();

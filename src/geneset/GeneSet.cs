@@ -194,13 +194,13 @@ namespace microArray.geneset
 	
 	        PValue objPValue = new PValue();
 
-	        // A category run is processed when the next row starts a different category. At that
-	        // point the run covers rows i - intStart1 to i - 1.
-	        for (int i = 0; i < arrRatio.Length; i++)
+	        // A category run is processed when the next row starts a different category or the rows
+	        // end. At that point the run covers rows i - intStart1 to i - 1.
+	        for (int i = 0; i <= arrRatio.Length; i++)
 	        {
-		        strCategory = arrCategory[i];
+		        strCategory = (i < arrRatio.Length) ? arrCategory[i] : null;
 		
-		        if (!strCategory.Equals(strPrevCategory))
+		        if (!String.Equals(strCategory, strPrevCategory))
 		        {
 			        // Runs of fewer than two genes get -1 for both t and p, because the sample
 			        // deviation divides by n - 1.
@@ -220,7 +220,7 @@ namespace microArray.geneset
 				        for (int j = i - intStart1; j < i; j++)
 				        {
 					        arrMean[j] = dbMean;
-					        dbSD += Math.Pow((arrRatio[i] - dbMean), 2);
+					        dbSD += Math.Pow((arrRatio[j] - dbMean), 2);
 				        }
 				
 				        dbSquareRoot = Math.Sqrt(dbSD / (intStart1 - 1));
@@ -250,7 +250,7 @@ namespace microArray.geneset
 			        intStart1 = 0;
 			        intStart = i;
 		        }
-		
+		        if (strCategory == null) break;
 		        intStart1++;
 		        dbRatio1 = arrRatio[i];
 		        dbRatio2 = arrRatio[i];

@@ -661,42 +661,40 @@ namespace microArray.replicate
                 }
             if (TTestValue >= TValue[TValue.Length - 1]) Index = TValue.Length - 1;
             
-            // The column read is one past the replicate count: 2 replicates read N3, 3 read N4,
-            // and so on up to 8, which reads N9.
+            // The column read is named for the replicate count: 2 replicates read N2 ... 10 read N10.
             if (intNumReplicates == 2)
             {
-                return N3[Index];
+                return N2[Index];
             }
             else if (intNumReplicates == 3)
             {
-                return N4[Index];
+                return N3[Index];
             }
              else if (intNumReplicates == 4)
             {
-                return N5[Index];
+                return N4[Index];
             }
              else if (intNumReplicates == 5)
             {
-                return N6[Index];
+                return N5[Index];
             }
              else if (intNumReplicates == 6)
             {
-                return N7[Index];
+                return N6[Index];
             }
              else if (intNumReplicates == 7)
             {
-                return N8[Index];
+                return N7[Index];
             }
              else if (intNumReplicates == 8)
             {
-                return N9[Index];
+                return N8[Index];
             }
              else if (intNumReplicates == 9)
             {
-                return N10[Index];
+                return N9[Index];
             }
-             // Counts 9 and 10 both read N10. Any count outside 2 to 10, including 0, 1 and
-             // negatives, returns 0.0.
+             // Any count outside 2 to 10, including 0, 1 and negatives, returns 0.0.
              if (intNumReplicates == 10)
             {
                 return N10[Index];

@@ -137,11 +137,10 @@ namespace microArray.replicate
                 {
                     // t is the distance of the mean from a ratio of 1.0 in standard errors. For
                     // ratios 2 and 4 it is 2 / (1.414 / 1.414) = 2, and getPValue(2, 2) returns
-                    // N3[20] = 0.069662984. The column is chosen by the table count, so flagged
-                    // readings do not change which column is read.
+                    // N2[20] = 0.09175171. The column is chosen by the usable readings, as t is.
                     T_test = Math.Abs(1.0 - fltMean) / (fltStdev / Math.Sqrt(NumIndepGenes));
                     //get p test from lookup table
-                    P_test = objPValue.getPValue(objReplicateTable.numTables(), T_test);
+                    P_test = objPValue.getPValue(NumIndepGenes, T_test);
                     
                 }
                 else

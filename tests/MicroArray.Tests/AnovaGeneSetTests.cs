@@ -224,6 +224,12 @@ namespace MicroArray.Tests
 			Assert.Equal("empty=(None),g0=kinase activity,g1=(None),g2=(None),g3=binding", Categories("GO molecular function"));
 			Assert.Equal("empty=(None),g0=cytoplasm,g1=(None),g2=(None),g3=(None)", Categories("GO cellular component"));
 			Assert.Equal(Categories("GO biological process"), Categories("other"));
+
+			// each category's t is |1 - its mean rank| over the sd of its ratios about that mean
+			// over sqrt(n): (None) ranks 1-3 of ratios 0.5, 1, 2 give t = 1.36 (N3); signalling,
+			// the last category, ranks 4 and 5 of ratios 3 and 4 give t = 3.13 (N2)
+			DataTable objSets = new GeneSet(new[] { strFile }, "m.map", objForm).Execute("GO biological process").Tables[0];
+			Assert.Equal(new[] { "(None) 1.36 0.128003664", "signalling 3.13 0.045100365" }, objSets.Rows.Cast<DataRow>().Select(r => r["Category"] + " " + Math.Round((double)r["T Value"], 2) + " " + r["P Value"]).Distinct());
 			objForm.Close();
 		}
 
@@ -232,13 +238,19 @@ namespace MicroArray.Tests
 		{
 			// GeneSet and the replicate filter read p from the table: a t past its last step, 10,
 			// is the most significant
-			Assert.Equal(0.0010642, new PValue().getPValue(2, 25));
+			Assert.Equal(0.004926229, new PValue().getPValue(2, 25));
 
-			ReplicateTables objReplicates = new ReplicateTables(new string[2]);
-			objReplicates.arrGeneTables[0] = TestData.Ratios(3);
-			objReplicates.arrGeneTables[1] = TestData.Ratios(5);
-			objReplicates.arrGeneTables[1].arrGeneColumns[0].Flags = "-100";
-			Assert.Equal(3, new ReplicateAlgorithms().RunAll(objReplicates).arrGeneColumns[0].Ratio);
+			// row 0: 1.5, 2.0 and 2.5 give t = 3.46, read from N3; row 1: 2, 4 and a flagged 5 give
+			// mean 3 and t = 2, read from N2 for the two readings used
+			ReplicateTables objReplicates = new ReplicateTables(new string[3]);
+			objReplicates.arrGeneTables[0] = TestData.Ratios(1.5, 2);
+			objReplicates.arrGeneTables[1] = TestData.Ratios(2.0, 4);
+			objReplicates.arrGeneTables[2] = TestData.Ratios(2.5, 5);
+			objReplicates.arrGeneTables[2].arrGeneColumns[1].Flags = "-100";
+			GeneTable objResult = new ReplicateAlgorithms().RunAll(objReplicates);
+			Assert.Equal(0.019740519, objResult.arrGeneColumns[0].P_test);
+			Assert.Equal(3, objResult.arrGeneColumns[1].Ratio);
+			Assert.Equal(0.09175171, objResult.arrGeneColumns[1].P_test);
 		}
 	}
 }

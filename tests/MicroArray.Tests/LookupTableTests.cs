@@ -11,12 +11,12 @@ namespace MicroArray.Tests
 		{
 			PValue objPValue = new PValue();
 			// nearest t step: 2.34 -> 2.3, 2.36 -> 2.4, and 4.35 -> 4.4 where the steps are 0.2
-			Assert.Equal(0.041469518, objPValue.getPValue(3, 2.34));
-			Assert.Equal(0.037178163, objPValue.getPValue(3, 2.36));
-			Assert.Equal(0.005845594, objPValue.getPValue(3, 4.35));
-			// the column read is one past the replicate count, and 9 and 10 share the last one
-			Assert.Equal(0.069662984, objPValue.getPValue(2, 2));
-			Assert.Equal(0.036694017, objPValue.getPValue(9, 2));
+			Assert.Equal(0.05249418, objPValue.getPValue(3, 2.34));
+			Assert.Equal(0.047937241, objPValue.getPValue(3, 2.36));
+			Assert.Equal(0.010881607, objPValue.getPValue(3, 4.35));
+			// the column read is the one named for the replicate count, N2 to N10
+			Assert.Equal(0.09175171, objPValue.getPValue(2, 2));
+			Assert.Equal(0.038276412, objPValue.getPValue(9, 2));
 			Assert.Equal(0.036694017, objPValue.getPValue(10, 2));
 			Assert.Equal(0.0, objPValue.getPValue(1, 2));
 			Assert.Equal(0.0, objPValue.getPValue(11, 2));

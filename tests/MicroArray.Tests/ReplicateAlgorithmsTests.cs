@@ -27,7 +27,7 @@ namespace MicroArray.Tests
 			Assert.Equal(Math.Sqrt(2), objRow.Std_dev, 10);
 			Assert.Equal(Math.Sqrt(10), objRow.RootMeanRatio, 10);
 			Assert.Equal(Math.Sqrt(2) / 3, objRow.CVariation, 10);
-			Assert.Equal(0.069662984, objRow.P_test, 9);
+			Assert.Equal(0.09175171, objRow.P_test, 9);
 			Assert.Equal(1.0, objRow.LogicalAgreement);
 			Assert.Equal(2, objRow.SampleUsed);
 			Assert.Equal("", objRow.Flags);
@@ -36,7 +36,7 @@ namespace MicroArray.Tests
 			objRow = objResult.arrGeneColumns[1];
 			Assert.Equal(1.25, objRow.Ratio, 10);
 			Assert.Equal(0.5, objRow.LogicalAgreement);
-			Assert.Equal(0.195501109, objRow.P_test, 9);
+			Assert.Equal(0.211324865, objRow.P_test, 9);
 
 			// one usable reading: no spread, t, p, CV or agreement, but a root mean ratio of 3
 			objRow = objResult.arrGeneColumns[2];

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 using microArray;
+using microArray.common;
 using microArray.plots;
 using Xunit;
 
@@ -27,6 +29,7 @@ namespace MicroArray.Tests
 				Harness.WriteDataFile(d, "Exp1", "treated", "2.dat", "map1", new double[] { 1.2, 2.2, 0.8, 0.6, 0.25, 3, 1.0, 1.3, 2.4, 0.35, 1.4, 5 });
 				Harness.WriteDataFile(d, "Exp1", "treated", "3.dat", "map1", new double[] { 0.9, 1.8, 2.0, 0.4, 0.3, 5, 1.2, 0.7, 2.6, 0.3, 1.6, 7 });
 				Harness.WriteDataFile(d, "Exp2", "treated", "1.dat", "map1", new double[] { 1, 2 });
+				Directory.CreateDirectory(Path.Combine(d, "experiments", "Exp1", "gene-list"));
 			});
 		}
 
@@ -60,6 +63,15 @@ namespace MicroArray.Tests
 			return lstValues;
 		}
 
+		/// <summary>
+		/// Runs a tab's Save handler and returns the Save window, whose message heads the file.
+		/// </summary>
+		static SaveFileForm Save(MainForm objForm, string strHandler)
+		{
+			Harness.Click(objForm, strHandler);
+			return Harness.Get<SaveFileForm[]>(objForm, "arrSaveFileForm")[0];
+		}
+
 		static MainForm Tree(string strStopAt)
 		{
 			MainForm objForm = StartExperiment();
@@ -88,6 +100,18 @@ namespace MicroArray.Tests
 			Filter(objForm, "SD of Expression Ratios", "", "0.5");
 			Assert.Equal(new[] { "g1", "g2", "g7", "g9", "g11" }, Column(Harness.Get<DataSet>(objForm, "dsRFilter"), 0));
 			Assert.Equal(5, Harness.Get<int>(objForm, "intRFilterCount"));
+			// a Gene ID search shows each hit's own name and description
+			Harness.Get<ComboBox>(objForm, "ICComboBoxRFilterSearch").Text = "Search by Gene ID";
+			Harness.Get<TextBox>(objForm, "ICTextBoxRFilterSearch").Text = "g1";
+			Assert.Equal(new[] { "Found : 2" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRFilterSearchGo_Click")));
+			DataSet objDS = Harness.Get<DataSet>(objForm, "dsRFilter");
+			Assert.Equal(new[] { "name1", "name11" }, Column(objDS, 1));
+			Assert.Equal(new[] { "desc1", "desc11" }, Column(objDS, 2));
+			// after Clear a save holds only the next run's steps
+			Harness.Click(objForm, "ICButtonRFilterClear_Click");
+			Add(objForm, "Add_to_RFilter_list_Click", arrChips);
+			Filter(objForm, "Mean Ratio", "1", "");
+			Assert.Equal("R-Filter: Mean Ratio (1,). ", Harness.Get<string>(Save(objForm, "ICButtonRFilterSave_Click"), "strMessage"));
 			objForm.Close();
 		}
 
@@ -153,7 +177,8 @@ namespace MicroArray.Tests
 			Harness.Get<TextBox>(objForm, "ICTextBoxRSortSearch").Text = "g3";
 			Assert.Equal(new[] { "Found : 1" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortSearchGo_Click")));
 			DataRow objRow = Harness.Get<DataSet>(objForm, "dsRSort").Tables["GeneTable"].Rows[0];
-			Assert.Equal(new object[] { "g3", "3000", "800", "2000" }, new[] { objRow["ID"], objRow["R1"], objRow["R2"], objRow["R3"] });
+			Assert.Equal(new object[] { "g3", "name3", "desc3", "3000", "800", "2000" }, new[] { objRow["ID"], objRow["Gene Name"], objRow["Description"], objRow["R1"], objRow["R2"], objRow["R3"] });
+			Assert.Equal("R-Sort: Search by Gene ID 'g3'. ", Harness.Get<string>(Save(objForm, "ICButtonRSortSave_Click"), "strMessage"));
 			objForm.Close();
 		}
 
@@ -171,6 +196,10 @@ namespace MicroArray.Tests
 			Harness.Call(objTree, "objLabel_MouseDown", objRootLink, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 			Assert.Equal(10, Harness.Get<DataSet>(objForm, "dsRTree").Tables["GeneTable"].Rows.Count);
 			Assert.Equal("Total # of genes under the selected node is 10", Harness.Get<Label>(objForm, "ICRTreeLabel").Text);
+			SaveFileForm objSave = Save(objForm, "ICButtonRTreeSave_Click");
+			Harness.Get<TextBox>(objSave, "ICTextBoxFileName").Text = "tree";
+			Harness.Click(objSave, "ICButtonSave_Click");
+			Assert.StartsWith("MapFile=map1\t", File.ReadAllLines(Path.Combine(Harness.DataDir, "experiments", "Exp1", "gene-list", "tree"))[0]);
 			objForm.Close();
 		}
 
