@@ -297,6 +297,9 @@ namespace microArray
 			form.Text = "New Micro-array Experiment";
 			form.StartPosition = FormStartPosition.CenterParent;
 			form.ShowDialog();
+			// Mono re-enables this window only when the page that disabled it is closed; the
+			// wizard's pages hide themselves instead, so it is enabled again here.
+			Enabled = true;
 		}
 		
 		private void UpdateMapFile_Click(object sender, System.EventArgs e)

@@ -855,8 +855,9 @@ namespace microArray.newExperiment {
 		}
 
 		private void ICRadioMedium_CheckedChanged(object sender, System.EventArgs e) {
+			// Ticking the box checks Mean, so Medium is checked again after it.
 			if (ICRadioMedium.Checked == true)
-				ICCheckNormalization.Checked = true;
+				ICRadioMedium.Checked = ICCheckNormalization.Checked = true;
 		}
 
 		private void ICCheckNoiseTreat_CheckedChanged(object sender, System.EventArgs e) {

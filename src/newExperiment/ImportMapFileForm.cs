@@ -402,7 +402,13 @@ namespace microArray.newExperiment
 				line							= objStreamReader.ReadLine();
 				while (line != null)
 				{
-					objStreamWriter.WriteLine(Encrypt("1"+"\t"+line));
+					string[] arrWords				= line.Split(chDelimiter);
+					line							= "1";
+					foreach (int intColumn in getSelectedColumns())
+					{
+						line						= line+"\t"+arrWords[intColumn];
+					}
+					objStreamWriter.WriteLine(Encrypt(line));
 					line						= objStreamReader.ReadLine();
 				}
 				objStreamWriter.Close();
@@ -478,9 +484,9 @@ namespace microArray.newExperiment
 
 			for (int i=0;i<intNumColumns;i++)
 			{
-				if(this.arrHeaderComboBox[i].SelectedIndex>0)
+				if(this.arrHeaderComboBox[i].SelectedIndex>=0)
 				{
-					for (int j=1; j<arrColumnList.Length; j++)
+					for (int j=0; j<arrColumnList.Length; j++)
 					{
 						if (this.arrHeaderComboBox[i].SelectedIndex==j)
 						{

@@ -151,6 +151,8 @@ namespace MicroArray.Tests
 				Harness.Get<CheckBox>(a, "ICCheckIntensity").Checked = true;
 				Harness.Get<CheckBox>(a, "ICCheckCross").Checked = true;
 			});
+			// the main window takes clicks again once the wizard is done
+			Assert.True(objMain.Enabled);
 			string strExp = Path.Combine(Harness.DataDir, "experiments", "Exp1");
 			Assert.Equal(3, Directory.GetFiles(Path.Combine(strExp, "raw")).Length);
 			Assert.Equal(2, Directory.GetFiles(Path.Combine(strExp, "treated-1")).Length);
@@ -169,8 +171,11 @@ namespace MicroArray.Tests
 
 			RunWizard(objMain, "Exp2", "fmt1", WriteScan("chip4.txt", Grid(-1)), new string[0], a => Harness.Get<RadioButton>(a, "ICRadioMedium").Checked = true);
 			Assert.Equal(80, new GeneTable().loadFromFile(Path.Combine(Harness.DataDir, "experiments", "Exp2", "treated", "1.dat")).intNumRows);
+			// one click on By Log-Medium, with Normalization unticked, treats by median
+			Assert.Contains("Normalization (medium option)", File.ReadAllText(Path.Combine(Harness.DataDir, "experiments", "Exp2", "treated", "1.dat")));
 			Assert.Equal(new[] { "Exp1", "Exp2" }, new[] { Harness.Get<TreeView>(objMain, "ICTreeView").Nodes[0].Text, Harness.Get<TreeView>(objMain, "ICTreeView").Nodes[1].Text });
-			objMain.Close();
+			Harness.Click(objMain, "ICMenuFileExit_Click");
+			Assert.True(objMain.IsDisposed);
 		}
 
 		/// <summary>
@@ -219,10 +224,14 @@ namespace MicroArray.Tests
 		{
 			MainForm objMain = Harness.Start();
 			string strFile = Path.Combine(Path.GetDirectoryName(Harness.DataDir), "annotation.txt");
-			File.WriteAllLines(strFile, new[] { string.Join("\t", new CImportColumn().getColumnNames()), "g1\tgeneA\t1p\tdesc A\tc\tA1\td1\tbp\tmf\tcc\tNM_1\tHs.1\tGB1", "g2\tgeneB\t2q\tdesc B\tc\tA2\td2\tbp\tmf\tcc\tNM_2\tHs.2\tGB2" });
+			string strRest1 = "\t1p\tdesc A\tc\tA1\td1\tbp\tmf\tcc\tNM_1\tHs.1\tGB1", strRest2 = "\t2q\tdesc B\tc\tA2\td2\tbp\tmf\tcc\tNM_2\tHs.2\tGB2";
+			File.WriteAllLines(strFile, new[] { string.Join("\t", new CImportColumn().getColumnNames()), "g1\tgeneA" + strRest1, "g2\tgeneB" + strRest2 });
+			// the same map with Gene Name first and no header: the user matches the columns
+			string strSwapped = Path.Combine(Path.GetDirectoryName(Harness.DataDir), "swapped.txt");
+			File.WriteAllLines(strSwapped, new[] { "geneA\tg1" + strRest1, "geneB\tg2" + strRest2 });
 			NewLabForm objNewLab = new NewLabForm(objMain);
 			HashSet<Form> setDone = new HashSet<Form>();
-			Queue<string> queFiles = new Queue<string>(new[] { strFile });
+			Queue<string> queFiles = new Queue<string>(new[] { strFile, strSwapped });
 			Timer objTimer = new Timer();
 			objTimer.Interval = 100;
 			objTimer.Tick += delegate
@@ -231,17 +240,21 @@ namespace MicroArray.Tests
 				if (!AnswerFileDialog(setDone, queFiles) && f != null && Harness.Get<string>(f, "strFileName") != null && setDone.Add(f))
 					f.BeginInvoke((Action)delegate
 					{
-						Harness.Get<CheckBox>(f, "ICCheckBoxHeader").Checked = true;
+						Harness.Get<CheckBox>(f, "ICCheckBoxHeader").Checked = queFiles.Count > 0;
+						for (int i = 0; i < 13 && queFiles.Count == 0; i++)
+							Harness.Get<ComboBox[]>(f, "arrHeaderComboBox")[i].SelectedIndex = i < 2 ? 1 - i : i;
 						Harness.Click(f, "btnSubmit_Click");
 					});
 			};
 			objTimer.Start();
 			Harness.Click(objNewLab, "ICBtnImport_Click");
+			Assert.Equal("annotation", Harness.Get<ComboBox>(objNewLab, "ICComboMapFile").Text);
+			Harness.Click(objNewLab, "ICBtnImport_Click");
 			objTimer.Stop();
+			Assert.Equal(File.ReadAllText(Path.Combine(Harness.DataDir, "MapFile", "annotation")), File.ReadAllText(Path.Combine(Harness.DataDir, "MapFile", "swapped")));
 			GeneMap objMap = new GeneMap(objMain, "annotation");
 			Assert.Equal(2, objMap.getNumGenes());
 			Assert.Equal(new[] { "g2", "geneB", "2q", "desc B" }, new ArraySegment<string>(objMap.arrGeneMapRow[objMap.getIndex("g2")].Map, 1, 4));
-			Assert.Equal("annotation", Harness.Get<ComboBox>(objNewLab, "ICComboMapFile").Text);
 			objMain.Close();
 		}
 
