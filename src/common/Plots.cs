@@ -93,26 +93,26 @@ namespace microArray.common
 				// X axis
 				switch (X_min_value)
 				{
-					// A user minimum is turned into a 1-based decade index (1 gives 1, 10 gives 2,
-					// 100 gives 3, and so on), while 0 and any value not in the list give 0.
-					// GetNumDigits reverses this mapping, so the two must change together.
+					// A user minimum is turned into its decade exponent (1 gives 0, 10 gives 1,
+					// 100 gives 2, and so on), while 0 and any value not in the list give 0.
+					// GetNumDigits(k + 1) reverses this mapping, so the two must change together.
 					case 0:
 						this.x_axis_min_value = 0;
 						break;
 					case 1:
-						this.x_axis_min_value = 1;
+						this.x_axis_min_value = 0;
 						break;
 					case 10:
-						this.x_axis_min_value = 2;
+						this.x_axis_min_value = 1;
 						break;
 					case 100:
-						this.x_axis_min_value = 3;
+						this.x_axis_min_value = 2;
 						break;
 					case 1000:
-						this.x_axis_min_value = 4;
+						this.x_axis_min_value = 3;
 						break;
 					case 10000:
-						this.x_axis_min_value = 5;
+						this.x_axis_min_value = 4;
 						break;
 					default:
 						this.x_axis_min_value = 0;
@@ -121,24 +121,24 @@ namespace microArray.common
 				// Y axis
 				switch (Y_min_value)
 				{
-					// Same decade index as the X minimum.
+					// Same decade exponent as the X minimum.
 					case 0:
 						this.y_axis_min_value = 0;
 						break;
 					case 1:
-						this.y_axis_min_value = 1;
+						this.y_axis_min_value = 0;
 						break;
 					case 10:
-						this.y_axis_min_value = 2;
+						this.y_axis_min_value = 1;
 						break;
 					case 100:
-						this.y_axis_min_value = 3;
+						this.y_axis_min_value = 2;
 						break;
 					case 1000:
-						this.y_axis_min_value = 4;
+						this.y_axis_min_value = 3;
 						break;
 					case 10000:
-						this.y_axis_min_value = 5;
+						this.y_axis_min_value = 4;
 						break;
 					default:
 						this.y_axis_min_value = 0;
@@ -159,34 +159,35 @@ namespace microArray.common
 					// x axis
 					if (objGeneTable.arrGeneColumns[i].G > this.x_axis_max_value)
 					{
-						// The raw extremes are kept as whole numbers. The max is rounded to an int
-						// before it is scaled by RNorm and put through the log below.
-						this.x_axis_max_value = Convert.ToInt32(objGeneTable.arrGeneColumns[i].G);
+						// The raw extremes are kept as whole numbers, the max rounded up and the min
+						// down, before they are scaled by RNorm and put through the log below.
+						this.x_axis_max_value = (int)Math.Ceiling(objGeneTable.arrGeneColumns[i].G);
 					}
 					if (objGeneTable.arrGeneColumns[i].G < this.x_axis_min_value)
 					{
-						this.x_axis_min_value = Convert.ToInt32(objGeneTable.arrGeneColumns[i].G);
+						this.x_axis_min_value = (int)Math.Floor(objGeneTable.arrGeneColumns[i].G);
 					}
 					// y axis
 					if (objGeneTable.arrGeneColumns[i].R > this.y_axis_max_value)
 					{
-						this.y_axis_max_value = Convert.ToInt32(objGeneTable.arrGeneColumns[i].R);
+						this.y_axis_max_value = (int)Math.Ceiling(objGeneTable.arrGeneColumns[i].R);
 					}
 					if (objGeneTable.arrGeneColumns[i].R < this.y_axis_min_value)
 					{
-						this.y_axis_min_value = Convert.ToInt32(objGeneTable.arrGeneColumns[i].R);
+						this.y_axis_min_value = (int)Math.Floor(objGeneTable.arrGeneColumns[i].R);
 					}
 				}
 
-				// Normalize axis maxes before taking Log
-				this.x_axis_max_value = Convert.ToInt32(Math.Log10(this.x_axis_max_value *  objGeneTable.getRNorm()));
-				this.y_axis_max_value = Convert.ToInt32(Math.Log10(this.y_axis_max_value *  objGeneTable.getRNorm()));
+				// Normalize axis maxes before taking Log; the axes run from the decade at or below
+				// the min to the decade at or above the max
+				this.x_axis_max_value = (int)Math.Ceiling(Math.Log10(this.x_axis_max_value *  objGeneTable.getRNorm()));
+				this.y_axis_max_value = (int)Math.Ceiling(Math.Log10(this.y_axis_max_value *  objGeneTable.getRNorm()));
 
 				// assign 0 to the min if its value is less than 1 or no subtraction is performed below
 
 				if (this.x_axis_min_value > 1)
 				{
-					this.x_axis_min_value = Convert.ToInt32(Math.Log10(this.x_axis_min_value * objGeneTable.getRNorm()));
+					this.x_axis_min_value = (int)Math.Floor(Math.Log10(this.x_axis_min_value * objGeneTable.getRNorm()));
 
 				}
 				else
@@ -195,7 +196,7 @@ namespace microArray.common
 				}
 				if (this.y_axis_min_value > 1)
 				{
-					this.y_axis_min_value = Convert.ToInt32(Math.Log10(this.y_axis_min_value * objGeneTable.getRNorm()));
+					this.y_axis_min_value = (int)Math.Floor(Math.Log10(this.y_axis_min_value * objGeneTable.getRNorm()));
 
 				}
 				else
@@ -205,12 +206,12 @@ namespace microArray.common
 
 			}
 			
-			// adjust axis with no values
-			if (this.x_axis_max_value == 0)
+			// adjust axis with no span
+			if (this.x_axis_max_value == this.x_axis_min_value)
 			{
 				this.x_axis_max_value = this.x_axis_max_value + 1;
 			}
-			if (this.y_axis_max_value == 0)
+			if (this.y_axis_max_value == this.y_axis_min_value)
 			{
 				this.y_axis_max_value = this.y_axis_max_value + 1;
 			}
@@ -224,7 +225,7 @@ namespace microArray.common
 		
 			// create Plot
 			xyplot plot1 = new xyplot(g, plot_x, plot_y, width_PBox, height_PBox, Color.Black);
-			plot1.setPlotInfo(plot_width, plot_height, x_width_PBox, y_height_PBox, x_final_max, y_final_max, Color.Blue, Color.Gray, // make line clear
+			plot1.setPlotInfo(plot_width, plot_height, x_width_PBox, y_height_PBox, x_final_max - 1, y_final_max - 1, Color.Blue, Color.Gray, // make line clear
 				              bool_start_at_one);
 			plot1.setPlotAxisInfo(x_final_max, y_final_max, X_label, Y_label, Color.LightGreen);
 
@@ -355,19 +356,19 @@ namespace microArray.common
 						this.x_axis_min_value = 0;
 						break;
 					case 1:
-						this.x_axis_min_value = 1;
+						this.x_axis_min_value = 0;
 						break;
 					case 10:
-						this.x_axis_min_value = 2;
+						this.x_axis_min_value = 1;
 						break;
 					case 100:
-						this.x_axis_min_value = 3;
+						this.x_axis_min_value = 2;
 						break;
 					case 1000:
-						this.x_axis_min_value = 4;
+						this.x_axis_min_value = 3;
 						break;
 					case 10000:
-						this.x_axis_min_value = 5;
+						this.x_axis_min_value = 4;
 						break;
 					default:
 						this.x_axis_min_value = 0;
@@ -380,19 +381,19 @@ namespace microArray.common
 						this.y_axis_min_value = 0;
 						break;
 					case 1:
-						this.y_axis_min_value = 1;
+						this.y_axis_min_value = 0;
 						break;
 					case 10:
-						this.y_axis_min_value = 2;
+						this.y_axis_min_value = 1;
 						break;
 					case 100:
-						this.y_axis_min_value = 3;
+						this.y_axis_min_value = 2;
 						break;
 					case 1000:
-						this.y_axis_min_value = 4;
+						this.y_axis_min_value = 3;
 						break;
 					case 10000:
-						this.y_axis_min_value = 5;
+						this.y_axis_min_value = 4;
 						break;
 					default:
 						this.y_axis_min_value = 0;
@@ -412,34 +413,34 @@ namespace microArray.common
 						// x axis
 						if (arrGeneTable[j].arrGeneColumns[i].G > this.x_axis_max_value)
 						{
-							this.x_axis_max_value = Convert.ToInt32(arrGeneTable[j].arrGeneColumns[i].G);
+							this.x_axis_max_value = (int)Math.Ceiling(arrGeneTable[j].arrGeneColumns[i].G);
 						}
 						if (arrGeneTable[j].arrGeneColumns[i].G < this.x_axis_min_value)
 						{
-							this.x_axis_min_value = Convert.ToInt32(arrGeneTable[j].arrGeneColumns[i].G);
+							this.x_axis_min_value = (int)Math.Floor(arrGeneTable[j].arrGeneColumns[i].G);
 						}
 						// y axis
 						if (arrGeneTable[j].arrGeneColumns[i].R > this.y_axis_max_value)
 						{
-							this.y_axis_max_value = Convert.ToInt32(arrGeneTable[j].arrGeneColumns[i].R);
+							this.y_axis_max_value = (int)Math.Ceiling(arrGeneTable[j].arrGeneColumns[i].R);
 						}
 						if (arrGeneTable[j].arrGeneColumns[i].R < this.y_axis_min_value)
 						{
-							this.y_axis_min_value = Convert.ToInt32(arrGeneTable[j].arrGeneColumns[i].R);
+							this.y_axis_min_value = (int)Math.Floor(arrGeneTable[j].arrGeneColumns[i].R);
 						}
 					}
 
 					// The log conversion runs inside the slide loop. From the second slide on, the
 					// scan compares raw readings against values that are already logs, and the
 					// result is rescaled again.
-					this.x_axis_max_value = Convert.ToInt32(Math.Log10(this.x_axis_max_value * arrGeneTable[j].getRNorm()));
-					this.y_axis_max_value = Convert.ToInt32(Math.Log10(this.y_axis_max_value * arrGeneTable[j].getRNorm()));
+					this.x_axis_max_value = (int)Math.Ceiling(Math.Log10(this.x_axis_max_value * arrGeneTable[j].getRNorm()));
+					this.y_axis_max_value = (int)Math.Ceiling(Math.Log10(this.y_axis_max_value * arrGeneTable[j].getRNorm()));
 
 					// assign 0 to the min if its value is less than 1 or no subtraction is performed below
 
 					if (this.x_axis_min_value > 1)
 					{
-						this.x_axis_min_value = Convert.ToInt32(Math.Log10(this.x_axis_min_value * arrGeneTable[j].getRNorm()));
+						this.x_axis_min_value = (int)Math.Floor(Math.Log10(this.x_axis_min_value * arrGeneTable[j].getRNorm()));
 					}
 					else
 					{
@@ -448,7 +449,7 @@ namespace microArray.common
 
 					if (this.y_axis_min_value > 1)
 					{
-						this.y_axis_min_value = Convert.ToInt32(Math.Log10(this.y_axis_min_value * arrGeneTable[j].getRNorm()));
+						this.y_axis_min_value = (int)Math.Floor(Math.Log10(this.y_axis_min_value * arrGeneTable[j].getRNorm()));
 					}
 					else
 					{
@@ -458,12 +459,12 @@ namespace microArray.common
 				
 			}
 			
-			// adjust axis with no values
-			if (this.x_axis_max_value == 0)
+			// adjust axis with no span
+			if (this.x_axis_max_value == this.x_axis_min_value)
 			{
 				this.x_axis_max_value = this.x_axis_max_value + 1;
 			}
-			if (this.y_axis_max_value == 0)
+			if (this.y_axis_max_value == this.y_axis_min_value)
 			{
 				this.y_axis_max_value = this.y_axis_max_value + 1;
 			}
@@ -475,7 +476,7 @@ namespace microArray.common
 		
 			// create Plot
 			xyplot plot1 = new xyplot(g, plot_x, plot_y, width_PBox, height_PBox, Color.White);
-			plot1.setPlotInfo(plot_width, plot_height, x_width_PBox, y_height_PBox, x_final_max, y_final_max, Color.Blue, Color.Gray, // make line clear
+			plot1.setPlotInfo(plot_width, plot_height, x_width_PBox, y_height_PBox, x_final_max - 1, y_final_max - 1, Color.Blue, Color.Gray, // make line clear
 				bool_start_at_one);
 			plot1.setPlotAxisInfo(x_final_max, y_final_max, X_label + " (Overlay)", Y_label + " (Overlay)", Color.Black);
 
@@ -644,10 +645,10 @@ namespace microArray.common
             Array.Sort(arrM, arrqM_A);
             Array.Sort(arrA);
 
-            this.x_axis_max_value = Convert.ToInt32(arrM[arrM.Length - 1]);
-            this.x_axis_min_value = Convert.ToInt32(arrM[0]);
-            this.y_axis_max_value = Convert.ToInt32(arrA[arrA.Length - 1]);
-            this.y_axis_min_value = Convert.ToInt32(arrA[0]);
+            this.x_axis_max_value = (int)Math.Ceiling(arrM[arrM.Length - 1]);
+            this.x_axis_min_value = (int)Math.Floor(arrM[0]);
+            this.y_axis_max_value = (int)Math.Ceiling(arrA[arrA.Length - 1]);
+            this.y_axis_min_value = (int)Math.Floor(arrA[0]);
 
 			// Zero based consider the middle
             int x_final_max = 0;
@@ -940,21 +941,21 @@ namespace microArray.common
 
                 // These comparisons run against the fields left from the previous draw, because
                 // AvsM2 never resets them, so earlier extremes can widen the axes.
-                if (this.x_axis_max_value < Convert.ToInt32(arrM[arrM.Length - 1]))
+                if (this.x_axis_max_value < (int)Math.Ceiling(arrM[arrM.Length - 1]))
                 {
-                    this.x_axis_max_value = Convert.ToInt32(arrM[arrM.Length - 1]);
+                    this.x_axis_max_value = (int)Math.Ceiling(arrM[arrM.Length - 1]);
                 }
-                if (this.x_axis_min_value > Convert.ToInt32(arrM[0]))
+                if (this.x_axis_min_value > (int)Math.Floor(arrM[0]))
                 {
-                    this.x_axis_min_value = Convert.ToInt32(arrM[0]);
+                    this.x_axis_min_value = (int)Math.Floor(arrM[0]);
                 }
-                if (this.y_axis_max_value < Convert.ToInt32(arrA[arrA.Length - 1]))
+                if (this.y_axis_max_value < (int)Math.Ceiling(arrA[arrA.Length - 1]))
                 {
-                    this.y_axis_max_value = Convert.ToInt32(arrA[arrA.Length - 1]);
+                    this.y_axis_max_value = (int)Math.Ceiling(arrA[arrA.Length - 1]);
                 }
-                if (this.y_axis_min_value > Convert.ToInt32(arrA[0]))
+                if (this.y_axis_min_value > (int)Math.Floor(arrA[0]))
                 {
-                    this.y_axis_min_value = Convert.ToInt32(arrA[0]);
+                    this.y_axis_min_value = (int)Math.Floor(arrA[0]);
                 }
 
                 // Zero based consider the middle
@@ -1181,19 +1182,15 @@ namespace microArray.common
 			this.x_axis_min_value = Convert.ToInt32(arrR[0]) - 1;
 			this.y_axis_max_value = 0;
 			this.y_axis_min_value = 0;
-			int x_final_desired_max = this.x_axis_max_value - this.x_axis_min_value;
-			// This is bins per axis unit: 201 bins over a span of 10 gives 20, using integer
-			// division. A span of 0 would divide by zero.
-			int y_final_desired_max = arrLog10RInterval.Length / x_final_desired_max;
 
 			// Set the x and y axis values from user
 			int x_desired_min = 0, x_desired_max = 0;
 			if (Y_min_value < Y_max_value && X_min_value < X_max_value)
 			{
-				// User limits are turned into a range of bin indexes using that bins-per-unit
-				// value.
-				x_desired_min = (X_min_value - this.x_axis_min_value) * y_final_desired_max;
-				x_desired_max = (X_max_value - this.x_axis_min_value) * y_final_desired_max;
+				// User limits are turned into the range of bins whose lower edge lies within
+				// them; bin k starts at arrR[0] + k * intDiff.
+				x_desired_min = (int)Math.Ceiling((X_min_value - arrR[0]) / intDiff);
+				x_desired_max = (int)Math.Floor((X_max_value - arrR[0]) / intDiff);
 				this.x_axis_max_value = X_max_value;
 				this.x_axis_min_value = X_min_value;
 				this.y_axis_max_value = Y_max_value;
@@ -1201,8 +1198,8 @@ namespace microArray.common
 			}
 			else // set the x and y axis values from data
 			{
-				x_desired_min = (this.x_axis_min_value - this.x_axis_min_value) * y_final_desired_max;
-				x_desired_max = (this.x_axis_max_value - this.x_axis_min_value) * y_final_desired_max;
+				x_desired_min = 0;
+				x_desired_max = intNumBars;
 				// calculate max y value
 				for (int i = 0; i < arrLog10RInterval.Length; i++)
 				{
@@ -1212,16 +1209,14 @@ namespace microArray.common
 					}
 				}
 			}
-			// fill in user marked values
+			// fill in user marked values; temp[i] holds bin i + x_desired_min
 			int[] temp = new int[x_desired_max - x_desired_min + 1];
-			int counter = 0;
 
 			for (int i = 0; i < arrLog10RInterval.Length; i++)
 			{
 				if (i >= x_desired_min && i <= x_desired_max)
 				{
-					temp[counter] = arrLog10RInterval[i];
-					counter++;
+					temp[i - x_desired_min] = arrLog10RInterval[i];
 				}
 			}
 			arrLog10RInterval = temp;
@@ -1232,7 +1227,7 @@ namespace microArray.common
 			// create Plot
 			xyplot plot1 = new xyplot(g, plot_x, plot_y, width_PBox, height_PBox, Color.Black);
 			plot1.setPlotInfo(plot_width, plot_height, x_width_PBox, y_height_PBox, x_final_max, y_final_max, Color.Blue, Color.Gray, bool_start_at_one);
-			plot1.setPlotAxisInfo(arrLog10RInterval.Length, y_final_max_histo, X_label, Y_label, Color.LightGreen);			
+			plot1.setPlotAxisInfo(this.x_axis_max_value - this.x_axis_min_value, y_final_max_histo, X_label, Y_label, Color.LightGreen);			
 
 			// set axis increments for #'s and show canvas
 			plot1.labelAxisPoints(this.x_axis_min_value, this.x_axis_max_value, this.y_axis_min_value, this.y_axis_max_value, Color.White, false);
@@ -1262,7 +1257,8 @@ namespace microArray.common
 					objColor = Color.Violet;
 				}
 
-				plot1.plotBar(i, arrLog10RInterval[i], plot_size, objColor);
+				// each bar stands over its bin's lower edge on the axis
+				plot1.plotBar(arrR[0] + (i + x_desired_min) * intDiff - this.x_axis_min_value, arrLog10RInterval[i], plot_size, objColor);
 			}
 
 		}
@@ -1536,9 +1532,9 @@ namespace microArray.common
 			
 			if (blnLog == true)
 			{
-				// The minimum is passed without the +1, so a stored exponent of 2 reads back as
-				// 10; this matches the slider mapping in RvsG, where 10 became 2.
-				return this.GetNumDigits(this.x_axis_min_value);
+				// The minimum is an exponent like the max, so a stored 2 reads back as 100; this
+				// matches the slider mapping in RvsG, where 100 became 2.
+				return this.GetNumDigits(this.x_axis_min_value + 1);
 			}
 			return this.x_axis_min_value;
 		}
@@ -1568,7 +1564,7 @@ namespace microArray.common
 		{
 			if (blnLog == true)
 			{
-				return this.GetNumDigits(this.y_axis_min_value);
+				return this.GetNumDigits(this.y_axis_min_value + 1);
 			}
 			return this.y_axis_min_value;
 		}

@@ -138,13 +138,13 @@ namespace microArray.plots
 				{
 					if(i==0) 
 					{
-						// Log scale labels powers of ten starting one decade below minX: minX 2
-						// gives 10, 100, 1000.
-						dbValue = Math.Pow(10,(minX+i-1));
+						// Log scale labels powers of ten starting at minX, the decade the points
+						// are placed from: minX 2 gives 100, 1000, 10000.
+						dbValue = Math.Pow(10,(minX+i));
 					}
 					else
 					{
-						dbValue = Math.Pow(10,(minX+i-1));
+						dbValue = Math.Pow(10,(minX+i));
 					}
 					strValue = dbValue.ToString("#,##0;-#,##0;0");
 				}
@@ -168,11 +168,11 @@ namespace microArray.plots
 				{
 					if(i==0) 
 					{
-						dbValue = Math.Pow(10,(minY+i-1));
+						dbValue = Math.Pow(10,(minY+i));
 					}
 					else
 					{
-						dbValue = Math.Pow(10,(minY+i-1));
+						dbValue = Math.Pow(10,(minY+i));
 					}
 					point = new PointF((Int32)(actual_px-20-5*dbValue.ToString("#,##0;-#,##0;0").Length), (Int32)(actual_py-pheight*i/(py_num_scale+1)-5));
 					g.DrawString(dbValue.ToString("#,##0;-#,##0;0"), font1, brush, point, format);

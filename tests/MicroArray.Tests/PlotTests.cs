@@ -15,29 +15,82 @@ namespace MicroArray.Tests
 	{
 		/// <summary>
 		/// Writes Exp/treated/strFile with the first intRows of g1..g3 at R = G = 100, 1000 and
-		/// 10000 and g4 at R = 10000, G = 100; the R vs G plot spans 100 to 10000 on both axes.
+		/// 10000 and g4 at R = 10000, G = 100, or at the R, G pairs of arrRG; the R vs G plot of
+		/// the former spans 100 to 10000 on both axes.
 		/// </summary>
-		static void WriteFile(string strDataDir, string strFile, int intRows = 4)
+		static void WriteFile(string strDataDir, string strFile, int intRows = 4, params double[] arrRG)
 		{
 			string strDir = Path.Combine(strDataDir, "experiments", "Exp", "treated");
 			Directory.CreateDirectory(strDir);
 			GeneTable objTable = new GeneTable();
 			for (int i = 0; i < intRows; i++)
 			{
-				objTable.arrGeneColumns[i] = new GeneColumns { intIndex = i, ID = "g" + (i + 1), Block = 1, Column = i + 1, Row = 1, R = Math.Pow(10, Math.Min(i, 2) + 2), G = Math.Pow(10, i % 3 + 2), Flags = "0" };
+				objTable.arrGeneColumns[i] = new GeneColumns { intIndex = i, ID = "g" + (i + 1), Block = 1, Column = i + 1, Row = 1, R = arrRG.Length > 0 ? arrRG[2 * i] : Math.Pow(10, Math.Min(i, 2) + 2), G = arrRG.Length > 0 ? arrRG[2 * i + 1] : Math.Pow(10, i % 3 + 2), Flags = "0" };
 			}
 			objTable.intNumRows = intRows;
 			objTable.WriteToFile(Path.Combine(strDir, strFile), "\tNormalization (mean option)");
 		}
 
 		/// <summary>
-		/// The pixel plotPoint gives x, y on axes of intDecades decades each; the plot area
-		/// starts 80 pixels in and leaves 25 at the far side.
+		/// The pixel plotPoint gives x, y on axes of intDecades decades each (intYDecades up,
+		/// when given); the plot area starts 80 pixels in and leaves 25 at the far side.
 		/// </summary>
-		static Point Pixel(PictureBox objBox, double x, double y, int intDecades)
+		static Point Pixel(PictureBox objBox, double x, double y, int intDecades, int intYDecades = 0)
 		{
 			return new Point(80 + Convert.ToInt32(x * ((objBox.Width - 105) * 1.0 / intDecades)),
-				objBox.Height - 80 - Convert.ToInt32(y * ((objBox.Height - 105) * 1.0 / intDecades)));
+				objBox.Height - 80 - Convert.ToInt32(y * ((objBox.Height - 105) * 1.0 / (intYDecades > 0 ? intYDecades : intDecades))));
+		}
+
+		/// <summary>
+		/// Whether labelAxisPoints wrote strText as the label of the X tick at x (or the Y tick at
+		/// y, blnY) of objBox's plot, within a pixel: white Arial 10, 5 pixels a character left
+		/// (white pixels of the text bright in the plot, where anti-aliasing may differ a little).
+		/// </summary>
+		static bool Label(PictureBox objBox, string strText, Point objTick, bool blnY)
+		{
+			using (Bitmap objPlot = new Bitmap(objBox.Image), objText = new Bitmap(objPlot.Width, objPlot.Height))
+			using (Graphics g = Graphics.FromImage(objText))
+			{
+				for (int d = -1; d <= 1; d++)
+				{
+					int x = (blnY ? 60 : objTick.X + d) - 5 * strText.Length, y = blnY ? objTick.Y + d - 5 : objPlot.Height - 75;
+					g.Clear(Color.Black);
+					g.DrawString(strText, new Font("Arial", 10), Brushes.White, x, y, new StringFormat(StringFormatFlags.NoWrap));
+					int intWhite = 0, intSame = 0;
+					for (int i = x; i < x + 60; i++)
+						for (int j = y; j < y + 20; j++)
+							if (objText.GetPixel(i, j).ToArgb() == Color.White.ToArgb() && ++intWhite > 0 && objPlot.GetPixel(i, j).B > 200)
+								intSame++;
+					if (intWhite > 0 && intSame == intWhite)
+						return true;
+				}
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// The columns of objBox's plot holding a colClr pixel in the row above the X axis.
+		/// </summary>
+		static List<int> Columns(PictureBox objBox, Color colClr)
+		{
+			List<int> lstColumns = new List<int>();
+			using (Bitmap objPlot = new Bitmap(objBox.Image))
+				for (int x = 0; x < objPlot.Width; x++)
+					if (objPlot.GetPixel(x, objPlot.Height - 81).ToArgb() == colClr.ToArgb())
+						lstColumns.Add(x);
+			return lstColumns;
+		}
+
+		/// <summary>
+		/// Types the Plot tab's ranges, X from strX1 to strX2 and Y from strY1 to strY2, and redraws.
+		/// </summary>
+		static void Ranges(MainForm objForm, string strX1, string strX2, string strY1, string strY2)
+		{
+			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeX1").Text = strX1;
+			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeX2").Text = strX2;
+			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeY1").Text = strY1;
+			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeY2").Text = strY2;
+			Harness.Click(objForm, "ICButtonPlotRepaint_Click");
 		}
 
 		static Point Stored(MainForm objForm, int intRow)
@@ -140,21 +193,67 @@ namespace MicroArray.Tests
 			Harness.Select(objForm, "Exp/treated/1.dat");
 			Harness.Click(objForm, "ShowPlot_Click");
 
-			// X from 10 to 10000 and Y from 1 to 10000: three and four decades shown, G and R
-			// counted from 10 and 1
+			// X from 10 to 10000 and Y from 1 to 10000: three and four decades shown, g2's G and R
+			// of 1000 two and three decades in
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeX1").Text = "10";
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeX2").Text = "10000";
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeY1").Text = "1";
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeY2").Text = "10000";
 			Harness.Get<TextBox>(objForm, "ICTextbox_Y_label").Text = "Red";
 			Harness.Click(objForm, "ICButtonRepaintLabel_Click");
-			Assert.Equal(new Point(80 + Convert.ToInt32(1 * ((objBox.Width - 105) / 2.0)), objBox.Height - 80 - Convert.ToInt32(2 * ((objBox.Height - 105) / 3.0))), Stored(objForm, 1));
+			Assert.Equal(Pixel(objBox, 2, 3, 3, 4), Stored(objForm, 1));
 			Assert.Equal("Red", Harness.Get<TextBox>(objForm, "ICTextbox_Y_label").Text);
 
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeX1").Text = "";
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeY2").Text = "many";
 			Harness.Call(objForm, "HandleKeys", Keys.F5);
 			Assert.Equal(Pixel(objBox, 1, 1, 2), Stored(objForm, 1));
+			objForm.Close();
+		}
+
+		[Fact]
+		public void SpotsAndBarsStandAtTheirValuesOnTheLabelledAxes()
+		{
+			// g1 at R = G = 1000, g2 at 43, 15, g3 at 60484, 20000: both axes from 10 to 100,000
+			MainForm objForm = Harness.Start(d => WriteFile(d, "1.dat", 3, 1000, 1000, 43, 15, 60484, 20000));
+			PictureBox objBox = Harness.Get<PictureBox>(objForm, "ICPictureBoxPlot2");
+			Harness.Select(objForm, "Exp/treated/1.dat");
+			Harness.Click(objForm, "ShowPlot_Click");
+			Assert.Equal(Pixel(objBox, 2, 2, 4), Stored(objForm, 0));
+			Assert.Equal(Pixel(objBox, Math.Log10(1.5), Math.Log10(4.3), 4), Stored(objForm, 1));
+			Assert.Equal(Pixel(objBox, Math.Log10(2000), Math.Log10(6048.4), 4), Stored(objForm, 2));
+			Assert.True(Label(objBox, "1,000", Stored(objForm, 0), false) && Label(objBox, "1,000", Stored(objForm, 0), true));
+
+			// typed 100 to 100,000: g1 one decade in at the 1,000 ticks, g2 below the range left out
+			Ranges(objForm, "100", "100000", "100", "100000");
+			Assert.Equal(Pixel(objBox, 1, 1, 3), Stored(objForm, 0));
+			Assert.Equal(Point.Empty, Stored(objForm, 1));
+			Assert.True(Label(objBox, "1,000", Stored(objForm, 0), false) && Label(objBox, "1,000", Stored(objForm, 0), true));
+
+			// A vs M: M from -11 to 11, A from -1 to 1; g3's M of 10.46 inside the frame
+			Harness.Click(objForm, "ICButtonPlotAvsM_Click");
+			Point objG3 = Pixel(objBox, Math.Log(Math.Sqrt(60484.0 * 20000)) + 11, Math.Log(Math.Sqrt(60484.0 / 20000)) + 1, 22, 2);
+			using (Bitmap objPlot = new Bitmap(objBox.Image))
+				Assert.Equal(Color.Red.ToArgb(), objPlot.GetPixel(objG3.X, objG3.Y).ToArgb());
+
+			// ln(R) from 3.76 to 11.01 on an axis from 3 to 12, in the Plot tab and in Quick View:
+			// the first bar over ln 43, the last over ln 60484 (the top bin's lower edge)
+			Harness.Click(objForm, "ICButtonPlotHistogram_Click");
+			Harness.Click(objForm, "Quick_View");
+			PictureBox objQuick = Harness.Get<PictureBox>(Harness.Get<QuickViewForm[]>(objForm, "arrQuickViewForm")[0], "ICPictureBoxQuickView");
+			double dblBin = (Math.Log(60484) - Math.Log(43)) / 200;
+			foreach (PictureBox objHisto in new[] { objBox, objQuick })
+			{
+				List<int> lstBars = Columns(objHisto, Color.Violet);
+				Assert.True(Label(objHisto, "3.0", new Point(80, 0), false));
+				Assert.Equal(Pixel(objHisto, Math.Log(43) - 3, 0, 9).X, lstBars[0]);
+				Assert.InRange(lstBars[lstBars.Count - 1] - 1, Pixel(objHisto, Math.Log(60484) - 3 - dblBin, 0, 9).X, Pixel(objHisto, Math.Log(60484) - 3, 0, 9).X);
+			}
+			// typed ln(R) from 4 to 11: only g1's bar, over ln 1000
+			Ranges(objForm, "4", "11", "0", "1");
+			List<int> lstBar = Columns(objBox, Color.Violet);
+			Assert.Equal(2, lstBar.Count);
+			Assert.InRange(lstBar[0], Pixel(objBox, Math.Log(1000) - 4 - dblBin, 0, 7).X, Pixel(objBox, Math.Log(1000) - 4, 0, 7).X);
 			objForm.Close();
 		}
 	}
