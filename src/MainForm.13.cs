@@ -612,6 +612,7 @@ namespace microArray{
 				}
 
 
+				Array.Sort(treatedFile, StringComparer.Ordinal); // chips numbered in name order
 				microArray.common.ViewDetailForm ViewForm = new microArray.common.ViewDetailForm(this ,strSelectedGenes, strSelectedLabName, treatedFile);
 				ViewForm.StartPosition = FormStartPosition.CenterScreen;
 				

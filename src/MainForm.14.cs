@@ -105,6 +105,7 @@ namespace microArray
         {
             string strTreatedPath = this.strUserDataDir + "/experiments/" + this.getSelectedLabName();
             string[] arrTreatedDir = Directory.GetDirectories(strTreatedPath);
+            Array.Sort(arrTreatedDir, StringComparer.Ordinal); // files listed and numbered in name order
             for (int intCounter = 0; intCounter < arrTreatedDir.Length; intCounter++)
             {
                 // A case-sensitive substring test picks any subfolder whose path contains
@@ -114,6 +115,7 @@ namespace microArray
                 {
                     string[] arrFileName;
                     arrFileName = Directory.GetFiles(arrTreatedDir[intCounter]);
+                    Array.Sort(arrFileName, StringComparer.Ordinal);
                     for (int intC = 0; intC < arrFileName.Length; intC++)
                     {
                         this.ICListboxFileListANOVA.Items.Add(arrFileName[intC].Replace(this.strUserDataDir + "/experiments/", ""));
@@ -259,6 +261,7 @@ namespace microArray
                 }
 
 
+                Array.Sort(arrFullFileName, StringComparer.Ordinal); // chips numbered in name order
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, strOligoList, strLabName, arrFullFileName);
 
                 objViewDetailForm.StartPosition = FormStartPosition.CenterScreen;
@@ -684,6 +687,7 @@ namespace microArray
                     arrFullFileName = Directory.GetFiles(getDataDirectory() + "/experiments/" + strLabName + "/treated");
                 }
 
+                Array.Sort(arrFullFileName, StringComparer.Ordinal); // chips numbered in name order
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, strOligoList, strLabName, arrFullFileName);
                 objViewDetailForm.StartPosition = FormStartPosition.CenterScreen;
                 for (int intC = 0; intC < arrViewDetailForm.Length; intC++)

@@ -530,6 +530,7 @@ namespace microArray {
 
             // load directories
             string[] strAllDict = Directory.GetDirectories(this.strUserDataDir + "/experiments"); // load all directories
+            Array.Sort(strAllDict, StringComparer.Ordinal); // in name order, as Windows lists them
             TreeNode[] arrTreeNode = new TreeNode[strAllDict.Length]; // create an matrix list for future usage
             ICTreeView.Nodes.Clear();
 
@@ -545,6 +546,7 @@ namespace microArray {
 
                 // load the subdirectories
                 string[] strAllDict2 = Directory.GetDirectories(strAllDict[i]);
+                Array.Sort(strAllDict2, StringComparer.Ordinal);
                 // Sized for every subfolder but filled only at the raw, treated and gene-list
                 // positions, so the other slots stay null.
                 TreeNode[] arrTreeNode2 = new TreeNode[strAllDict2.Length];
@@ -564,6 +566,7 @@ namespace microArray {
                         arrTreeNode[i].Nodes.Add(arrTreeNode2[j]);
 
                         string[] arrTmp = Directory.GetFiles(strAllDict2[j]);
+                        Array.Sort(arrTmp, StringComparer.Ordinal);
                         for (int k = 0; k < arrTmp.Length; k++) {
                             intLastBS2 = arrTmp[k].LastIndexOf("/") + 1;
                             intLen = arrTmp[k].Length - arrTmp[k].LastIndexOf("/") - 1;
@@ -736,6 +739,7 @@ namespace microArray {
 
             // list the files of the gene list directory
             string[] arrGeneList = Directory.GetFiles(strGeneList);
+            Array.Sort(arrGeneList, StringComparer.Ordinal);
             int intLastBS, intLen;
             for (int f = 0; f < arrGeneList.Length; f++) {
                 intLastBS = arrGeneList[f].LastIndexOf("/") + 1;

@@ -141,7 +141,7 @@ namespace microArray
             // intClusters2 reuses the overview's intBarHeight, not intBarHeight2.
             if ( (intEndSClusterY == 0) && (intStartSClusterY == 0) )
             {
-                intEndY2 = objGeneTableSCluster.intNumRows - 1;
+                intEndY2 = objGeneTableSCluster.intNumRows;
 
                 intBarHeight2 = objGeneTableSCluster.intNumRows / Convert.ToInt32(ICPictureboxCluster3D.Height * 0.8) * intClusterBarHeight;
 

@@ -93,6 +93,7 @@ namespace microArray{
             }
             // A single gene name is passed here, while the grid path passes a comma-separated list
             // of IDs.
+            Array.Sort(filenames, StringComparer.Ordinal); // chips numbered in name order
             ViewDetailForm objViewDetailForm = new ViewDetailForm(this, geneName, getSelectedLabName(), filenames);
             objViewDetailForm.StartPosition = FormStartPosition.Manual;
             intViewDetailFormCount++;
@@ -184,6 +185,7 @@ namespace microArray{
                 else{
                     filenames = Directory.GetFiles(this.getDataDirectory()+"/experiments/"+dataDir+"/treated");
                 }
+                Array.Sort(filenames, StringComparer.Ordinal); // chips numbered in name order
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, allSelectedGeneID, dataDir, filenames);
                 objViewDetailForm.StartPosition = FormStartPosition.Manual;
                 intViewDetailFormCount++;
@@ -502,6 +504,7 @@ namespace microArray{
                 else{
                     filenames = Directory.GetFiles(this.getDataDirectory()+"/experiments/"+dataDir+"/treated");
                 }
+                Array.Sort(filenames, StringComparer.Ordinal); // chips numbered in name order
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, allSelectedGeneID, dataDir, filenames);
                 objViewDetailForm.StartPosition = FormStartPosition.Manual;
                 for (int a = 0; a < arrViewDetailForm.Length; a++){

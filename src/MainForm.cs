@@ -55,6 +55,7 @@ namespace microArray
 
 
 		private string[] arrSearchFileList;
+		private string[] arrSearchIDs;
 		private string[] arrStrVennAll;
 		private string[] arrRFilterFileList;
 		private string[] arrRTreeFileList;

@@ -18,6 +18,7 @@ namespace microArray
 			int i,j;
 			int a = 0;
 			dsSearch = new DataSet();
+			arrSearchIDs = new string[objGeneTableSearch[0].intNumRows];
 			
 			dsSearch.Tables.Add("GeneTable");			
 			
@@ -104,6 +105,8 @@ namespace microArray
 							values[ac] = objGeneTableSearch[0].arrGeneColumns[intRecordCounter].ID;
 						}
 
+						// The grid row's gene ID is kept whatever map columns the row shows.
+						arrSearchIDs[dsSearch.Tables["GeneTable"].Rows.Count] = objGeneTableSearch[0].arrGeneColumns[intRecordCounter].ID;
 						dsSearch.Tables["GeneTable"].Rows.Add(values);		
 					}
 				}
@@ -402,16 +405,8 @@ namespace microArray
         {
             this.Cursor = Cursors.WaitCursor;
 
-            int intCounter = 0;
             int intRealCounter = 0;
             string strSelectedID = "";
-
-            // intCounter ends up equal to the file count. That is the column index of the first
-            // column after the ratios, where the no-map layout puts the gene ID.
-            for (int a = 0; a < ICListboxFileListSearch.Items.Count; a++)
-            {
-                intCounter++;
-            }
 
             CurrencyManager cm = (CurrencyManager)this.ICDataGridSearch.BindingContext[dsSearch, "GeneTable"];
 
@@ -436,14 +431,14 @@ namespace microArray
                         DataRow drRow = dr.Row;
                         if (strSelectedID.Length == 0)
                         {
-                            strSelectedID = drRow[intCounter].ToString();
+                            strSelectedID = arrSearchIDs[drRow.Table.Rows.IndexOf(drRow)];
                         }
                         else
                         {
                             // intRealCounter counts only the IDs after the first, so the "> 8"
                             // check below lets up to 9 rows through.
                             intRealCounter++;
-                            strSelectedID = strSelectedID + "," + drRow[intCounter].ToString() + "";
+                            strSelectedID = strSelectedID + "," + arrSearchIDs[drRow.Table.Rows.IndexOf(drRow)] + "";
                         }
                     }
                 }
@@ -500,6 +495,7 @@ namespace microArray
                     arrFileName = Directory.GetFiles(getDataDirectory() + "/experiments/" + strTemp + "/" + "treated");
                 }
 
+                Array.Sort(arrFileName, StringComparer.Ordinal); // chips numbered in name order
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, strSelectedID, strSearchLabName, arrFileName);
                 objViewDetailForm.StartPosition = FormStartPosition.CenterScreen;
                 intViewDetailFormCount = intViewDetailFormCount + 1;

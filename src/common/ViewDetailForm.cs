@@ -457,11 +457,11 @@ namespace microArray.common
 				}
 			}
 			
-			// The window reaches 1% of the row count on each side of the selected gene, even
-			// though the label says 5%. For example, with 2000 rows and the gene at position 500,
-			// rows 480 to 519 are marked, 40 genes. If the ID is not found, iStart stays at 0.
-			intBefore5	= iStart-Convert.ToInt32((objReplicateTables.arrGeneTables[0].intNumRows*0.01));
-			intAfter5	= iStart+Convert.ToInt32((objReplicateTables.arrGeneTables[0].intNumRows*0.01));
+			// The window reaches 5% of the row count on each side of the selected gene, as the
+			// label says. For example, with 2000 rows and the gene at position 500, rows 400 to
+			// 599 are marked, 200 genes. If the ID is not found, iStart stays at 0.
+			intBefore5	= iStart-Convert.ToInt32((objReplicateTables.arrGeneTables[0].intNumRows*0.05));
+			intAfter5	= iStart+Convert.ToInt32((objReplicateTables.arrGeneTables[0].intNumRows*0.05));
 			if (intBefore5<0) 
 			{
 				intBefore5 = 0;

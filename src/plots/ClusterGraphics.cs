@@ -69,6 +69,15 @@ namespace microArray.plots
             this.arrB532 = new double[objGeneTable.intNumRows];
             this.arrBlnSaveThis = new bool[objGeneTable.intNumRows];
             int num = 0;
+            if (blnSort)
+            {
+                // The GeneTable rows themselves are sorted by ratio, so every array filled below
+                // and every row read later belong to the same spot at each index.
+                for (num = 0; num < objGeneTable.intNumRows; num++)
+                    this.arrRatio[num] = objGeneTable.arrGeneColumns[num].Ratio;
+                Array.Sort(this.arrRatio, objGeneTable.arrGeneColumns, 0, objGeneTable.intNumRows);
+                num = 0;
+            }
 
             while (num < objGeneTable.intNumRows)
             {
@@ -89,13 +98,6 @@ namespace microArray.plots
                 this.objGeneTableSCluster.arrGeneColumns[num].blnSaveThis = false;
                 num++;
             }
-            if (blnSort)
-            {
-                // Only the ratio and ID arrays are reordered together; the R, G, F635, B635, F532
-                // and B532 arrays and the GeneTable rows keep their original order, so after
-                // sorting, index i in those arrays need not belong to arrIDs[i].
-                Array.Sort(this.arrRatio, this.arrIDs);
-            }
             // Sized one past the block count; the bar loop below writes one entry per step from
             // intStart to intRangeLength inclusive in steps of intIncrement, so that step count
             // must not exceed intNumBlockShow + 1 or the writes run past the end.
@@ -108,7 +110,7 @@ namespace microArray.plots
             int num15 = 0;
             // Marks the shown rows on the shared GeneTable after every row was cleared above, so
             // the table object seen by other code reflects only the current range.
-            for (num = intStart; num < intRangeLength; num++)
+            for (num = intStart; num <= intRangeLength; num++)
             {
                 this.objGeneTableSCluster.arrGeneColumns[num].blnSaveThis = true;
             }
@@ -122,9 +124,8 @@ namespace microArray.plots
             num4 = 0;
             num15 = 0;
             int num17 = 0;
-            // The range end is inclusive here, so arrRatio[intRangeLength] is read and
-            // intRangeLength must be below intNumRows, while the blnSaveThis loop above treats the
-            // same end as exclusive.
+            // The range end is inclusive here, as in the blnSaveThis loop above, so
+            // arrRatio[intRangeLength] is read and intRangeLength must be below intNumRows.
             while (num <= intRangeLength)
             {
                 SolidBrush scolor = this.getSClusterColor(this.arrRatio[num]);
@@ -599,8 +600,8 @@ namespace microArray.plots
                 column.ReadOnly = true;
             }
             // The export range is start inclusive to end exclusive, walked backwards, unlike the
-            // inclusive end used when drawing. Rows are picked by sorted index, and name and
-            // description come from the unsorted GeneTable rows.
+            // inclusive end used when drawing. Rows are picked by sorted index, as are the
+            // GeneTable rows that give name and description.
             for (int i = this.intRangeLength3D - 1; i >= this.intStart3D; i--)
             {
                 if (this.arrBlnSaveThis[i])

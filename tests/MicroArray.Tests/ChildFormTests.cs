@@ -64,9 +64,9 @@ namespace MicroArray.Tests
 				Harness.Get<TextBox>(f, "ICTextBoxFileName").Text = "similar";
 				Harness.Click(f, "ICButtonSave_Click");
 			});
-			// 1% of 200 rows on each side of the gene
+			// 5% of 200 rows on each side of the gene
 			GeneTable objList = new GeneTable().loadFromFile(Path.Combine(Harness.DataDir, "experiments", "Exp", "gene-list", "similar"));
-			Assert.Equal(new[] { "g49", "g50", "g51", "g52" }, Array.ConvertAll(objList.arrGeneColumns, r => r == null ? null : r.ID).Where(s => s != null).ToArray());
+			Assert.Equal(Enumerable.Range(41, 20).Select(i => "g" + i), Array.ConvertAll(objList.arrGeneColumns, r => r == null ? null : r.ID).Where(s => s != null).ToArray());
 			objDetail.Close();
 			objForm.Close();
 		}

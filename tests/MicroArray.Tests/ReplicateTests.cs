@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using microArray;
 using microArray.plots;
@@ -126,7 +127,9 @@ namespace MicroArray.Tests
 		public void SortListsTheGenesByRootMeanSquare()
 		{
 			MainForm objForm = StartExperiment();
-			Add(objForm, "Add_to_RSort_list_Click", arrChips);
+			// The tree lists the chips in name order, and the folder adds them so (Ratio 1 is 1.dat).
+			Add(objForm, "Add_to_RSort_list_Click", "Exp1/treated");
+			Assert.Equal(arrChips, Harness.Get<ListBox>(objForm, "ICListboxFileListRepCluster").Items.Cast<string>());
 			Harness.Click(objForm, "ICButtonRSortGo_Click");
 			DataSet objDS = Harness.Get<DataSet>(objForm, "dsRSort");
 			Assert.Equal(12, objDS.Tables["GeneTable"].Rows.Count);

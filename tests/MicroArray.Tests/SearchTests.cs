@@ -76,23 +76,36 @@ namespace MicroArray.Tests
 			objForm.Close();
 		}
 
-		[Fact]
-		public void ViewDetailShowsTheSelectedGenes()
+		/// <summary>
+		/// Selects the rows of the grid, runs the tab's View Detail and returns the detail's genes.
+		/// </summary>
+		static DataTable Detail(MainForm objForm, string strGrid, string strHandler, params int[] arrRows)
 		{
-			MainForm objForm = StartWithExperiment("m.map");
-			Add(objForm);
-			Go(objForm, "kinase", "ICMap1", "ICMap4");
-			DataGrid objGrid = Harness.Get<DataGrid>(objForm, "ICDataGridSearch");
-			objGrid.Select(0);
-			objGrid.Select(1);
-			Harness.Click(objForm, "ICButtonSearchViewDetail_Click");
+			foreach (int i in arrRows)
+				Harness.Get<DataGrid>(objForm, strGrid).Select(i);
+			Harness.Click(objForm, strHandler);
 			Form objDetail = Harness.Get<Form[]>(objForm, "arrViewDetailForm")[0];
 			Application.DoEvents();
 			DataTable objGenes = Harness.Get<DataSet>(objDetail, "ds").Tables["GeneTable"];
-			Assert.Equal(2, objGenes.Rows.Count);
-			Assert.Equal("g1", objGenes.Rows[0]["ID"]);
-			Assert.Equal(new[] { "3", "6" }, new[] { objGenes.Rows[1]["Ratio-1"].ToString(), objGenes.Rows[1]["Ratio-2"].ToString() }.OrderBy(r => r));
 			objDetail.Close();
+			return objGenes;
+		}
+
+		[Fact]
+		public void ViewDetailShowsTheSelectedGenesWithTheChipsInNameOrder()
+		{
+			MainForm objForm = StartWithExperiment("m.map");
+			Add(objForm);
+			// Description only: the grid holds no Gene ID column.
+			Go(objForm, "kinase", "ICMap4");
+			DataTable objGenes = Detail(objForm, "ICDataGridSearch", "ICButtonSearchViewDetail_Click", 0, 1);
+			Assert.Equal(new object[] { "g1", "g3" }, objGenes.Rows.Cast<DataRow>().Select(r => r["ID"]));
+			Assert.Equal(new object[] { 3.0, 6.0 }, new[] { objGenes.Rows[1]["Ratio-1"], objGenes.Rows[1]["Ratio-2"] });
+
+			Harness.Select(objForm, "Exp/treated/1.dat");
+			Harness.Click(objForm, "SCluster_Click_Initial");
+			objGenes = Detail(objForm, "ICDataGridSCluster", "ICButtonSClusterViewDetail_Click", 0);
+			Assert.Equal(new object[] { "g3", 3.0, 6.0 }, new[] { objGenes.Rows[0]["ID"], objGenes.Rows[0]["Ratio-1"], objGenes.Rows[0]["Ratio-2"] });
 			objForm.Close();
 		}
 

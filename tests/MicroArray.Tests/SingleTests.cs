@@ -14,11 +14,11 @@ namespace MicroArray.Tests
 	public class SingleTests
 	{
 		/// <summary>
-		/// Experiment "Exp" with treated/1.dat of intGenes genes g1.. (ratio 0.2, 0.3, ..; F635 =
-		/// 1000 * ratio + 100; F532 = 1100; flag "-50" on every odd gene) and map m.map giving gene
-		/// gN the name "nameN" and the description "descN".
+		/// Experiment "Exp" with treated/1.dat of intGenes genes g1.. (ratio 0.2, 0.3, ..., gene i+1
+		/// taking the (i * intStep % intGenes)-th; F635 = 1000 * ratio + 100; F532 = 1100; flag "-50"
+		/// on every odd gene) and map m.map giving gene gN the name "nameN" and the description "descN".
 		/// </summary>
-		static MainForm Start(int intGenes)
+		static MainForm Start(int intGenes, int intStep = 1)
 		{
 			return Harness.Start(d =>
 			{
@@ -26,7 +26,7 @@ namespace MicroArray.Tests
 				string[][] arrMap = new string[intGenes][];
 				for (int i = 0; i < intGenes; i++)
 				{
-					arrRatios[i] = (2 + i) / 10.0;
+					arrRatios[i] = (2 + i * intStep % intGenes) / 10.0;
 					arrMap[i] = new[] { "g" + (i + 1), "name" + (i + 1), "desc" + (i + 1) };
 				}
 				Harness.WriteMapFile(d, "m.map", arrMap);
@@ -220,6 +220,34 @@ namespace MicroArray.Tests
 
 			Assert.Equal(new[] { "Please select a larger area" }, Drag(f, arrY[11] + 1, arrY[10] + 1));
 			Assert.Equal(lstIDs, Grid(f, "dsSCluster"));
+			f.Close();
+		}
+
+		[Fact]
+		public void SortedClusterListsEverySpotWithItsOwnValuesAndViewDetailItsNeighbours()
+		{
+			MainForm f = Start(50, 7);
+			Harness.Select(f, "Exp/treated/1.dat");
+			Harness.Click(f, "SCluster_Click_Initial");
+			Harness.Get<CheckBox>(f, "ICCheckBoxSClusterSort").Checked = true;
+			Search(f, "SCluster", 2, "desc");
+			DataTable objRows = Harness.Get<DataSet>(f, "dsSCluster").Tables["GeneTable"];
+			Assert.Equal(50, objRows.Rows.Count);
+			for (int i = 0; i < 50; i++)
+			{
+				DataRow r = objRows.Rows[i];
+				Assert.Equal((51 - i) / 10.0, (double)r["Ratio"], 6);
+				Assert.Equal(1000 * (double)r["Ratio"] + 100, (double)r["F635"], 6);
+				Assert.Equal("name" + ((string)r["ID"]).Substring(1), r["Gene Name"]);
+			}
+
+			// g26 (ratio 2.7) among the 25 unflagged genes: 5% of 50 spots each side.
+			Harness.Get<DataGrid>(f, "ICDataGridSCluster").Select(24);
+			Harness.Click(f, "ICButtonSClusterViewDetail_Click");
+			Form objDetail = Harness.Get<Form[]>(f, "arrViewDetailForm")[0];
+			Application.DoEvents();
+			Assert.Equal("Similar Genes (+/- 5%) Total Count = 4\n\ng4\ng40\ng26\ng12\n", Harness.Get<RichTextBox>(objDetail, "ICRichtextSimilarGenes").Text);
+			objDetail.Close();
 			f.Close();
 		}
 	}
