@@ -17,6 +17,7 @@ namespace microArray{
             }
             else{
                 blnSortSCluster = false;
+                objGeneTableSCluster = null;    // a sort reorders the loaded table, so it is read again in file order
             }
             // The cluster view is redrawn right away so the new sort setting takes effect.
             SCluster_Click(sender, e);
@@ -93,6 +94,7 @@ namespace microArray{
             }
             // A single gene name is passed here, while the grid path passes a comma-separated list
             // of IDs.
+            Array.Sort(filenames, StringComparer.Ordinal); // chips numbered in name order
             ViewDetailForm objViewDetailForm = new ViewDetailForm(this, geneName, getSelectedLabName(), filenames);
             objViewDetailForm.StartPosition = FormStartPosition.Manual;
             intViewDetailFormCount++;
@@ -184,6 +186,7 @@ namespace microArray{
                 else{
                     filenames = Directory.GetFiles(this.getDataDirectory()+"/experiments/"+dataDir+"/treated");
                 }
+                Array.Sort(filenames, StringComparer.Ordinal); // chips numbered in name order
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, allSelectedGeneID, dataDir, filenames);
                 objViewDetailForm.StartPosition = FormStartPosition.Manual;
                 intViewDetailFormCount++;
@@ -502,6 +505,7 @@ namespace microArray{
                 else{
                     filenames = Directory.GetFiles(this.getDataDirectory()+"/experiments/"+dataDir+"/treated");
                 }
+                Array.Sort(filenames, StringComparer.Ordinal); // chips numbered in name order
                 ViewDetailForm objViewDetailForm = new ViewDetailForm(this, allSelectedGeneID, dataDir, filenames);
                 objViewDetailForm.StartPosition = FormStartPosition.Manual;
                 for (int a = 0; a < arrViewDetailForm.Length; a++){
