@@ -240,6 +240,8 @@ namespace MicroArray.Tests
 				Assert.Equal(1000 * (double)r["Ratio"] + 100, (double)r["F635"], 6);
 				Assert.Equal("name" + ((string)r["ID"]).Substring(1), r["Gene Name"]);
 			}
+			Harness.Get<CheckBox>(f, "ICCheckBoxSClusterSort").Checked = false;
+			Assert.Equal("g50", Harness.Get<DataSet>(f, "dsSCluster").Tables["GeneTable"].Rows[0]["ID"]);
 
 			// g26 (ratio 2.7) among the 25 unflagged genes: 5% of 50 spots each side.
 			Harness.Get<DataGrid>(f, "ICDataGridSCluster").Select(24);
