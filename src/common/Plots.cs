@@ -410,51 +410,50 @@ namespace microArray.common
 				{
 					for (int i = 0; i < arrGeneTable[j].intNumRows; i++)
 					{
-						// x axis
-						if (arrGeneTable[j].arrGeneColumns[i].G > this.x_axis_max_value)
+						// x axis, each slide's readings scaled by its RNorm as its points are below
+						if (arrGeneTable[j].arrGeneColumns[i].G * arrGeneTable[j].getRNorm() > this.x_axis_max_value)
 						{
-							this.x_axis_max_value = (int)Math.Ceiling(arrGeneTable[j].arrGeneColumns[i].G);
+							this.x_axis_max_value = (int)Math.Ceiling(arrGeneTable[j].arrGeneColumns[i].G * arrGeneTable[j].getRNorm());
 						}
-						if (arrGeneTable[j].arrGeneColumns[i].G < this.x_axis_min_value)
+						if (arrGeneTable[j].arrGeneColumns[i].G * arrGeneTable[j].getRNorm() < this.x_axis_min_value)
 						{
-							this.x_axis_min_value = (int)Math.Floor(arrGeneTable[j].arrGeneColumns[i].G);
+							this.x_axis_min_value = (int)Math.Floor(arrGeneTable[j].arrGeneColumns[i].G * arrGeneTable[j].getRNorm());
 						}
 						// y axis
-						if (arrGeneTable[j].arrGeneColumns[i].R > this.y_axis_max_value)
+						if (arrGeneTable[j].arrGeneColumns[i].R * arrGeneTable[j].getRNorm() > this.y_axis_max_value)
 						{
-							this.y_axis_max_value = (int)Math.Ceiling(arrGeneTable[j].arrGeneColumns[i].R);
+							this.y_axis_max_value = (int)Math.Ceiling(arrGeneTable[j].arrGeneColumns[i].R * arrGeneTable[j].getRNorm());
 						}
-						if (arrGeneTable[j].arrGeneColumns[i].R < this.y_axis_min_value)
+						if (arrGeneTable[j].arrGeneColumns[i].R * arrGeneTable[j].getRNorm() < this.y_axis_min_value)
 						{
-							this.y_axis_min_value = (int)Math.Floor(arrGeneTable[j].arrGeneColumns[i].R);
+							this.y_axis_min_value = (int)Math.Floor(arrGeneTable[j].arrGeneColumns[i].R * arrGeneTable[j].getRNorm());
 						}
 					}
+				}
 
-					// The log conversion runs inside the slide loop. From the second slide on, the
-					// scan compares raw readings against values that are already logs, and the
-					// result is rescaled again.
-					this.x_axis_max_value = (int)Math.Ceiling(Math.Log10(this.x_axis_max_value * arrGeneTable[j].getRNorm()));
-					this.y_axis_max_value = (int)Math.Ceiling(Math.Log10(this.y_axis_max_value * arrGeneTable[j].getRNorm()));
+				// The log conversion runs once, after the scan of all slides; the axes run from the
+				// decade at or below the min to the decade at or above the max
+				this.x_axis_max_value = (int)Math.Ceiling(Math.Log10(this.x_axis_max_value));
+				this.y_axis_max_value = (int)Math.Ceiling(Math.Log10(this.y_axis_max_value));
 
-					// assign 0 to the min if its value is less than 1 or no subtraction is performed below
+				// assign 0 to the min if its value is less than 1 or no subtraction is performed below
 
-					if (this.x_axis_min_value > 1)
-					{
-						this.x_axis_min_value = (int)Math.Floor(Math.Log10(this.x_axis_min_value * arrGeneTable[j].getRNorm()));
-					}
-					else
-					{
-						this.x_axis_min_value = 0;
-					}
+				if (this.x_axis_min_value > 1)
+				{
+					this.x_axis_min_value = (int)Math.Floor(Math.Log10(this.x_axis_min_value));
+				}
+				else
+				{
+					this.x_axis_min_value = 0;
+				}
 
-					if (this.y_axis_min_value > 1)
-					{
-						this.y_axis_min_value = (int)Math.Floor(Math.Log10(this.y_axis_min_value * arrGeneTable[j].getRNorm()));
-					}
-					else
-					{
-						this.y_axis_min_value = 0;
-					}
+				if (this.y_axis_min_value > 1)
+				{
+					this.y_axis_min_value = (int)Math.Floor(Math.Log10(this.y_axis_min_value));
+				}
+				else
+				{
+					this.y_axis_min_value = 0;
 				}
 				
 			}
@@ -1264,8 +1263,8 @@ namespace microArray.common
 		}
 
 		/// <summary>
-		/// Overlay histogram. The first pass fixes the bin window and y scale from slide 0 only,
-		/// and the second pass rebins each slide and draws it in its slide colour.
+		/// Overlay histogram. The first pass sets the axes from all slides, and the second pass
+		/// rebins each slide and draws each bar over its bin's lower edge in its slide colour.
 		/// </summary>
 		public void Histogram2(PictureBox PBox, GeneTable[] objGeneTable, int intPlotNumFileLoaded, string strDataDirectory, string Y_label, string X_label, 
 							   int Y_min_value, int Y_max_value, int X_min_value, int X_max_value, int plot_size)
@@ -1300,7 +1299,6 @@ namespace microArray.common
 			plot1.setPlotInfo(plot_width, plot_height, x_width_PBox, y_height_PBox, x_final_max, y_final_max, Color.Blue, Color.Gray, bool_start_at_one);
 
 
-			int x_final_desired_max = 0;
 			int x_desired_min = 0, x_desired_max = 0;
 			int[] arrLog10RInterval = null;
 		
@@ -1340,16 +1338,13 @@ namespace microArray.common
 				double[] arrIntervalPivot = new double[intNumBars + 1];
 				for(int j = 0; j < arrR.Length; j++)
 				{
-					if (arrR[j] < dblDiff)
-					{
-						arrLog10RInterval[intInd] = arrLog10RInterval[intInd] + 1;
-					}
-					else
+					while (arrR[j] >= dblDiff && intInd < intNumBars)
 					{					
 						arrIntervalPivot[intInd] = dblDiff;
 						dblDiff = dblDiff + intDiff;
 						intInd++;
 					}
+					arrLog10RInterval[intInd] = arrLog10RInterval[intInd] + 1;
 				}
 			
 				// set the number of bars use for histogram
@@ -1361,69 +1356,45 @@ namespace microArray.common
 				{
 					this.x_axis_min_value = Convert.ToInt32(arrR[0]) - 1;
 				}
-				x_final_desired_max = this.x_axis_max_value - this.x_axis_min_value;
-				int y_final_desired_max = arrLog10RInterval.Length / x_final_desired_max;
 
-				// Set the x and y axis values from user
-				if (i == 0)
+				// Set the x and y axis values from user, the y max from the data of every slide
+				if (Y_min_value < Y_max_value && X_min_value < X_max_value)
 				{
-					x_desired_min = 0;
-					x_desired_max = 0;			
-			
-					if (Y_min_value < Y_max_value && X_min_value < X_max_value)
+					if (this.x_axis_max_value < X_max_value)
 					{
-						x_desired_min = (X_min_value - this.x_axis_min_value) * y_final_desired_max;
-						x_desired_max = (X_max_value - this.x_axis_min_value) * y_final_desired_max;
-						if (this.x_axis_max_value < X_max_value)
+						this.x_axis_max_value = X_max_value;
+					}
+					if (this.x_axis_min_value > X_min_value)
+					{
+						this.x_axis_min_value = X_min_value;
+					}
+					if (this.y_axis_max_value < Y_max_value)
+					{
+						this.y_axis_max_value = Y_max_value;
+					}
+					if (this.y_axis_min_value > Y_min_value)
+					{
+						this.y_axis_min_value = Y_min_value;
+					}
+				}
+				else // set the x and y axis values from data
+				{
+					// calculate max y value
+					for (int j = 0; j < arrLog10RInterval.Length; j++)
+					{
+						if (arrLog10RInterval[j] > this.y_axis_max_value)
 						{
-							this.x_axis_max_value = X_max_value;
-						}
-						if (this.x_axis_min_value > X_min_value)
-						{
-							this.x_axis_min_value = X_min_value;
-						}
-						if (this.y_axis_max_value < Y_max_value)
-						{
-							this.y_axis_max_value = Y_max_value;
-						}
-						if (this.y_axis_min_value > Y_min_value)
-						{
-							this.y_axis_min_value = Y_min_value;
+							this.y_axis_max_value = arrLog10RInterval[j];
 						}
 					}
-					else // set the x and y axis values from data
-					{
-						x_desired_min = (this.x_axis_min_value - this.x_axis_min_value) * y_final_desired_max;
-						x_desired_max = (this.x_axis_max_value - this.x_axis_min_value) * y_final_desired_max;
-						// calculate max y value
-						for (int j = 0; j < arrLog10RInterval.Length; j++)
-						{
-							if (arrLog10RInterval[j] > this.y_axis_max_value)
-							{
-								this.y_axis_max_value = arrLog10RInterval[j];
-							}
-						}
-					}
-					y_final_max = this.y_axis_max_value - this.y_axis_min_value;
 				}
+				y_final_max = this.y_axis_max_value - this.y_axis_min_value;
 
 			}
-			int[] temp = new int[x_desired_max - x_desired_min + 1];
-			int counter = 0;
-
-			for (int i = 0; i < arrLog10RInterval.Length; i++)
-			{
-				if (i >= x_desired_min && i <= x_desired_max)
-				{
-					temp[counter] = arrLog10RInterval[i];
-					counter++;
-				}
-			}
-			arrLog10RInterval = temp;
 
 			// set histo y axis
 			int y_final_max_histo = this.y_axis_max_value - this.y_axis_min_value;
-			plot1.setPlotAxisInfo(arrLog10RInterval.Length, y_final_max_histo, X_label, Y_label, Color.Black);
+			plot1.setPlotAxisInfo(this.x_axis_max_value - this.x_axis_min_value, y_final_max_histo, X_label, Y_label, Color.Black);
 
 			// set axis increments for #'s and show canvas
 			plot1.labelAxisPoints(this.x_axis_min_value, this.x_axis_max_value, this.y_axis_min_value, this.y_axis_max_value, Color.Black, false);
@@ -1466,29 +1437,31 @@ namespace microArray.common
 				double[] arrIntervalPivot = new double[intNumBars + 1];
 				for(int i = 0; i < arrR.Length; i++)
 				{
-					if (arrR[i] < dblDiff)
-					{
-						arrLog10RInterval[intInd] = arrLog10RInterval[intInd] + 1;
-					}
-					else
+					while (arrR[i] >= dblDiff && intInd < intNumBars)
 					{					
 						arrIntervalPivot[intInd] = dblDiff;
 						dblDiff = dblDiff + intDiff;
 						intInd++;
 					}
+					arrLog10RInterval[intInd] = arrLog10RInterval[intInd] + 1;
 				}
 
-				// Every slide is cut to the same index window so that the bars line up over each
-				// other.
-				temp = new int[x_desired_max - x_desired_min + 1];
-				counter = 0;
+				// Each slide keeps those of its own bins whose lower edge lies within the user
+				// limits (all without them); temp[i] holds bin i + x_desired_min.
+				x_desired_min = 0;
+				x_desired_max = intNumBars;
+				if (Y_min_value < Y_max_value && X_min_value < X_max_value)
+				{
+					x_desired_min = (int)Math.Ceiling((X_min_value - arrR[0]) / intDiff);
+					x_desired_max = (int)Math.Floor((X_max_value - arrR[0]) / intDiff);
+				}
+				int[] temp = new int[x_desired_max - x_desired_min + 1];
 
 				for (int i = 0; i < arrLog10RInterval.Length; i++)
 				{
 					if (i >= x_desired_min && i <= x_desired_max)
 					{
-						temp[counter] = arrLog10RInterval[i];
-						counter++;
+						temp[i - x_desired_min] = arrLog10RInterval[i];
 					}
 				}
 				arrLog10RInterval = temp;
@@ -1517,7 +1490,8 @@ namespace microArray.common
 						objColor = Color.FromArgb(100, Color.Brown); 
 					}
 
-					plot1.plotBar(i, arrLog10RInterval[i], plot_size, objColor);
+					// each bar stands over its bin's lower edge on the axis
+					plot1.plotBar(arrR[0] + (i + x_desired_min) * intDiff - this.x_axis_min_value, arrLog10RInterval[i], plot_size, objColor);
 				}
 			}
 		}

@@ -43,10 +43,11 @@ namespace MicroArray.Tests
 
 		/// <summary>
 		/// Whether labelAxisPoints wrote strText as the label of the X tick at x (or the Y tick at
-		/// y, blnY) of objBox's plot, within a pixel: white Arial 10, 5 pixels a character left
-		/// (white pixels of the text bright in the plot, where anti-aliasing may differ a little).
+		/// y, blnY) of objBox's plot, within a pixel: white (blnBlack: black) Arial 10, 5 pixels a
+		/// character left (the text's pixels bright (dark) in the plot, where anti-aliasing may
+		/// differ a little).
 		/// </summary>
-		static bool Label(PictureBox objBox, string strText, Point objTick, bool blnY)
+		static bool Label(PictureBox objBox, string strText, Point objTick, bool blnY, bool blnBlack = false)
 		{
 			using (Bitmap objPlot = new Bitmap(objBox.Image), objText = new Bitmap(objPlot.Width, objPlot.Height))
 			using (Graphics g = Graphics.FromImage(objText))
@@ -59,7 +60,7 @@ namespace MicroArray.Tests
 					int intWhite = 0, intSame = 0;
 					for (int i = x; i < x + 60; i++)
 						for (int j = y; j < y + 20; j++)
-							if (objText.GetPixel(i, j).ToArgb() == Color.White.ToArgb() && ++intWhite > 0 && objPlot.GetPixel(i, j).B > 200)
+							if (objText.GetPixel(i, j).ToArgb() == Color.White.ToArgb() && ++intWhite > 0 && objPlot.GetPixel(i, j).B > 200 != blnBlack)
 								intSame++;
 					if (intWhite > 0 && intSame == intWhite)
 						return true;
@@ -79,6 +80,16 @@ namespace MicroArray.Tests
 					if (objPlot.GetPixel(x, objPlot.Height - 81).ToArgb() == colClr.ToArgb())
 						lstColumns.Add(x);
 			return lstColumns;
+		}
+
+		/// <summary>
+		/// Whether objBox's plot is reddish at objPoint, as the first overlaid file's spots and
+		/// bars are over white or the grid.
+		/// </summary>
+		static bool Red(PictureBox objBox, Point objPoint)
+		{
+			using (Bitmap objPlot = new Bitmap(objBox.Image))
+				return objPlot.GetPixel(objPoint.X, objPoint.Y).R - objPlot.GetPixel(objPoint.X, objPoint.Y).G > 50;
 		}
 
 		/// <summary>
@@ -215,7 +226,7 @@ namespace MicroArray.Tests
 		public void SpotsAndBarsStandAtTheirValuesOnTheLabelledAxes()
 		{
 			// g1 at R = G = 1000, g2 at 43, 15, g3 at 60484, 20000: both axes from 10 to 100,000
-			MainForm objForm = Harness.Start(d => WriteFile(d, "1.dat", 3, 1000, 1000, 43, 15, 60484, 20000));
+			MainForm objForm = Harness.Start(d => { WriteFile(d, "1.dat", 3, 1000, 1000, 43, 15, 60484, 20000); WriteFile(d, "2.dat", 4, 500, 500, 200, 300, 5000, 8000, 5000, 8000); });
 			PictureBox objBox = Harness.Get<PictureBox>(objForm, "ICPictureBoxPlot2");
 			Harness.Select(objForm, "Exp/treated/1.dat");
 			Harness.Click(objForm, "ShowPlot_Click");
@@ -254,6 +265,21 @@ namespace MicroArray.Tests
 			List<int> lstBar = Columns(objBox, Color.Violet);
 			Assert.Equal(2, lstBar.Count);
 			Assert.InRange(lstBar[0], Pixel(objBox, Math.Log(1000) - 4 - dblBin, 0, 7).X, Pixel(objBox, Math.Log(1000) - 4, 0, 7).X);
+
+			// 2.dat overlaid (R 200 to 5000, G 300 to 8000): the axes as before, 1.dat's g1 a red
+			// spot at the 1,000 ticks; ln(R) from 0 to 12, counts up to 2.dat's 2 at 5000, and
+			// 1.dat's last bar (a count of 1) over ln 60484
+			Harness.Select(objForm, "Exp/treated/2.dat");
+			Harness.Click(objForm, "ShowPlot_Click");
+			Harness.Click(objForm, "ICButtonPlotRvsG_Click");
+			Point objG1 = Pixel(objBox, 2, 2, 4);
+			Assert.True(Red(objBox, objG1));
+			Assert.True(Label(objBox, "1,000", objG1, false, true) && Label(objBox, "1,000", objG1, true, true));
+			Harness.Click(objForm, "ICButtonPlotHistogram_Click");
+			lstBar = Columns(objBox, Color.FromArgb(255, 155, 155));
+			Point objTop = new Point(lstBar[lstBar.Count - 1], Pixel(objBox, 0, 1, 12, 2).Y);
+			Assert.InRange(objTop.X - 1, Pixel(objBox, Math.Log(60484) - dblBin, 0, 12).X, Pixel(objBox, Math.Log(60484), 0, 12).X);
+			Assert.True(Red(objBox, objTop) && !Red(objBox, new Point(objTop.X, objTop.Y - 1)));
 			objForm.Close();
 		}
 	}
