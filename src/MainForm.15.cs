@@ -357,7 +357,7 @@ namespace microArray
 			{
 				StreamReader objReader = new StreamReader(strKeyPath) ;
 				string strInput = objReader.ReadLine() ;
-				objReader = null ;
+				objReader.Close() ;
 
 				return Decrypt(strInput);
 			}

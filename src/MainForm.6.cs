@@ -490,15 +490,13 @@ namespace microArray {
                     WriteRegistry();
                 }
             } else {
-                // A stored "EVALUATION" value disables the licence at once whatever the date; the
-                // date only decides whether the expiry message is shown.
                 if (strGetLicense.Equals("EVALUATION")) {
-                    blnLicenseDisabled = true;
                     DateTime t2DateTime = Directory.GetCreationTime(strUserDataDir);
                     if (t2DateTime.AddDays(30) < DateTime.Today) {
+                        blnLicenseDisabled = true;
                         MessageBox.Show("The license has expired.  Please enter a valid license before continue using this software.");
+                        WriteRegistry();
                     }
-                    WriteRegistry();
                 } else if (CheckLicense(strGetLicense) == false) {
                     blnLicenseDisabled = true;
                     MessageBox.Show("The license file has been corrupted.  Please Re-enter the license.");
@@ -694,6 +692,7 @@ namespace microArray {
             this.ICMenuItemAction.MenuItems.Clear();
             for (int i = 0; i < objMenuItem2.Length; i++) {
                 this.ICMenuItemAction.MenuItems.Add(i, objMenuItem2[i]);
+                objMenuItem[i].Enabled = objMenuItem2[i].Enabled = false; // as at start, until a node is chosen
             }
 
             this.Refresh();

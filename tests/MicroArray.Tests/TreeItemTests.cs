@@ -193,6 +193,44 @@ namespace MicroArray.Tests
 		}
 
 		[Fact]
+		public void EvaluationInsideTheTrialIsStoredAndHoldsUntilItEnds()
+		{
+			// a licence file the check refuses brings the form up inside the trial
+			MainForm objForm = null;
+			Harness.Messages(() => objForm = Harness.Start(d => File.WriteAllText(Path.Combine(d, "license.enc"), "refused\n")), f =>
+			{
+				// read again just before the write, as when no collection has freed the check's reader
+				Harness.Call(Harness.Get<MainForm>(f, "objMainForm"), "ReadFromRegistry", "MICROARRAY");
+				Harness.Get<CheckBox>(f, "ICCheckBoxEvaluate").Checked = true;
+				try { Harness.Press(f, "Submit"); } catch (IOException) { f.Close(); }
+			});
+			Assert.Equal("EVALUATION", Harness.Call(objForm, "ReadFromRegistry", "MICROARRAY"));
+			objForm.Close();
+
+			// the next start inside the 30 days shows no licence form; past them it asks again
+			Func<MainForm> restart = () => { MainForm o = new MainForm(); o.Show(); Application.DoEvents(); return o; };
+			bool blnShown = false;
+			List<string> lstMessages = Harness.Messages(() => objForm = restart(), f => { blnShown = true; f.Close(); });
+			Assert.Empty(lstMessages);
+			Assert.False(blnShown);
+			Assert.False(Harness.Get<bool>(objForm, "blnLicenseDisabled"));
+			objForm.Close();
+
+			Directory.SetLastWriteTime(Harness.DataDir, DateTime.Now.AddDays(-40));
+			lstMessages = Harness.Messages(() => objForm = restart(), f =>
+			{
+				Harness.Get<TextBox>(f, "ICTextBoxLicense").Text = "not-a-key";
+				Harness.Press(f, "Submit");
+				Harness.Press(f, "Cancel");
+			});
+			Assert.Equal("The license has expired.  Please enter a valid license before continue using this software.", lstMessages[0]);
+			Assert.StartsWith("The license you have entered is invalid.", lstMessages[1]);
+			Assert.True(Harness.Get<bool>(objForm, "blnLicenseDisabled"));
+			Assert.Equal("EVALUATION", Harness.Call(objForm, "ReadFromRegistry", "MICROARRAY"));
+			objForm.Close();
+		}
+
+		[Fact]
 		public void AboutOpensTheWelcomeBoxThatAClickCloses()
 		{
 			MainForm objForm = StartWithTwoExperiments();

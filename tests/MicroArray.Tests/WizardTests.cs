@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using microArray;
@@ -259,7 +261,15 @@ namespace MicroArray.Tests
 			Assert.False(Directory.Exists(Path.Combine(strOld, "experiments", "OldExp")));
 			Assert.True(File.Exists(Path.Combine(Harness.DataDir, "experiments", "OldExp", "treated", "1.dat")));
 			Assert.True(File.Exists(Path.Combine(Harness.DataDir, "MapFile", "oldmap")));
-			Assert.Equal("OldExp", Harness.Get<TreeView>(objMain, "ICTreeView").Nodes[0].Text);
+			TreeView objTree = Harness.Get<TreeView>(objMain, "ICTreeView");
+			Assert.Equal("OldExp", objTree.Nodes[0].Text);
+
+			// the reloaded tree enables no Action item until a node is chosen
+			Menu objAction = Harness.Get<MenuItem>(objMain, "ICMenuItemAction");
+			Assert.DoesNotContain(objAction.MenuItems.Cast<MenuItem>(), m => m.Enabled);
+			Rectangle r = objTree.Nodes[0].Bounds;
+			Harness.Call(objMain, "ICTreeView_MouseDown", objTree, new MouseEventArgs(MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0));
+			Assert.True(objAction.MenuItems[16].Enabled);
 			objMain.Close();
 		}
 	}
