@@ -79,7 +79,6 @@ namespace microArray
 						// or description search. A name search can therefore also match on the
 						// gene ID.
 						blnResult=SearchResult(objGeneTableRFilter.arrGeneColumns[i].ID,ICTextBoxRFilterSearch.Text,false,false);
-						intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);
 						if(ICComboBoxRFilterSearch.Text.ToLower().Equals("search by gene name") || ICComboBoxRFilterSearch.Text.ToLower().Equals("search by description")){
 							//first check if there is map file at all
 							if(objGeneMapRFilter==null){
@@ -87,9 +86,10 @@ namespace microArray
 								this.Cursor = Cursors.Default;
 								return;
 							}
-							// The map row is looked up by gene ID above. A negative index means the
-							// gene has no map entry, so the row is skipped and keeps its earlier
+							// The map row is looked up by gene ID. A negative index means the gene
+							// has no map entry, so the row is skipped and keeps its earlier
 							// blnSaveThis value.
+							intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);
 							if(intMap<0){
 								continue;
 							}else{
@@ -111,6 +111,7 @@ namespace microArray
 							}
 						}
 						if(blnResult==true){
+							intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);	// each hit's own map row
 							objGeneTableRFilter.arrGeneColumns[i].blnSaveThis=true;
 							objGeneMapRFilter.arrGeneMapRow[intMap].blnSaveThis=true;
 							objGeneTableRFilter.arrGeneColumns[i].GeneName=objGeneMapRFilter.arrGeneMapRow[intMap].Map[2];

@@ -69,7 +69,6 @@ namespace microArray
 					// The ID is always tested first. For name and description searches the map
 					// text is OR'ed in below, so an ID hit also counts.
 					blnGetResult = SearchResult(objGeneTableRSort.arrGeneColumns[intRow].ID, ICTextBoxRSortSearch.Text,false, false);
-					intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);
 					//checking the gene name and description
 					if (ICComboBoxRSortSearch.Text.ToLower().Equals("search by gene name") || ICComboBoxRSortSearch.Text.ToLower().Equals("search by description")) {
 						if (objGeneMapRSort == null) {
@@ -77,6 +76,7 @@ namespace microArray
 							this.Cursor = Cursors.Default;
 							return;
 						}
+						intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);
 						// A row whose ID is not in the map keeps its current blnSaveThis and is
 						// not counted.
 						if (intIndex < 0) continue; //ID not found!
@@ -89,6 +89,7 @@ namespace microArray
 						else if (ICComboBoxRSortSearch.Text.ToString().Equals("Search by Description")) blnGetResult |= SearchResult(objGeneMapRSort.arrGeneMapRow[intIndex].Map[4],ICTextBoxRSortSearch.Text,false, false);
 					}
 					if (blnGetResult) {
+						intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);	// each hit's own map row
 						objGeneTableRSort.arrGeneColumns[intRow].blnSaveThis = true;
 						objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = true;
 						objGeneTableRSort.arrGeneColumns[intRow].GeneName = objGeneMapRSort.arrGeneMapRow[intIndex].Map[2];
