@@ -244,7 +244,6 @@ namespace microArray
 			// editing throws.
 			this.ICTreeView.LabelEdit = true;
 			this.ICTreeView.SelectedNode.BeginEdit();
-			ICGroupBoxExperiments.Focus();
 		}
 
 		private void Delete_Click(object sender, System.EventArgs e)

@@ -46,11 +46,13 @@ namespace microArray
 			ICPictureBoxPlot2.Enabled = true;
 			ICButtonPlotClear.Enabled = ICButtonPlotRepaint.Enabled = ICButtonPlotAvsM.Enabled = ICButtonPlotHistogram.Enabled = ICButtonPlotRvsG.Enabled = true;
 
-			// each plot type has its own labels until the user sets them with Go
+			// a new plot type (first file, type button, Clear) starts with its own labels; a
+			// redraw keeps what the label boxes hold
 			if (!blnPlotLabelChanged)
 			{
 				ICTextbox_Y_label.Text = strPlotType.Equals("R vs G") ? "Control" : (strPlotType.Equals("A vs M") ? "A" : "Count");
 				ICTextbox_X_label.Text = strPlotType.Equals("R vs G") ? "Treatment" : (strPlotType.Equals("A vs M") ? "M" : "ln(R)");
+				blnPlotLabelChanged = true;
 			}
 
 			// R vs G ranges are decades of intensity, the others plain values; -1 (empty or not a
@@ -235,7 +237,6 @@ namespace microArray
 
 		private void ICButtonRepaintLabel_Click(object sender, System.EventArgs e)
 		{
-			blnPlotLabelChanged = true;
 			ICButtonPlotRepaint_Click(sender, e);
 		}
 

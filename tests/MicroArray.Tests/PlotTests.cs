@@ -210,7 +210,9 @@ namespace MicroArray.Tests
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeX2").Text = "10000";
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeY1").Text = "1";
 			Harness.Get<TextBox>(objForm, "ICTextboxRvsGRangeY2").Text = "10000";
+			// typed labels outlive a redraw (Show Slope) before their Go
 			Harness.Get<TextBox>(objForm, "ICTextbox_Y_label").Text = "Red";
+			Harness.Get<CheckBox>(objForm, "ICCheckBoxPlotSlope").Checked = true;
 			Harness.Click(objForm, "ICButtonRepaintLabel_Click");
 			Assert.Equal(Pixel(objBox, 2, 3, 3, 4), Stored(objForm, 1));
 			Assert.Equal("Red", Harness.Get<TextBox>(objForm, "ICTextbox_Y_label").Text);

@@ -40,26 +40,40 @@ namespace MicroArray.Tests
 			objForm.Close();
 		}
 
+		/// <summary>
+		/// Tree > Rename on the node at strPath, then strName typed into the tree's own edit box
+		/// and Enter pressed; returns the messages shown.
+		/// </summary>
+		static List<string> Rename(MainForm objForm, string strPath, string strName)
+		{
+			TreeView objTree = Harness.Get<TreeView>(objForm, "ICTreeView");
+			Harness.Select(objForm, strPath);
+			Harness.Click(objForm, "Rename_Click");
+			Application.DoEvents();
+			TextBox objEditBox = Harness.Get<TextBox>(objTree, "edit_text_box");
+			Assert.True(objEditBox.Visible && objTree.SelectedNode.IsEditing, "the label editor closed");
+			objEditBox.Text = strName;
+			return Harness.Messages(() => Harness.Call(objEditBox, "OnKeyDown", new KeyEventArgs(Keys.Enter)));
+		}
+
 		[Fact]
 		public void RenameMovesAnExperimentOrAFileAndRefusesATakenName()
 		{
 			MainForm objForm = StartWithTwoExperiments();
-			TreeView objTree = Harness.Get<TreeView>(objForm, "ICTreeView");
 			string strExperiments = Path.Combine(Harness.DataDir, "experiments");
 
-			Harness.Select(objForm, "Exp1/treated/1.dat");
-			Harness.Click(objForm, "Rename_Click");
-			Harness.Call(objForm, "ICTreeView_AfterLabelEdit", objTree, new NodeLabelEditEventArgs(objTree.SelectedNode, "7.dat"));
+			Assert.Empty(Rename(objForm, "Exp1/treated/1.dat", "7.dat"));
 			Assert.True(File.Exists(Path.Combine(strExperiments, "Exp1", "treated", "7.dat")));
+			Harness.Select(objForm, "Exp1/treated/7.dat");
 
-			Harness.Select(objForm, "Exp2");
-			List<string> lstMessages = Harness.Messages(() => Harness.Call(objForm, "ICTreeView_AfterLabelEdit", objTree, new NodeLabelEditEventArgs(objTree.SelectedNode, "Exp1")));
-			Assert.Equal(new[] { "Exp1 already exists.  Please choose another name" }, lstMessages.ToArray());
+			Assert.Equal(new[] { "Exp1 already exists.  Please choose another name" }, Rename(objForm, "Exp2", "Exp1").ToArray());
 			Assert.True(File.Exists(Path.Combine(strExperiments, "Exp2", "treated", "1.dat")));
+			Harness.Select(objForm, "Exp2");
 
-			Harness.Call(objForm, "ICTreeView_AfterLabelEdit", objTree, new NodeLabelEditEventArgs(objTree.SelectedNode, "Exp3"));
+			Rename(objForm, "Exp2", "Exp3");
 			Assert.True(File.Exists(Path.Combine(strExperiments, "Exp3", "treated", "1.dat")));
 			Assert.False(Directory.Exists(Path.Combine(strExperiments, "Exp2")));
+			Harness.Select(objForm, "Exp3/treated/1.dat");
 			objForm.Close();
 		}
 
