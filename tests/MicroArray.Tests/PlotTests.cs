@@ -43,26 +43,34 @@ namespace MicroArray.Tests
 
 		/// <summary>
 		/// Whether labelAxisPoints wrote strText as the label of the X tick at x (or the Y tick at
-		/// y, blnY) of objBox's plot, within a pixel: white (blnBlack: black) Arial 10, 5 pixels a
-		/// character left (the text's pixels bright (dark) in the plot, where anti-aliasing may
-		/// differ a little).
+		/// y, blnY) of objBox's plot, within a pixel: drawn as the plot draws it (white, blnBlack:
+		/// black, Arial 10, 5 pixels a character left, after the Y title's two half turns), every
+		/// pixel around its glyphs is as in the plot.
 		/// </summary>
 		static bool Label(PictureBox objBox, string strText, Point objTick, bool blnY, bool blnBlack = false)
 		{
 			using (Bitmap objPlot = new Bitmap(objBox.Image), objText = new Bitmap(objPlot.Width, objPlot.Height))
 			using (Graphics g = Graphics.FromImage(objText))
 			{
+				g.RotateTransform(180);
+				g.RotateTransform(180);
 				for (int d = -1; d <= 1; d++)
 				{
 					int x = (blnY ? 60 : objTick.X + d) - 5 * strText.Length, y = blnY ? objTick.Y + d - 5 : objPlot.Height - 75;
-					g.Clear(Color.Black);
-					g.DrawString(strText, new Font("Arial", 10), Brushes.White, x, y, new StringFormat(StringFormatFlags.NoWrap));
-					int intWhite = 0, intSame = 0;
-					for (int i = x; i < x + 60; i++)
-						for (int j = y; j < y + 20; j++)
-							if (objText.GetPixel(i, j).ToArgb() == Color.White.ToArgb() && ++intWhite > 0 && objPlot.GetPixel(i, j).B > 200 != blnBlack)
-								intSame++;
-					if (intWhite > 0 && intSame == intWhite)
+					g.Clear(blnBlack ? Color.White : Color.Black);
+					g.DrawString(strText, new Font("Arial", 10), blnBlack ? Brushes.Black : Brushes.White, x, y, new StringFormat(StringFormatFlags.NoWrap));
+					Rectangle objInk = Rectangle.Empty;
+					for (int i = x - 5; i < x + 60; i++)
+						for (int j = y - 5; j < y + 20; j++)
+							if (objText.GetPixel(i, j) != objText.GetPixel(0, 0))
+								objInk = objInk.IsEmpty ? new Rectangle(i, j, 1, 1) : Rectangle.Union(objInk, new Rectangle(i, j, 1, 1));
+					objInk.Inflate(1, 1);
+					int intDiff = 0;
+					for (int i = objInk.Left; i < objInk.Right; i++)
+						for (int j = objInk.Top; j < objInk.Bottom; j++)
+							if (objText.GetPixel(i, j).B != objPlot.GetPixel(i, j).B)
+								intDiff++;
+					if (intDiff == 0)
 						return true;
 				}
 				return false;
