@@ -132,17 +132,23 @@ namespace microArray
 					{
 						objGeneTableGeneSet.arrGeneColumns[n].blnSaveThis = true ;
 
-						objGeneMapGeneSet.arrGeneMapRow[intIndex].blnSaveThis = true ;
+						if (intIndex >= 0)
+						{
+							objGeneMapGeneSet.arrGeneMapRow[intIndex].blnSaveThis = true ;
 
-						objGeneTableGeneSet.arrGeneColumns[n].GeneName = objGeneMapGeneSet.arrGeneMapRow[intIndex].Map[2] ;
-						objGeneTableGeneSet.arrGeneColumns[n].Description = objGeneMapGeneSet.arrGeneMapRow[intIndex].Map[4] ;
+							objGeneTableGeneSet.arrGeneColumns[n].GeneName = objGeneMapGeneSet.arrGeneMapRow[intIndex].Map[2] ;
+							objGeneTableGeneSet.arrGeneColumns[n].Description = objGeneMapGeneSet.arrGeneMapRow[intIndex].Map[4] ;
+						}
 
 						intFound ++ ;
 					}
 					else
 					{
 						objGeneTableGeneSet.arrGeneColumns[n].blnSaveThis = false ;
-						objGeneMapGeneSet.arrGeneMapRow[intIndex].blnSaveThis = false ;
+						if (intIndex >= 0)
+						{
+							objGeneMapGeneSet.arrGeneMapRow[intIndex].blnSaveThis = false ;
+						}
 					}
 				}
 			}
