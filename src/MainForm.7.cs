@@ -158,6 +158,14 @@ namespace microArray
 					this.ICMenuItemAction.MenuItems[15].Enabled=true;
 				}
 			}
+			else
+			{
+				for(int cntr=0; cntr<ICTreeView.ContextMenu.MenuItems.Count; cntr++)
+				{
+					this.ICTreeView.ContextMenu.MenuItems[cntr].Enabled = false;
+					this.ICMenuItemAction.MenuItems[cntr].Enabled = false;
+				}
+			}
 			// Focus goes back to the group box after every click, whichever branch ran.
 			ICGroupBoxExperiments.Focus();
 		}
