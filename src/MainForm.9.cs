@@ -331,9 +331,11 @@ namespace microArray{
                         if (blnResult){
                             this.objSClusterGraphics.SetFound(i, true);
                             this.objGeneTableSCluster.arrGeneColumns[i].blnSaveThis = true;
-                            this.objGeneMapSCluster.arrGeneMapRow[intRow].blnSaveThis = true;
-                            this.objGeneTableSCluster.arrGeneColumns[i].GeneName = this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[2];
-                            this.objGeneTableSCluster.arrGeneColumns[i].Description = this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[4];
+                            if (intRow >= 0){
+                                this.objGeneMapSCluster.arrGeneMapRow[intRow].blnSaveThis = true;
+                                this.objGeneTableSCluster.arrGeneColumns[i].GeneName = this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[2];
+                                this.objGeneTableSCluster.arrGeneColumns[i].Description = this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[4];
+                            }
                             intCount++;
                         }
                         else{
