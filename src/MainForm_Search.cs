@@ -169,13 +169,18 @@ namespace microArray
                 for (int a = 0; a < objSearchGenetableMulti.intNumRows; a++)
                 {
                     dblRatioTotal = 0;
-                    // Plain mean, with no null check. For ratios 2.0, 4.0 and 0.0 over three
-                    // files, the result is 2.0.
+                    // Mean over the files that have an entry for this row. For ratios 2.0, 4.0
+                    // and 0.0 over three files, the result is 2.0.
+                    int intRatioCount = 0;
                     for (int b = 0; b < objGeneTableSearch.Length; b++)
                     {
-                        dblRatioTotal = dblRatioTotal + objGeneTableSearch[b].arrGeneColumns[a].Ratio;
+                        if (objGeneTableSearch[b].arrGeneColumns[a] != null)
+                        {
+                            dblRatioTotal = dblRatioTotal + objGeneTableSearch[b].arrGeneColumns[a].Ratio;
+                            intRatioCount++;
+                        }
                     }
-                    dblRatioTotal = dblRatioTotal / objGeneTableSearch.Length;
+                    dblRatioTotal = dblRatioTotal / intRatioCount;
 
                     objSearchGenetableMulti.arrGeneColumns[a].Ratio = dblRatioTotal;
                     // The save flags are copied from the first table, so only rows matched by the
