@@ -488,12 +488,16 @@ namespace microArray.common
 						{
 							blnNeedComma = false;
 
-							// An empty ID writes no cell and leaves blnNeedComma false, so the
-							// next value takes the first position; that row then has one cell
-							// fewer than the header.
+							// An empty ID writes an empty cell, so the row keeps the same
+							// number of cells as the header.
 							if (objGeneTable.arrGeneColumns[intCount1].ID.Length > 0)
 							{
 								AddText(myStream, blnNeedComma, objGeneTable.arrGeneColumns[intCount1].ID);
+								blnNeedComma = true;
+							}
+							else
+							{
+								AddText(myStream, blnNeedComma, "");
 								blnNeedComma = true;
 							}
 
