@@ -71,8 +71,9 @@ namespace microArray.common
 				{
 					if (temp2[i].ToLower().IndexOf("mapfil") >= 0)
 					{
-						// A field with no '=' makes this index throw.
-						strMapFile = temp2[i].Split('=')[1].ToString();
+						// A field with no '=' has no map file name.
+						string[] parts = temp2[i].Split('=');
+						strMapFile = parts.Length > 1 ? parts[1].ToString() : null;
 					}
 				}
 			}
