@@ -795,13 +795,21 @@ namespace microArray.common
 		{
 			//rebuild the search result
 			IDs = "";
+			int iKept = 0;
 			for (int i=0;i<ds.Tables["GeneTable"].Rows.Count;i++)
 			{
-				// The row being deleted is taken to be the grid's current row, and the remaining
-				// IDs are rebuilt without it. If no rows are left, the plot is not redrawn.
-				if (ICDataGrid.CurrentRowIndex!=i) 
+				// The row being deleted is the event's row, and the remaining IDs are rebuilt
+				// without it. If no rows are left, the plot is not redrawn.
+				if (ds.Tables["GeneTable"].Rows[i]!=e.Row) 
 				{
 					IDs	= IDs+ds.Tables["GeneTable"].Rows[i][0]+",";
+					if (ds.Tables["GeneTable"].Columns.Contains("Color/Shape"))
+					{
+						ds.Tables["GeneTable"].Columns["Color/Shape"].ReadOnly = false;
+						ds.Tables["GeneTable"].Rows[i]["Color/Shape"] = getColorShape(iKept);
+						ds.Tables["GeneTable"].Columns["Color/Shape"].ReadOnly = true;
+					}
+					iKept++;
 				}
 			}
 			if (IDs.Length==0) 
