@@ -291,6 +291,7 @@ namespace microArray.menuActions
 				// folder (treated, or treated-1, treated-2 ... with replicate groups) is read.
 				StreamReader sRead = new StreamReader(Directory.GetFiles(Directory.GetDirectories(sProjectDir[i], "treated*")[0])[0]);
 				string aLine = sRead.ReadLine();
+				sRead.Close();
 				// The header line is expected as tab-separated "key=value" fields, and a match is
 				// any field whose text contains the key name anywhere.
 				String[] sLineParse = aLine.Split('\t');
@@ -378,6 +379,7 @@ namespace microArray.menuActions
 			{
 				StreamReader sRead = new StreamReader(Directory.GetFiles(Directory.GetDirectories(sProjectDir[i], "treated*")[0])[0]);
 				string aLine = sRead.ReadLine();
+				sRead.Close();
 				String[] sLineParse = aLine.Split('\t');
 				for (int j=0; j<sLineParse.Length; j++)
 				{
