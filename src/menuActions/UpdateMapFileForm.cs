@@ -297,6 +297,13 @@ namespace microArray.menuActions
                         objTempInfo = new StreamWriter(strExperimentPath + "/temp.dat");
 
                         strLine = objInfo.ReadLine();
+                        if (strLine == null)
+                        {
+                            objTempInfo.Close();
+                            objInfo.Close();
+                            File.Delete(strExperimentPath + "/temp.dat");
+                            continue;
+                        }
                         string[] strParam = strLine.Split(new char[] { '\t' });
                         string strFinalLine = "";
                         for (int frstIndex = 0; frstIndex < strParam.Length; frstIndex++)
