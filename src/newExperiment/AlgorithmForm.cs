@@ -582,11 +582,12 @@ namespace microArray.newExperiment {
 			}
 
 			if (ICCheckBGCorrect.Checked && ICRadioTreatment.Checked) {
+				int intRadiusCheck;
 				if (this.txtRadius.Text.Length == 0) {
 					MessageBox.Show("Please Enter a Radius Value (between 1 - 6)");
 					blnError = true;
 				}
-				else if (Convert.ToInt32(this.txtRadius.Text) < 0 || Convert.ToInt32(this.txtRadius.Text) > 6) {
+				else if (!Int32.TryParse(this.txtRadius.Text, out intRadiusCheck) || intRadiusCheck < 1 || intRadiusCheck > 6) {
 					MessageBox.Show("Please Enter a Radius Value (between 1 - 6)");
 					blnError = true;
 				}
