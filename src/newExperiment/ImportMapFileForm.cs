@@ -306,7 +306,7 @@ namespace microArray.newExperiment
 				{
 					arrHeader	= line.Split(',');
 				}
-				for (int j=0; j<arrHeader.Length; j++)
+				for (int j=0; j<arrHeader.Length && j<intNumColumns; j++)
 				{
 					for (int k=0; k<arrColumnNames.Length; k++)
 					{
@@ -329,8 +329,8 @@ namespace microArray.newExperiment
 				}
 				SkyViewRowCounter++;
 				String[] words				= line.Split(chDelimiter);
-				object[] objArgArrayArg		= new object[words.Length];
-				for (int j=0; j<words.Length; j++)
+				object[] objArgArrayArg		= new object[Math.Min(words.Length, intNumColumns)];
+				for (int j=0; j<objArgArrayArg.Length; j++)
 				{
 					objArgArrayArg[j]		= words[j];
 				}
