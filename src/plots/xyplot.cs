@@ -55,8 +55,8 @@ namespace microArray.plots
 			pheight = pheight_in;
 			px_num_scale = px_num_scale_in;
 			py_num_scale = py_num_scale_in;
-			// The X origin adds gy, not gx, so it lines up only when both offsets match.
-			actual_px = px + gy;
+			// The X origin adds gx, the horizontal offset of the drawing area.
+			actual_px = px + gx;
 			// Y grows downward, so the plot's bottom edge is gheight - py below gy.
 			actual_py = gy + gheight - py;
 			show_grid = show_grid_in;
@@ -341,10 +341,10 @@ namespace microArray.plots
 			}
 			else
 			{
-				x1 = Convert.ToInt32(this.px);
-				y1 = Convert.ToInt32(this.gheight - this.py);
-				x2 = this.px + this.pwidth;
-				y2 = Convert.ToInt32(this.gheight - (this.py + this.pheight));
+				x1 = actual_px;
+				y1 = actual_py;
+				x2 = actual_px + this.pwidth;
+				y2 = actual_py - this.pheight;
 				int dx;
 				int dy;
 				dx = Math.Abs(x2-x1);
@@ -357,9 +357,9 @@ namespace microArray.plots
 		}
 		public void DrawHorizon(float fltPenWidth) 
 		{
-			int x1 = Convert.ToInt32(this.px);
-			int y1 = Convert.ToInt32(this.gheight - this.py - this.pheight / 2);
-			int x2 = Convert.ToInt32(this.px + this.pwidth);
+			int x1 = Convert.ToInt32(actual_px);
+			int y1 = Convert.ToInt32(actual_py - this.pheight / 2);
+			int x2 = Convert.ToInt32(actual_px + this.pwidth);
 			int y2 = y1;
 
 			int dx;
