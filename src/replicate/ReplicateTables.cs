@@ -456,7 +456,7 @@ namespace microArray.replicate
 				}
 				// Sorting the mean array itself as the key keeps the RMS values paired with their
 				// genes.
-				Array.Sort(arrMeanRatio, arrRMSRatio);
+				Array.Sort(arrMeanRatio, arrRMSRatio, 0, arrGeneTables[0].intNumRows);
 				
 				return;
 			}
@@ -509,7 +509,7 @@ namespace microArray.replicate
 			{
 				Array.Sort(dbArray[i], arrGeneTables[i].arrGeneColumns);
 			}
-			Array.Sort(arrRMSRatio, arrMeanRatio);
+			Array.Sort(arrRMSRatio, arrMeanRatio, 0, arrGeneTables[0].intNumRows);
 		}
 
 
