@@ -451,17 +451,23 @@ namespace microArray
 					if (blnFound == true)
 					{
 						objGeneTableSFilter.arrGeneColumns[i].blnSaveThis = true;
-						objGeneMapSFilter.arrGeneMapRow[intGeneIndex].blnSaveThis = true;
-						// Name and description are copied from the map only for matching rows, so
-						// getDS2 can show them.
-						objGeneTableSFilter.arrGeneColumns[i].GeneName = objGeneMapSFilter.arrGeneMapRow[intGeneIndex].Map[2];
-						objGeneTableSFilter.arrGeneColumns[i].Description = objGeneMapSFilter.arrGeneMapRow[intGeneIndex].Map[4];
+						if (intGeneIndex >= 0)
+						{
+							objGeneMapSFilter.arrGeneMapRow[intGeneIndex].blnSaveThis = true;
+							// Name and description are copied from the map only for matching rows, so
+							// getDS2 can show them.
+							objGeneTableSFilter.arrGeneColumns[i].GeneName = objGeneMapSFilter.arrGeneMapRow[intGeneIndex].Map[2];
+							objGeneTableSFilter.arrGeneColumns[i].Description = objGeneMapSFilter.arrGeneMapRow[intGeneIndex].Map[4];
+						}
 						intTotFound += 1;
 					}
 					else
 					{
 						objGeneTableSFilter.arrGeneColumns[i].blnSaveThis = false;
-						objGeneMapSFilter.arrGeneMapRow[intGeneIndex].blnSaveThis = false;
+						if (intGeneIndex >= 0)
+						{
+							objGeneMapSFilter.arrGeneMapRow[intGeneIndex].blnSaveThis = false;
+						}
 					}
 				}					
 			}

@@ -110,16 +110,18 @@ namespace microArray
 								}
 							}
 						}
+						intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);	// each row's own map row
 						if(blnResult==true){
-							intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);	// each hit's own map row
 							objGeneTableRFilter.arrGeneColumns[i].blnSaveThis=true;
-							objGeneMapRFilter.arrGeneMapRow[intMap].blnSaveThis=true;
-							objGeneTableRFilter.arrGeneColumns[i].GeneName=objGeneMapRFilter.arrGeneMapRow[intMap].Map[2];
-							objGeneTableRFilter.arrGeneColumns[i].Description=objGeneMapRFilter.arrGeneMapRow[intMap].Map[4];
+							if(intMap>=0){
+								objGeneMapRFilter.arrGeneMapRow[intMap].blnSaveThis=true;
+								objGeneTableRFilter.arrGeneColumns[i].GeneName=objGeneMapRFilter.arrGeneMapRow[intMap].Map[2];
+								objGeneTableRFilter.arrGeneColumns[i].Description=objGeneMapRFilter.arrGeneMapRow[intMap].Map[4];
+							}
 							intCount++;
 						}else{
 							objGeneTableRFilter.arrGeneColumns[i].blnSaveThis=false;
-							objGeneMapRFilter.arrGeneMapRow[intMap].blnSaveThis=false;
+							if(intMap>=0) objGeneMapRFilter.arrGeneMapRow[intMap].blnSaveThis=false;
 						}
 					}
 				}

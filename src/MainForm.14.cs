@@ -396,17 +396,23 @@ namespace microArray
                     if (blnResult == true)
                     {
                         this.objGeneTableANOVA.arrGeneColumns[i].blnSaveThis = true;
-                        this.objGeneMapANOVA.arrGeneMapRow[intIndex].blnSaveThis = true;
-                        // For a match, the name and description from the map row are copied into
-                        // the gene table row, so the result grid can show them.
-                        this.objGeneTableANOVA.arrGeneColumns[i].GeneName = this.objGeneMapANOVA.arrGeneMapRow[intIndex].Map[2];
-                        this.objGeneTableANOVA.arrGeneColumns[i].Description = this.objGeneMapANOVA.arrGeneMapRow[intIndex].Map[4];
+                        if (intIndex >= 0)
+                        {
+                            this.objGeneMapANOVA.arrGeneMapRow[intIndex].blnSaveThis = true;
+                            // For a match, the name and description from the map row are copied into
+                            // the gene table row, so the result grid can show them.
+                            this.objGeneTableANOVA.arrGeneColumns[i].GeneName = this.objGeneMapANOVA.arrGeneMapRow[intIndex].Map[2];
+                            this.objGeneTableANOVA.arrGeneColumns[i].Description = this.objGeneMapANOVA.arrGeneMapRow[intIndex].Map[4];
+                        }
                         intFound++;
                     }
                     else
                     {
                         this.objGeneTableANOVA.arrGeneColumns[i].blnSaveThis = false;
-                        this.objGeneMapANOVA.arrGeneMapRow[intIndex].blnSaveThis = false;
+                        if (intIndex >= 0)
+                        {
+                            this.objGeneMapANOVA.arrGeneMapRow[intIndex].blnSaveThis = false;
+                        }
                     }
                 }
             }

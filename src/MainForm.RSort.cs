@@ -88,17 +88,19 @@ namespace microArray
 						if (ICComboBoxRSortSearch.Text.ToString().Equals("Search by Gene Name")) blnGetResult |= SearchResult(objGeneMapRSort.arrGeneMapRow[intIndex].Map[2], ICTextBoxRSortSearch.Text,false, false);
 						else if (ICComboBoxRSortSearch.Text.ToString().Equals("Search by Description")) blnGetResult |= SearchResult(objGeneMapRSort.arrGeneMapRow[intIndex].Map[4],ICTextBoxRSortSearch.Text,false, false);
 					}
+					intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);	// each row's own map row
 					if (blnGetResult) {
-						intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);	// each hit's own map row
 						objGeneTableRSort.arrGeneColumns[intRow].blnSaveThis = true;
-						objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = true;
-						objGeneTableRSort.arrGeneColumns[intRow].GeneName = objGeneMapRSort.arrGeneMapRow[intIndex].Map[2];
-						objGeneTableRSort.arrGeneColumns[intRow].Description = objGeneMapRSort.arrGeneMapRow[intIndex].Map[4];
+						if (intIndex >= 0) {
+							objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = true;
+							objGeneTableRSort.arrGeneColumns[intRow].GeneName = objGeneMapRSort.arrGeneMapRow[intIndex].Map[2];
+							objGeneTableRSort.arrGeneColumns[intRow].Description = objGeneMapRSort.arrGeneMapRow[intIndex].Map[4];
+						}
 						intGetCounter++;
 					}
 					else {
 						objGeneTableRSort.arrGeneColumns[intRow].blnSaveThis = false;
-						objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = false;
+						if (intIndex >= 0) objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = false;
 					}
 				}	
 			}

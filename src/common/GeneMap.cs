@@ -277,6 +277,8 @@ namespace microArray.common
         /// <param name="ID">ID value to look up in the hash table</param>
         /// <returns>The index value of the ID, -1 otherwise if not found.  (The index refers to the row of the map array)</returns>
 		public int getIndex(string ID){
+			// A map with no gene rows, such as the empty "(none)" map, holds no ID.
+			if (hashTableSize == 0) return -1;
 			// First perform the same iteration steps to get the hash value, as done in the constructor
 			int intHashValue = Math.Abs (ID.ToUpper().GetHashCode());
 			// The lookup starts at the same slot the constructor used and then probes forward in
