@@ -133,6 +133,11 @@ namespace MicroArray.Tests
 			Assert.Equal(new[] { "g2" }, ViewDetail(objForm, "ICDataGridANOVA", "ICButtonANOVAViewDetail_Click"));
 			Assert.Equal(new[] { "Data has been copied to the clipboard" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonAnovaClipboard_Click")));
 			Assert.StartsWith("ID\t# replicates\t", Clipboard.GetText());
+			// an ID search passes over genes that the map lacks, and runs with an empty map
+			WriteGoMap(Harness.DataDir, new[] { "g1", "ABC1", "protein kinase A", "signalling", "", "" });
+			Assert.Equal(new[] { "Found : 1" }, Search(objForm, "ANOVA", "Search by Gene ID", "g2"));
+			File.WriteAllText(Path.Combine(Harness.DataDir, "MapFile", "m.map"), "");
+			Assert.Equal(new[] { "Found : 1" }, Search(objForm, "ANOVA", "Search by Gene ID", "g2"));
 
 			Harness.Click(objForm, "ICButtonANOVAClear_Click");
 			Assert.Equal("No files loaded", Harness.Get<Label>(objForm, "ICLabelHeaderANOVA").Text);
@@ -168,6 +173,8 @@ namespace MicroArray.Tests
 			Assert.Equal(new[] { "g2" }, ViewDetail(objForm, "ICDataGridGeneSet", "ICButtonGeneSetViewDetail_Click"));
 			Assert.Equal(new[] { "Data has been copied to the clipboard" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonGeneSetClipboard_Click")));
 			Assert.Equal("ID\tRanking\tRatio\tT Value\tP Value\tCategory", Clipboard.GetText().Split('\n')[0]);
+			WriteGoMap(Harness.DataDir, new[] { "g1", "ABC1", "protein kinase A", "signalling", "", "" });
+			Assert.Equal(new[] { "Found : 1" }, Search(objForm, "GeneSet", "Search by Gene ID", "g2"));
 
 			Harness.Click(objForm, "ICButtonGeneSetClear_Click");
 			Assert.Equal("No files loaded", Harness.Get<Label>(objForm, "ICLabelHeaderGeneSet").Text);

@@ -108,6 +108,12 @@ namespace MicroArray.Tests
 			DataSet objDS = Harness.Get<DataSet>(objForm, "dsRFilter");
 			Assert.Equal(new[] { "name1", "name11" }, Column(objDS, 1));
 			Assert.Equal(new[] { "desc1", "desc11" }, Column(objDS, 2));
+			// the search passes over genes that the map lacks, and runs with an empty map
+			string strMap = Path.Combine(Harness.DataDir, "MapFile", "map1");
+			Harness.WriteMapFile(Harness.DataDir, "map1", new[] { "g1", "name1", "desc1" });
+			Assert.Equal(new[] { "Found : 2" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRFilterSearchGo_Click")));
+			File.WriteAllText(strMap, "");
+			Assert.Equal(new[] { "Found : 2" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRFilterSearchGo_Click")));
 			// after Clear a save holds only the next run's steps
 			Harness.Click(objForm, "ICButtonRFilterClear_Click");
 			Add(objForm, "Add_to_RFilter_list_Click", arrChips);
@@ -182,6 +188,11 @@ namespace MicroArray.Tests
 			DataRow objRow = Harness.Get<DataSet>(objForm, "dsRSort").Tables["GeneTable"].Rows[0];
 			Assert.Equal(new object[] { "g3", "name3", "desc3", "3000", "800", "2000" }, new[] { objRow["ID"], objRow["Gene Name"], objRow["Description"], objRow["R1"], objRow["R2"], objRow["R3"] });
 			Assert.Equal("R-Sort: Search by Gene ID 'g3'. ", Harness.Get<string>(Save(objForm, "ICButtonRSortSave_Click"), "strMessage"));
+			// the search passes over genes that the map lacks, and runs with an empty map
+			Harness.WriteMapFile(Harness.DataDir, "map1", new[] { "g1", "name1", "desc1" });
+			Assert.Equal(new[] { "Found : 1" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortSearchGo_Click")));
+			File.WriteAllText(Path.Combine(Harness.DataDir, "MapFile", "map1"), "");
+			Assert.Equal(new[] { "Found : 1" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortSearchGo_Click")));
 			objForm.Close();
 		}
 

@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using microArray;
+using microArray.common;
 using Xunit;
 
 namespace MicroArray.Tests
@@ -73,6 +74,17 @@ namespace MicroArray.Tests
 			Assert.Equal(new object[] { "1", "4", "g1", "protein kinase A" }, objResult.Rows[0].ItemArray);
 			Assert.Equal("g3", objResult.Rows[1]["Gene ID"]);
 			Assert.Equal("2 files loaded.", Harness.Get<Label>(objForm, "ICLabelHeaderSearch").Text);
+
+			// saving a search over files of different lengths averages each gene over the files
+			// that hold it
+			Harness.WriteDataFile(Harness.DataDir, "Exp", "gene-list", "g1.dat", "m.map", new double[] { 7 });
+			objForm.InitialLoadTree();
+			Harness.Select(objForm, "Exp/gene-list/g1.dat");
+			Harness.Click(objForm, "Search_Click");
+			Go(objForm, "kinase", "ICMap1");
+			Assert.Equal(new[] { "Note, only the Gene information will be saved.  If you wish to save the map columns, please use the Custom Output function." }, Harness.Messages(() => Harness.Click(objForm, "ICButtonSearchSave_Click")));
+			GeneTable objSaved = Harness.Get<GeneTable>(Harness.Get<SaveFileForm[]>(objForm, "arrSaveFileForm")[0], "objGeneTable");
+			Assert.Equal(new[] { 4.0, 4.5 }, new[] { objSaved.arrGeneColumns[0].Ratio, objSaved.arrGeneColumns[2].Ratio });
 			objForm.Close();
 		}
 
@@ -106,6 +118,20 @@ namespace MicroArray.Tests
 			Harness.Click(objForm, "SCluster_Click_Initial");
 			objGenes = Detail(objForm, "ICDataGridSCluster", "ICButtonSClusterViewDetail_Click", 0);
 			Assert.Equal(new object[] { "g3", 3.0, 6.0 }, new[] { objGenes.Rows[0]["ID"], objGenes.Rows[0]["Ratio-1"], objGenes.Rows[0]["Ratio-2"] });
+
+			// deleting a gene plots the others in their order, each with the colour its row names
+			Harness.Click(objForm, "ICButtonSearchClear_Click");
+			Add(objForm);
+			Go(objForm, "e", "ICMap4");
+			for (int i = 0; i < 3; i++)
+				Harness.Get<DataGrid>(objForm, "ICDataGridSearch").Select(i);
+			Harness.Click(objForm, "ICButtonSearchViewDetail_Click");
+			Form objDetail = Harness.Get<Form[]>(objForm, "arrViewDetailForm")[0];
+			objGenes = Harness.Get<DataSet>(objDetail, "ds").Tables["GeneTable"];
+			objGenes.Rows[1].Delete();
+			Assert.Equal("g1,g3", Harness.Get<string>(objDetail, "IDs"));
+			Assert.Equal(new object[] { "Khaki/Circle", "Green/Square" }, objGenes.Rows.Cast<DataRow>().Select(r => r["Color/Shape"]));
+			objDetail.Close();
 			objForm.Close();
 		}
 

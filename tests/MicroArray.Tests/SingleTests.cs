@@ -181,6 +181,15 @@ namespace MicroArray.Tests
 			Harness.Click(f, "SCluster_Click_Initial");
 			Assert.Equal(new[] { "Found : 1" }, Search(f, "SCluster", 1, "name2"));
 			Assert.Equal(new[] { "g2" }, Grid(f, "dsSCluster"));
+
+			// an ID search passes over genes that the map lacks, and runs with an empty map
+			string strMap = Path.Combine(Harness.DataDir, "MapFile", "m.map");
+			Harness.WriteMapFile(Harness.DataDir, "m.map", new[] { "g3", "name3", "desc3" });
+			Assert.Equal(new[] { "Found : 1" }, Search(f, "SFilter", 0, "g1"));
+			Assert.Equal(new[] { "Found : 1" }, Search(f, "SCluster", 0, "g2"));
+			File.WriteAllText(strMap, "");
+			Assert.Equal(new[] { "Found : 1" }, Search(f, "SFilter", 0, "g1"));
+			Assert.Equal(new[] { "Found : 1" }, Search(f, "SCluster", 0, "g2"));
 			f.Close();
 		}
 

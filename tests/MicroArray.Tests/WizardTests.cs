@@ -226,8 +226,9 @@ namespace MicroArray.Tests
 		{
 			MainForm objMain = Harness.Start();
 			string strFile = Path.Combine(Path.GetDirectoryName(Harness.DataDir), "annotation.txt");
-			string strRest1 = "\t1p\tdesc A\tc\tA1\td1\tbp\tmf\tcc\tNM_1\tHs.1\tGB1", strRest2 = "\t2q\tdesc B\tc\tA2\td2\tbp\tmf\tcc\tNM_2\tHs.2\tGB2";
-			File.WriteAllLines(strFile, new[] { string.Join("\t", new CImportColumn().getColumnNames()), "g1\tgeneA" + strRest1, "g2\tgeneB" + strRest2 });
+			// a 14th column, beyond the 13 that can be matched, is left out
+			string strRest1 = "\t1p\tdesc A\tc\tA1\td1\tbp\tmf\tcc\tNM_1\tHs.1\tGB1\tx1", strRest2 = "\t2q\tdesc B\tc\tA2\td2\tbp\tmf\tcc\tNM_2\tHs.2\tGB2\tx2";
+			File.WriteAllLines(strFile, new[] { string.Join("\t", new CImportColumn().getColumnNames()) + "\tExtra", "g1\tgeneA" + strRest1, "g2\tgeneB" + strRest2 });
 			// the same map with Gene Name first and no header: the user matches the columns
 			string strSwapped = Path.Combine(Path.GetDirectoryName(Harness.DataDir), "swapped.txt");
 			File.WriteAllLines(strSwapped, new[] { "geneA\tg1" + strRest1, "geneB\tg2" + strRest2 });
@@ -283,6 +284,10 @@ namespace MicroArray.Tests
 			Rectangle r = objTree.Nodes[0].Bounds;
 			Harness.Call(objMain, "ICTreeView_MouseDown", objTree, new MouseEventArgs(MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0));
 			Assert.True(objAction.MenuItems[16].Enabled);
+			// a click below the nodes chooses none and leaves no item to act on it
+			Harness.Call(objMain, "ICTreeView_MouseDown", objTree, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, objTree.Height - 3, 0));
+			Assert.DoesNotContain(objAction.MenuItems.Cast<MenuItem>(), m => m.Enabled);
+			Assert.DoesNotContain(objTree.ContextMenu.MenuItems.Cast<MenuItem>(), m => m.Enabled);
 			objMain.Close();
 		}
 	}
