@@ -14,7 +14,7 @@ using Xunit;
 namespace MicroArray.Tests
 {
 	/// <summary>
-	/// The ANOVA and GeneSet tabs (jobs 19 and 20) and the rules they rest on.
+	/// The ANOVA and GeneSet tabs and the rules they rest on.
 	/// </summary>
 	public class AnovaGeneSetTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 namespace MicroArray.Tests
 {
 	/// <summary>
-	/// Jobs 13 and 14: the Single Filter ("Filter") and Single Clustering ("3-D Cluster") tabs.
+	/// The Single Filter ("Filter") and Single Clustering ("3-D Cluster") tabs.
 	/// </summary>
 	public class SingleTests
 	{
