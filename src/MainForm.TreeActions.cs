@@ -34,17 +34,17 @@ namespace microArray
 			//Force treeview selection on left mouse click.
 			this.ICTreeView.SelectedNode = this.ICTreeView.GetNodeAt(e.X, e.Y);
 
+			// The loop runs to the context menu's count but also indexes ICMenuItemAction, so
+			// the Action menu must have at least as many items as the context menu or this
+			// throws. A click on no node leaves every item disabled.
+			for(int cntr=0; cntr<ICTreeView.ContextMenu.MenuItems.Count; cntr++)
+			{
+				this.ICTreeView.ContextMenu.MenuItems[cntr].Enabled = false;
+				this.ICMenuItemAction.MenuItems[cntr].Enabled = false;
+			}
+
 			if (this.ICTreeView.SelectedNode != null)
 			{
-				// The loop runs to the context menu's count but also indexes ICMenuItemAction, so
-				// the Action menu must have at least as many items as the context menu or this
-				// throws.
-				for(int cntr=0; cntr<ICTreeView.ContextMenu.MenuItems.Count; cntr++)
-				{
-					this.ICTreeView.ContextMenu.MenuItems[cntr].Enabled = false;
-					this.ICMenuItemAction.MenuItems[cntr].Enabled = false;
-				}
-				
 				//Selection of treated or raw data.
 				if ( (this.ICTreeView.SelectedNode.Text.Equals("raw") || this.ICTreeView.SelectedNode.Text.IndexOf("treated")>=0 || this.ICTreeView.SelectedNode.Text.Equals("gene-list")) //Has to be exactly equal since we are using iterative numbering for treatment directories.
 					&& this.ICTreeView.SelectedNode.Text.IndexOf(".dat")<0) //make sure it isn't a file that may be in the raw directory
@@ -156,14 +156,6 @@ namespace microArray
 					this.ICMenuItemAction.MenuItems[11].Enabled=true;
 					this.ICMenuItemAction.MenuItems[13].Enabled=true;
 					this.ICMenuItemAction.MenuItems[15].Enabled=true;
-				}
-			}
-			else
-			{
-				for(int cntr=0; cntr<ICTreeView.ContextMenu.MenuItems.Count; cntr++)
-				{
-					this.ICTreeView.ContextMenu.MenuItems[cntr].Enabled = false;
-					this.ICMenuItemAction.MenuItems[cntr].Enabled = false;
 				}
 			}
 			// Focus goes back to the group box after every click, whichever branch ran.
