@@ -490,16 +490,8 @@ namespace microArray.common
 
 							// An empty ID writes an empty cell, so the row keeps the same
 							// number of cells as the header.
-							if (objGeneTable.arrGeneColumns[intCount1].ID.Length > 0)
-							{
-								AddText(myStream, blnNeedComma, objGeneTable.arrGeneColumns[intCount1].ID);
-								blnNeedComma = true;
-							}
-							else
-							{
-								AddText(myStream, blnNeedComma, "");
-								blnNeedComma = true;
-							}
+							AddText(myStream, blnNeedComma, objGeneTable.arrGeneColumns[intCount1].ID);
+							blnNeedComma = true;
 
 							if (ICMap14.Checked)
 							{
