@@ -604,11 +604,10 @@ namespace microArray
 			intIndex=ICComboBoxRSort2.SelectedIndex;
 			double intFrom=double.MinValue;
 			double intTo=double.MaxValue;
-			if(ICTextBoxRSortFrom.Text.Length>0){
-				intFrom=Convert.ToDouble(ICTextBoxRSortFrom.Text);
-			}
-			if(ICTextBoxRSortTo.Text.Length>0){
-				intTo=Convert.ToDouble(ICTextBoxRSortTo.Text);
+			if((ICTextBoxRSortFrom.Text.Length>0 && !double.TryParse(ICTextBoxRSortFrom.Text,out intFrom)) ||
+				(ICTextBoxRSortTo.Text.Length>0 && !double.TryParse(ICTextBoxRSortTo.Text,out intTo))){
+				MessageBox.Show("Error!  Please be sure you entered a proper value for From or To.");
+				return;
 			}
 			
 			if(intIndex==0){

@@ -358,9 +358,9 @@ namespace microArray
                 }
 
                 intSelectedClusterYEnd = arrSClusterYIDIndex[intEndSClusterY];
-                // A zero index is replaced by the previous block's value. At block 0 this reads
-                // index -1.
-                if (arrSClusterYIDIndex[intStartSClusterY] == 0)
+                // A zero index is replaced by the previous block's value; block 0 has none before
+                // it and keeps its own.
+                if (intStartSClusterY > 0 && arrSClusterYIDIndex[intStartSClusterY] == 0)
                 {
                     arrSClusterYIDIndex[intStartSClusterY] = arrSClusterYIDIndex[intStartSClusterY - 1];
                 }

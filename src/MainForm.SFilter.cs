@@ -42,11 +42,9 @@ namespace microArray
 
 				if (!blnError)
 				{
-					dblTemp = System.Convert.ToDouble(ICTxtSFilterPercent.Text);
-
 					// Both ends are excluded: 0 and 100 are rejected, which is why the prompt
-					// suggests 0.1 to 99.9.
-					if ((dblTemp <= 0) || (dblTemp >= 100))
+					// suggests 0.1 to 99.9. Text that is not a number is refused the same way.
+					if (!System.Double.TryParse(ICTxtSFilterPercent.Text, out dblTemp) || (dblTemp <= 0) || (dblTemp >= 100))
 					{
 						MessageBox.Show("Please enter a proper value for percentage (0.1 - 99.9)");
 						blnError = true;
@@ -86,7 +84,7 @@ namespace microArray
 				}
 				else
 				{
-					dblMax = System.Convert.ToDouble(ICTxtSFilterMax.Text);
+					blnError = !System.Double.TryParse(ICTxtSFilterMax.Text, out dblMax);
 				}
 
 				if (System.String.Copy(ICTxtSFilterMin.Text).Length == 0)
@@ -95,7 +93,12 @@ namespace microArray
 				}
 				else
 				{
-					dblMin = System.Convert.ToDouble(ICTxtSFilterMin.Text);
+					blnError |= !System.Double.TryParse(ICTxtSFilterMin.Text, out dblMin);
+				}
+
+				if (blnError)
+				{
+					MessageBox.Show("Error!  Please be sure you entered a proper value for Max or Min.");
 				}
 
 				if (!blnError)
@@ -136,6 +139,14 @@ namespace microArray
 					blnAllowSaveSFilter = true;
 					strSFilterMessage = strSFilterMessage + System.String.Copy(ICComboSFilterOptions.Text) + " values between (" + dblMin + "," + dblMax + ").  ";
 				}
+			}
+
+			// A refused value is no filter step: the table, message and iteration count stay.
+			if (blnError)
+			{
+				ICDataGridSFilter.Visible = true;
+				this.Cursor = Cursors.Default;
+				return;
 			}
 		
 			// apply the auto resizing table style to the datagrid

@@ -157,7 +157,8 @@ namespace microArray {
             // import all older dataset from old project to new project
             string strPath = Directory.GetCurrentDirectory().ToString();
             // Takes the parent of the working directory, so every other folder beside the install
-            // is treated as an older install and scanned for data to carry over.
+            // that holds a data folder is treated as an older install and scanned for data to
+            // carry over.
             strPath = strPath.Substring(0, strPath.LastIndexOf("/"));
             string[] arrSiblingDir = Directory.GetDirectories(strPath);
             // Set to true for each sibling folder once it has been processed; nothing in this file
@@ -173,8 +174,8 @@ namespace microArray {
             // kept, so the only way experiments survive is by being moved into the current data
             // directory first.
             for (int i = 0; i < arrSiblingDir.Length; i++) {
-                if (Directory.GetCurrentDirectory().Equals(arrSiblingDir[i])) {
-                    // ignore if it's the same director for new project
+                if (Directory.GetCurrentDirectory().Equals(arrSiblingDir[i]) || !Directory.Exists(arrSiblingDir[i] + "/data")) {
+                    // ignore if it's the same director for new project, or a folder that no install made
                     continue;
                 }
                 // Start the import of data

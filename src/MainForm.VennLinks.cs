@@ -144,9 +144,6 @@ namespace microArray{
 				}
 			}else if(intNumVenn == 3){
 				for(j = 0; j < arrBlnVenn1.Length; j++) {
-					// The flag at the loop index is cleared again here, before the membership test
-					// for this gene.
-					arrBlnVennAll[j] = false;
 					row = new object[6];
 					if(strLabelName.Equals("A")){
 						if(arrBlnVenn1[j] && !arrBlnVenn2[j] && !arrBlnVenn3[j]) {
@@ -236,7 +233,6 @@ namespace microArray{
 				}
 			}else{
 				for(l = 0; l < arrBlnVenn1.Length; l++) {
-						arrBlnVennAll[l] = false;
 						row = new object[7];
 						if(strLabelName.Equals("A") && arrBlnVenn1[l] && !arrBlnVenn2[l] && !arrBlnVenn3[l] && !arrBlnVenn4[l]) {
 							row[0] = (String)arrStrVennAll[l];

@@ -288,13 +288,12 @@ namespace microArray.common
 			bool blnRunning = false;
 
 			// The loop ends either by returning a match or by reaching an empty slot. An empty
-			// slot is null, so calling IndexOf on it throws, and the catch below returns -1.
+			// slot is null, so calling LastIndexOf on it throws, and the catch below returns -1.
 			while(!blnRunning){
 				try
 				{
-                    // This is a substring test on the whole "ID,index" entry, so any stored entry
-                    // that contains the upper-cased ID counts as a hit.
-                    if(arrHashHit[intIndex].IndexOf(ID.ToUpper()) >= 0)
+                    // The entry's ID, the text before its last comma, must equal the upper-cased ID.
+                    if(arrHashHit[intIndex].Substring(0, arrHashHit[intIndex].LastIndexOf(',')).Equals(ID.ToUpper()))
 					{
 						// Something was found, get the hit, split the 
 						// hit and return the index value for the map

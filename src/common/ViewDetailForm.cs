@@ -568,6 +568,12 @@ namespace microArray.common
 			iXTotal						= this.arrPlotRatioValues.Length+1;
 			p.setPlotAxisInfo(iXTotal, iYTotal, "Ratio", "Count", Color.LightGreen);
 			string SetName	= "";
+			// With a negative ratio the bars stand on a zero line half way up the plot, so the
+			// negative ones hang below it.
+			if (blnNoCondition)
+			{
+				myGraphic.TranslateTransform(0, -iLowerMargin/2);
+			}
 			// One bar is drawn per entry in arrPlotRatioValues, and its label is the first five
 			// characters of the matching replicate file name. Index i also indexes
 			// arrReplicateFileList, so this path expects exactly one gene.
@@ -578,7 +584,6 @@ namespace microArray.common
 				SetName = SetName.Substring(0, Math.Min(5, SetName.Length));
 
 				//set the color
-				if (!blnNoCondition) //if no -ve value
 				{
 					if (i%3==0)
 					{ 

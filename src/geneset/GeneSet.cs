@@ -220,7 +220,7 @@ namespace microArray.geneset
 				        for (int j = i - intStart1; j < i; j++)
 				        {
 					        arrMean[j] = dbMean;
-					        dbSD += Math.Pow((arrRatio[j] - dbMean), 2);
+					        dbSD += Math.Pow((arrRanking[j] - dbMean), 2);
 				        }
 				
 				        dbSquareRoot = Math.Sqrt(dbSD / (intStart1 - 1));
@@ -438,7 +438,7 @@ namespace microArray.geneset
                         for (int j = i - intStart1; j < i; j++)
                         {
                             arrMean[j] = dbMean;
-                            dbSD += Math.Pow((arrRatio[i] - dbMean), 2);
+                            dbSD += Math.Pow((arrRanking[j] - dbMean), 2);
                         }
 
                         dbSquareRoot = Math.Sqrt(dbSD / (intStart1 - 1));

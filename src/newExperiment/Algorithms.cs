@@ -44,7 +44,9 @@ namespace microArray.newExperiment
         public void BackgroundCorrection(int radius_in, int intNumBlocks, int intNumCols, int intNumRows)
         {
             // Spots are buffered on a grid indexed [Row][Column], sized intNumCols+1 by
-            // intNumRows+1 so the 1-based positions fit; index 0 on either axis is never averaged.
+            // intNumRows+1 so the 1-based positions fit (LoadPage2 counts the highest row in
+            // intNumCols and the highest column in intNumRows); index 0 on either axis is never
+            // averaged.
             GeneColumns[] arrGeneColumns = objGeneTable.arrGeneColumns;
             double[][] background635 = new double[intNumCols + 1][];
             double[][] background532 = new double[intNumCols + 1][];
@@ -280,7 +282,7 @@ namespace microArray.newExperiment
             Array.Sort(arrG);
 
             // Integer division keeps the lowest tenth of each sorted channel; 95 usable rows give
-            // 9 values. Fewer than 10 usable rows give an empty array.
+            // 9 values. Fewer than 10 usable rows give an empty array, and the threshold 1.
             double[] arrRSub = new double[arrR.Length / 10];
             double[] arrGSub = new double[arrG.Length / 10];
 
@@ -318,7 +320,7 @@ namespace microArray.newExperiment
                 if (intCounter3 == arrRSub.Length)
                 {
                     blnChecked = true;
-                    threshold = arrRSub[intCounter3 - 1];
+                    threshold = (intCounter3 > 0) ? arrRSub[intCounter3 - 1] : 1;
                     // The threshold is never below 1, so clamped channels are never zero or
                     // negative.
                     if (threshold < 1)
@@ -369,7 +371,7 @@ namespace microArray.newExperiment
                 if (intCounter3 == arrGSub.Length)
                 {
                     blnChecked = true;
-                    threshold = arrGSub[intCounter3 - 1];
+                    threshold = (intCounter3 > 0) ? arrGSub[intCounter3 - 1] : 1;
                     if (threshold < 1)
                     {
                         threshold = 1;
@@ -435,8 +437,8 @@ namespace microArray.newExperiment
             {
                 temp += (Math.Pow(arrValues[c] - mean, 2));
             }
-            // Sample standard deviation (n-1); a single value gives 0/0, which is NaN.
-            double stdD = Math.Sqrt((temp) / (arrValues.Length - 1));
+            // Sample standard deviation (n-1); a single value gives 0, so it stays in its range.
+            double stdD = Math.Sqrt((temp) / Math.Max(arrValues.Length - 1, 1));
             return stdD;
         }
 

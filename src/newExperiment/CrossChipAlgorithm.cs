@@ -143,11 +143,12 @@ namespace microArray.newExperiment
             for (k = 0; k < arrLogRatio.Length; k++)
             {
                 // The central 95% spread, 97.5th minus 2.5th percentile, is used on both sides;
-                // Convert.ToInt32 rounds, so 40 values give indices 1 and 39.
+                // Convert.ToInt32 rounds, so 40 values give indices 1 and 39. With 20 values or
+                // fewer the end rounds to the length and is held at the last value.
                 startLogPoint = Convert.ToInt32(arrLogRatioTrimmed[k].Length * 0.025);
-                endLogPoint = Convert.ToInt32(arrLogRatioTrimmed[k].Length * 0.975);
+                endLogPoint = Math.Min(Convert.ToInt32(arrLogRatioTrimmed[k].Length * 0.975), arrLogRatioTrimmed[k].Length - 1);
                 startValuePoint = Convert.ToInt32(arrValueDifferenceTrimmed[k].Length * 0.025);
-                endValuePoint = Convert.ToInt32(arrValueDifferenceTrimmed[k].Length * 0.975);
+                endValuePoint = Math.Min(Convert.ToInt32(arrValueDifferenceTrimmed[k].Length * 0.975), arrValueDifferenceTrimmed[k].Length - 1);
                 xAxis = Convert.ToDouble(arrLogRatioTrimmed[k].GetValue(endLogPoint)) - Convert.ToDouble(arrLogRatioTrimmed[k].GetValue(startLogPoint));
                 yAxis = Convert.ToDouble(arrValueDifferenceTrimmed[k].GetValue(endValuePoint)) - Convert.ToDouble(arrValueDifferenceTrimmed[k].GetValue(startValuePoint));
                 // The scaling factor is the spread of the other chips divided by this chip's own

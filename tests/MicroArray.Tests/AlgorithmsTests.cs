@@ -87,6 +87,17 @@ namespace MicroArray.Tests
 			objTable = TestData.Table(Array.ConvertAll(new int[20], i => Spot(0.5, 0.5, "0")));
 			new Algorithms(objTable).NoiseGlobalError();
 			Assert.Equal(new[] { 1.0, 1.0 }, new[] { objTable.arrGeneColumns[19].R, objTable.arrGeneColumns[19].G });
+
+			// 15 rows keep one value of each channel, which is the threshold; 5 keep none, and it is 1
+			arrRows = new GeneColumns[15];
+			for (int i = 0; i < 15; i++)
+				arrRows[i] = Spot(3 + i, 4 + i, "0");
+			objTable = TestData.Table(arrRows);
+			new Algorithms(objTable).NoiseGlobalError();
+			Assert.Equal(new[] { 3.0, 4.0 }, new[] { objTable.getRThreshold(), objTable.getGThreshold() });
+			objTable = TestData.Table(Array.ConvertAll(new int[5], i => Spot(3, 4, "0")));
+			new Algorithms(objTable).NoiseGlobalError();
+			Assert.Equal(new[] { 1.0, 1.0 }, new[] { objTable.getRThreshold(), objTable.getGThreshold() });
 		}
 
 		[Fact]
@@ -176,6 +187,18 @@ namespace MicroArray.Tests
 				Assert.Equal(0.02 * (i + 1) * 0.38 / 1.96, Math.Log(arrChips[1].arrGeneColumns[i].Ratio), 6);
 			}
 			Assert.Equal(-1, arrChips[0].arrGeneColumns[40].Ratio);
+
+			// with 20 values or fewer the 97.5 percent point is the largest: chips of log ratios
+			// 0.01..0.10 and 0.02..0.20 get the factors 2 and 0.5
+			GeneTable[] arrSmall = { TestData.Ratios(new double[10]), TestData.Ratios(new double[10]) };
+			for (int i = 0; i < 10; i++)
+			{
+				arrSmall[0].arrGeneColumns[i].Ratio = Math.Exp(0.01 * (i + 1));
+				arrSmall[1].arrGeneColumns[i].Ratio = Math.Exp(0.02 * (i + 1));
+			}
+			Assert.Equal("", new CrossChipAlgorithm(arrSmall).Normalization());
+			Assert.Equal(0.2, Math.Log(arrSmall[0].arrGeneColumns[9].Ratio), 6);
+			Assert.Equal(0.1, Math.Log(arrSmall[1].arrGeneColumns[9].Ratio), 6);
 
 			// chips of different lengths are refused and left as they were
 			GeneTable[] arrUneven = { TestData.Ratios(2, 3), TestData.Ratios(2) };

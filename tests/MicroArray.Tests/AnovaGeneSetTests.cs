@@ -232,11 +232,11 @@ namespace MicroArray.Tests
 			Assert.Equal("empty=(None),g0=cytoplasm,g1=(None),g2=(None),g3=(None)", Categories("GO cellular component"));
 			Assert.Equal(Categories("GO biological process"), Categories("other"));
 
-			// each category's t is |1 - its mean rank| over the sd of its ratios about that mean
-			// over sqrt(n): (None) ranks 1-3 of ratios 0.5, 1, 2 give t = 1.36 (N3); signalling,
-			// the last category, ranks 4 and 5 of ratios 3 and 4 give t = 3.13 (N2)
+			// each category's t is |1 - its mean rank| over the sd of its ranks over sqrt(n):
+			// (None) ranks 1-3 give t = 1 / (1 / sqrt 3) = 1.73 (N3); signalling, the last
+			// category, ranks 4 and 5 give t = 3.5 / (sqrt 0.5 / sqrt 2) = 7 (N2)
 			DataTable objSets = new GeneSet(new[] { strFile }, "m.map", objForm).Execute("GO biological process").Tables[0];
-			Assert.Equal(new[] { "(None) 1.36 0.128003664", "signalling 3.13 0.045100365" }, objSets.Rows.Cast<DataRow>().Select(r => r["Category"] + " " + Math.Round((double)r["T Value"], 2) + " " + r["P Value"]).Distinct());
+			Assert.Equal(new[] { "(None) 1.73 0.093845321", "signalling 7 0.009901971" }, objSets.Rows.Cast<DataRow>().Select(r => r["Category"] + " " + Math.Round((double)r["T Value"], 2) + " " + r["P Value"]).Distinct());
 			objForm.Close();
 		}
 

@@ -177,6 +177,8 @@ namespace MicroArray.Tests
 			Harness.Click(objForm, "ICButtonRSortGo_Click");
 			Harness.Get<ComboBox>(objForm, "ICComboBoxRSort").SelectedIndex = 4;	// sort by mean ratio
 			Harness.Get<ComboBox>(objForm, "ICComboBoxRSort2").SelectedIndex = 0;	// range of root mean square
+			Harness.Get<TextBox>(objForm, "ICTextBoxRSortFrom").Text = "two";
+			Assert.Equal(new[] { "Error!  Please be sure you entered a proper value for From or To." }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortGo2_Click")));
 			Harness.Get<TextBox>(objForm, "ICTextBoxRSortFrom").Text = "2";
 			Harness.Get<TextBox>(objForm, "ICTextBoxRSortTo").Text = "5";
 			Harness.Click(objForm, "ICButtonRSortGo2_Click");

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using microArray;
@@ -119,6 +120,17 @@ namespace MicroArray.Tests
 			objGenes = Detail(objForm, "ICDataGridSCluster", "ICButtonSClusterViewDetail_Click", 0);
 			Assert.Equal(new object[] { "g3", 3.0, 6.0 }, new[] { objGenes.Rows[0]["ID"], objGenes.Rows[0]["Ratio-1"], objGenes.Rows[0]["Ratio-2"] });
 
+			// a negative ratio: the bars stand on a zero line half way up, and chip 2's -6 hangs
+			// below it
+			Harness.WriteDataFile(Harness.DataDir, "Exp", "treated", "2.dat", "m.map", new double[] { 4, 5, -6 });
+			Harness.Get<DataGrid>(objForm, "ICDataGridSCluster").Select(0);
+			Harness.Click(objForm, "ICButtonSClusterViewDetail_Click");
+			Form objDetail = Harness.Get<Form[]>(objForm, "arrViewDetailForm")[0];
+			PictureBox objPlot = Harness.Get<PictureBox>(objDetail, "ICPicturePlot");
+			int intHeight = objPlot.Height - 10;
+			Assert.Equal(Color.GreenYellow.ToArgb(), ((Bitmap)objPlot.Image).GetPixel(5 + 2 * (objPlot.Width - 10) / 3, objPlot.Height - 5 - intHeight / 2 + intHeight / 6).ToArgb());
+			objDetail.Close();
+
 			// deleting a gene plots the others in their order, each with the colour its row names
 			Harness.Click(objForm, "ICButtonSearchClear_Click");
 			Add(objForm);
@@ -126,7 +138,7 @@ namespace MicroArray.Tests
 			for (int i = 0; i < 3; i++)
 				Harness.Get<DataGrid>(objForm, "ICDataGridSearch").Select(i);
 			Harness.Click(objForm, "ICButtonSearchViewDetail_Click");
-			Form objDetail = Harness.Get<Form[]>(objForm, "arrViewDetailForm")[0];
+			objDetail = Harness.Get<Form[]>(objForm, "arrViewDetailForm")[0];
 			objGenes = Harness.Get<DataSet>(objDetail, "ds").Tables["GeneTable"];
 			objGenes.Rows[1].Delete();
 			Assert.Equal("g1,g3", Harness.Get<string>(objDetail, "IDs"));

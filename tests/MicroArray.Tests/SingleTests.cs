@@ -146,11 +146,18 @@ namespace MicroArray.Tests
 			Harness.Select(f, "Exp/treated/1.dat");
 			Harness.Click(f, "SFilter_Click");
 
-			// A percentage outside 0.1 - 99.9 first filters nothing; the next run still starts
-			// from every gene.
+			// A refused value, such as a percentage outside 0.1 - 99.9, is no step; the next run
+			// still starts from every gene.
 			Option(f, "Percent Cutoff", "ICTxtSFilterPercent", "100");
 			Assert.Equal(new[] { "Please enter a proper value for percentage (0.1 - 99.9)" }, Go(f));
-			Harness.Get<TextBox>(f, "ICTxtSFilterPercent").Text = "50";
+			Harness.Get<TextBox>(f, "ICTxtSFilterPercent").Text = "";
+			Assert.Equal(new[] { "Please enter a percentage value" }, Go(f));
+			Harness.Get<TextBox>(f, "ICTxtSFilterPercent").Text = "half";
+			Assert.Equal(new[] { "Please enter a proper value for percentage (0.1 - 99.9)" }, Go(f));
+			Option(f, "Ratio", "ICTxtSFilterMax", "high");
+			Assert.Equal(new[] { "Error!  Please be sure you entered a proper value for Max or Min." }, Go(f));
+			Assert.Equal(0, Harness.Get<int>(f, "intSFilterNumIterations"));
+			Option(f, "Percent Cutoff", "ICTxtSFilterPercent", "50");
 			Go(f);
 			Assert.Equal(5, Count(f));
 
@@ -220,6 +227,10 @@ namespace MicroArray.Tests
 			// Bars grow upward from row 0: a point inside bar k gives block k, one below every bar 0.
 			Assert.Equal(30, Harness.Call(f, "SClusterGetYBlockNumber", arrY[30] + 1));
 			Assert.Equal(0, Harness.Call(f, "SClusterGetYBlockNumber", arrY[0] + 10));
+			// a click on the lowest bar, row 0, selects nothing
+			List<string> lstAll = Grid(f, "dsSCluster");
+			Assert.Empty(Drag(f, arrY[0] + 1, arrY[0] + 1));
+			Assert.Equal(lstAll, Grid(f, "dsSCluster"));
 
 			Assert.Empty(Drag(f, arrY[30] + 1, arrY[10] + 1));
 			List<string> lstIDs = Grid(f, "dsSCluster");

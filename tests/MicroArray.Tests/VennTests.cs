@@ -104,6 +104,7 @@ namespace MicroArray.Tests
 				WriteGeneList(d, "Exp", "2.dat", "(none)", 2, 3, 6, 7);
 				WriteGeneList(d, "Exp", "3.dat", "(none)", 4, 5, 6, 7);
 				WriteGeneList(d, "Exp", "4.dat", "(none)", 4, 6, 7, 8, 9);
+				WriteGeneList(d, "Exp", "5.dat", "(none)", Enumerable.Range(1, 22).Reverse().ToArray());
 			});
 			Add(objForm, "Exp/gene-list/1.dat");
 			Add(objForm, "Exp/gene-list/2.dat");
@@ -112,6 +113,10 @@ namespace MicroArray.Tests
 			Add(objForm, "Exp/gene-list/4.dat");
 			// g5, in sets 1 and 3 only, has no region of the four-circle diagram.
 			Assert.Equal(new[] { "A: 1", "B: 1", "C: 0", "D: 1", "E: 1", "F: 0", "G: 1", "H: 1", "I: 0", "J: 0", "K: 1", "L: 0", "M: 1" }, Regions(objForm));
+			// g22 down to g1: a gene is found by its whole ID, not in one that holds it (g12 holds g1)
+			Harness.Click(objForm, "ICButtonVennClear_Click");
+			Add(objForm, "Exp/gene-list/5.dat");
+			Assert.Equal(new[] { "A: 22" }, Regions(objForm));
 			objForm.Close();
 		}
 
