@@ -87,12 +87,9 @@ namespace microArray
 								return;
 							}
 							// The map row is looked up by gene ID. A negative index means the gene
-							// has no map entry, so the row is skipped and keeps its earlier
-							// blnSaveThis value.
+							// has no map entry, so only its ID match counts.
 							intMap=objGeneMapRFilter.getIndex(objGeneTableRFilter.arrGeneColumns[i].ID);
-							if(intMap<0){
-								continue;
-							}else{
+							if(intMap>=0){
 								// The map row is cleared first and set again only if the ID
 								// already matched. This keeps the map row in step with this search
 								// rather than an earlier one.

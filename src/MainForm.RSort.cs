@@ -77,16 +77,15 @@ namespace microArray
 							return;
 						}
 						intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);
-						// A row whose ID is not in the map keeps its current blnSaveThis and is
-						// not counted.
-						if (intIndex < 0) continue; //ID not found!
-
-						objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = false;
-						if (blnGetResult) objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = true;
-						// Map[2] holds the gene name and Map[4] the description; the same columns
-						// are copied into the row below.
-						if (ICComboBoxRSortSearch.Text.ToString().Equals("Search by Gene Name")) blnGetResult |= SearchResult(objGeneMapRSort.arrGeneMapRow[intIndex].Map[2], ICTextBoxRSortSearch.Text,false, false);
-						else if (ICComboBoxRSortSearch.Text.ToString().Equals("Search by Description")) blnGetResult |= SearchResult(objGeneMapRSort.arrGeneMapRow[intIndex].Map[4],ICTextBoxRSortSearch.Text,false, false);
+						// For a row whose ID is not in the map, only its ID match counts.
+						if (intIndex >= 0) {
+							objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = false;
+							if (blnGetResult) objGeneMapRSort.arrGeneMapRow[intIndex].blnSaveThis = true;
+							// Map[2] holds the gene name and Map[4] the description; the same columns
+							// are copied into the row below.
+							if (ICComboBoxRSortSearch.Text.ToString().Equals("Search by Gene Name")) blnGetResult |= SearchResult(objGeneMapRSort.arrGeneMapRow[intIndex].Map[2], ICTextBoxRSortSearch.Text,false, false);
+							else if (ICComboBoxRSortSearch.Text.ToString().Equals("Search by Description")) blnGetResult |= SearchResult(objGeneMapRSort.arrGeneMapRow[intIndex].Map[4],ICTextBoxRSortSearch.Text,false, false);
+						}
 					}
 					intIndex = objGeneMapRSort.getIndex(objGeneTableRSort.arrGeneColumns[intRow].ID);	// each row's own map row
 					if (blnGetResult) {

@@ -87,18 +87,21 @@ namespace microArray
 					arrRTreeFileList[intFile] = this.strUserDataDir + "/experiments/" + ICListboxFileListRTree.Items[intFile];
 				}
 				//generate rtree tables
-				string strMapFile = Directory.GetDirectories(strUserDataDir + "/experiments/" + strRTreeLabName,"treated*")[0];
-				strMapFile = Directory.GetFiles(strMapFile)[0];
+				string[] arrTreated = Directory.GetDirectories(strUserDataDir + "/experiments/" + strRTreeLabName,"treated*");
+				if (arrTreated.Length == 0 || Directory.GetFiles(arrTreated[0]).Length == 0) {
+					MessageBox.Show("Error!  There is no treated data file for the gene-list " + arrRTreeFileList[0]);
+					ICButtonRTreeGo.Text = "GO";
+					return;
+				}
+				string strMapFile = Directory.GetFiles(arrTreated[0])[0];
 				objRTreeTables = new ReplicateTables(arrRTreeFileList);
 				//load replicate tables!
 				objRTreeTables.loadReplicateTables(arrRTreeFileList, strMapFile);
 				
 				this.Cursor = Cursors.Default;
-				// An existing RTree is reused and is not rebuilt with the current tables or
-				// parameters; only ExecuteClearRTree resets it.
-				if (objRTree==null) {
-					objRTree = new RTree(this, objRTreeTables, this.ICTextBoxRTreeNumPoints.Text, this.ICTextBoxRTreePercent.Text, this.ICTextBoxRTreeStopAt.Text, this.ICPictureBoxRTree);
-				}
+				// Every GO builds the tree from the tables just loaded and the current parameters;
+				// the link label redraws the last one.
+				objRTree = new RTree(this, objRTreeTables, this.ICTextBoxRTreeNumPoints.Text, this.ICTextBoxRTreePercent.Text, this.ICTextBoxRTreeStopAt.Text, this.ICPictureBoxRTree);
 				objRTree.Go();
 				// Puts back the node count read when the files were added, replacing any value
 				// changed by SetRTreeNumPoints.

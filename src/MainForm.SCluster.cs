@@ -96,13 +96,15 @@ namespace microArray
                 objGeneTableSCluster = new GeneTable();
 
                 // A gene-list file is loaded together with the first file of the lab's first
-                // "treated*" folder. This throws if that folder or file is absent.
+                // "treated*" folder; without one, the table gets an error message instead.
                 if (strSClusterFileName.IndexOf("/gene-list") > 0)
                 {               
                     string strTemp = getSelectedLabNameFullPath();
-                    strTemp = Directory.GetDirectories(strTemp, "treated*")[0];
-                    strTemp = Directory.GetFiles(strTemp)[0];             
-                    objGeneTableSCluster = objGeneTableSCluster.loadFromFile(strSClusterFileName, strTemp);
+                    string[] arrTreated = Directory.GetDirectories(strTemp, "treated*");
+                    if (arrTreated.Length == 0 || Directory.GetFiles(arrTreated[0]).Length == 0)
+                        objGeneTableSCluster.strErrorMessage = "Error!  There is no treated data file for the gene-list " + strSClusterFileName;
+                    else
+                        objGeneTableSCluster = objGeneTableSCluster.loadFromFile(strSClusterFileName, Directory.GetFiles(arrTreated[0])[0]);
                 }
                 else
                 {
@@ -113,6 +115,7 @@ namespace microArray
             if (objGeneTableSCluster.strErrorMessage.Length > 0)
             {
                 MessageBox.Show(objGeneTableSCluster.strErrorMessage);
+                this.Cursor = Cursors.Default;
                 return;
             }
 
@@ -138,7 +141,8 @@ namespace microArray
             int intStartY2 = 0;
 
             // Both region bounds at 0 means no selection, so the detail view shows every row.
-            // intClusters2 reuses the overview's intBarHeight, not intBarHeight2.
+            // It draws the overview's bars, so intClusters2 counts them with the overview's
+            // intBarHeight; intBarHeight2 is not used for drawing.
             if ( (intEndSClusterY == 0) && (intStartSClusterY == 0) )
             {
                 intEndY2 = objGeneTableSCluster.intNumRows;

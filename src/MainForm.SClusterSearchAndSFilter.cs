@@ -299,30 +299,29 @@ namespace microArray{
                                 return;
                             }
                             intRow = this.objGeneMapSCluster.getIndex(this.objGeneTableSCluster.arrGeneColumns[i].ID);
-                            // Genes missing from the map are skipped here. Their found flag and
-                            // blnSaveThis keep whatever values they had before this search.
-                            if (intRow < 0){
-                                continue;
-                            }
-                            // The map row is reset before matching. blnResult was cleared at the
-                            // start of this iteration.
-                            this.objGeneMapSCluster.arrGeneMapRow[intRow].blnSaveThis = false;
-                            if (blnResult){
-                                this.objGeneMapSCluster.arrGeneMapRow[intRow].blnSaveThis = true;
-                            }
-                            if(this.ICComboBoxSClusterSearch.Text.ToString().Equals("Search by Gene Name")){
-                                // Map[2] is the field copied into GeneName, and Map[4] is the
-                                // field copied into Description on a match.
-                                blnResult |= this.SearchResult(this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[2],
-                                                               this.ICTextBoxSClusterSearch.Text,
-                                                               false,
-                                                               false);
-                            }
-                            if (this.ICComboBoxSClusterSearch.Text.ToString().Equals("Search by Description")){
-                                blnResult |= this.SearchResult(this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[4],
-                                                               this.ICTextBoxSClusterSearch.Text,
-                                                               false,
-                                                               false);
+                            // For genes missing from the map there is nothing to match, so they
+                            // are unmarked below.
+                            if (intRow >= 0){
+                                // The map row is reset before matching. blnResult was cleared at the
+                                // start of this iteration.
+                                this.objGeneMapSCluster.arrGeneMapRow[intRow].blnSaveThis = false;
+                                if (blnResult){
+                                    this.objGeneMapSCluster.arrGeneMapRow[intRow].blnSaveThis = true;
+                                }
+                                if(this.ICComboBoxSClusterSearch.Text.ToString().Equals("Search by Gene Name")){
+                                    // Map[2] is the field copied into GeneName, and Map[4] is the
+                                    // field copied into Description on a match.
+                                    blnResult |= this.SearchResult(this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[2],
+                                                                   this.ICTextBoxSClusterSearch.Text,
+                                                                   false,
+                                                                   false);
+                                }
+                                if (this.ICComboBoxSClusterSearch.Text.ToString().Equals("Search by Description")){
+                                    blnResult |= this.SearchResult(this.objGeneMapSCluster.arrGeneMapRow[intRow].Map[4],
+                                                                   this.ICTextBoxSClusterSearch.Text,
+                                                                   false,
+                                                                   false);
+                                }
                             }
                         }
                         // A match marks the graphic, the gene row and the map row, and copies the

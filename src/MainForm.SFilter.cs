@@ -431,8 +431,7 @@ namespace microArray
 						else
 						{
 							intGeneIndex = objGeneMapSFilter.getIndex(objGeneTableSFilter.arrGeneColumns[i].ID);
-							// Rows whose ID is absent from the map are skipped for name and
-							// description searches and stay unmarked.
+							// For rows whose ID is absent from the map, only the ID match counts.
 							if (intGeneIndex >= 0)
 							{
 								// only continue if the geneid found in the genetable is found in the mapfile
@@ -450,10 +449,6 @@ namespace microArray
 								{
 									blnFound |= SearchResult(objGeneMapSFilter.arrGeneMapRow[intGeneIndex].Map[4],ICTextBoxSFilterSearch.Text,false,false);
 								}
-							}
-							else
-							{
-								continue;
 							}
 						}
 					}

@@ -1302,6 +1302,9 @@ namespace microArray.common
 			int x_desired_min = 0, x_desired_max = 0;
 			int[] arrLog10RInterval = null;
 		
+			// Every axis starts at 0, so a plot drawn before on this object leaves no range.
+			this.x_axis_min_value = 0;
+			this.x_axis_max_value = 0;
 			this.y_axis_min_value = 0;
 			this.y_axis_max_value = 0;
 			for (int i = 0; i < intPlotNumFileLoaded; i++)

@@ -417,11 +417,12 @@ namespace microArray.geneset
 
             PValue objPValue = new PValue();
 
-            for (int i = 0; i < arrRatio.Length; i++)
+            // As in Execute, one step past the rows ends the last category run.
+            for (int i = 0; i <= arrRatio.Length; i++)
             {
-                strCategory = arrCategory[i];
+                strCategory = (i < arrRatio.Length) ? arrCategory[i] : null;
 
-                if (!strCategory.Equals(strPrevCategory))
+                if (!String.Equals(strCategory, strPrevCategory))
                 {
                     if (intStart1 >= 2)
                     {
@@ -466,6 +467,7 @@ namespace microArray.geneset
                     intStart1 = 0;
                     intStart = i;
                 }
+                if (strCategory == null) break;
 
                 intStart1++;
                 dbRatio1 = arrRatio[i];

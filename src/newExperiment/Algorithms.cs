@@ -735,8 +735,6 @@ namespace microArray.newExperiment
             // 21..40.
             for (int z = 0; z < numIterations; z++)
             {
-                // When intCount is below numIterations some middle bands have end below start and
-                // an empty array, which fails on the median lookup.
                 if (z == 0)
                 {
                     start = 0;
@@ -752,6 +750,10 @@ namespace microArray.newExperiment
                     start = (intCount * z) / numIterations + 1;
                     end = intCount * (z + 1) / numIterations;
                 }
+                // With few spots some bands have end below start: they hold no spot and are
+                // skipped, and the other bands still cover every spot.
+                if (end < start)
+                    continue;
 
                 double[] theArray = new double[end - start + 1];
                 int anotherCounter = 0;

@@ -153,8 +153,9 @@ namespace microArray.newExperiment
                 yAxis = Convert.ToDouble(arrValueDifferenceTrimmed[k].GetValue(endValuePoint)) - Convert.ToDouble(arrValueDifferenceTrimmed[k].GetValue(startValuePoint));
                 // The scaling factor is the spread of the other chips divided by this chip's own
                 // spread; spreads 2.0 and 1.0 give 2. A zero own spread gives an infinite or NaN
-                // factor.
-                scalingFactor[k] = yAxis / xAxis;
+                // factor. With no other chip (a single chip) only markers are left, and the
+                // factor is 1, which keeps the ratios.
+                scalingFactor[k] = (Convert.ToDouble(arrValueDifferenceTrimmed[k].GetValue(startValuePoint)) == double.MinValue) ? 1.0 : yAxis / xAxis;
             }
 
             int m;

@@ -522,75 +522,85 @@ namespace microArray.newExperiment
 			{
 				if (intReadLineCounter>=intStartingRowNumber)
 				{
-					string[] arrData = (strBuffer.Replace("\"" , "")).Split(chDelimiter);
-					if (arrData.Length<intMaxSelectedColumn)
+					try
 					{
-						MessageBox.Show("There is a problem on line # "+intReadLineCounter.ToString()+".  The data in this row did not contain the data needed.  Please correct the data file");
+						string[] arrData = (strBuffer.Replace("\"" , "")).Split(chDelimiter);
+						if (arrData.Length<intMaxSelectedColumn)
+						{
+							MessageBox.Show("There is a problem on line # "+intReadLineCounter.ToString()+".  The data in this row did not contain the data needed.  Please correct the data file");
+							return null;
+						}
+						int intBlock = Convert.ToInt32(arrData[arrSelectedColumns[2] ]);
+						int intCol = Convert.ToInt32(arrData[arrSelectedColumns[4] ]);
+						int intRow = Convert.ToInt32(arrData[arrSelectedColumns[3] ]);
+						// Each coordinate triple maps to a single slot. With 20 by 20 blocks, the
+						// first spot of block 2 lands at 400. Two lines that map to the same slot are
+						// rejected at 497.
+						int intPosition = (intCol-1)+(intRow-1)*intNumRows+(intBlock-1)*intNumCols*intNumRows;
+						arrRows[intPosition]=1;
+						// arrRows marks filled slots so gaps can be found at 638. arrCols holds each
+						// slot's own index and serves as the sort key at 656.
+						arrCols[intPosition] = intPosition;
+						if (objGeneData.arrGeneColumns[intPosition] != null)
+						{
+							MessageBox.Show("Error!  The file contained the duplicated block, column and row.  Please correct error in the file "+strFileName);
+							return null;
+						}
+						objGeneData.arrGeneColumns[intPosition] = new microArray.common.GeneColumns(); 
+						objGeneData.arrGeneColumns[intPosition].ID =arrData[arrSelectedColumns[1] ].Replace("\"", "");
+						if (objGeneData.arrGeneColumns[intPosition].ID.Length ==0)
+						{
+							// An empty ID becomes "empty" so that later ToUpper and hash calls never
+							// see a blank value by accident.
+							objGeneData.arrGeneColumns[intPosition].ID = "empty";
+							intMissingIds++;
+						}
+						objGeneData.arrGeneColumns[intPosition].Block = Convert.ToInt32(arrData[arrSelectedColumns[2] ]);
+						objGeneData.arrGeneColumns[intPosition].Row = Convert.ToInt32(arrData[arrSelectedColumns[3] ]);
+						objGeneData.arrGeneColumns[intPosition].Column = Convert.ToInt32(arrData[arrSelectedColumns[4] ]);
+						// In 532/635 orientation the two dye column pairs and the R/G columns are
+						// swapped. This keeps F635, B635 and R tied to the 635 channel.
+						if (this.ICRadioReverseControl.Checked)
+						{
+							objGeneData.arrGeneColumns[intPosition].F635 = Convert.ToDouble(arrData[arrSelectedColumns[7] ]);
+							objGeneData.arrGeneColumns[intPosition].B635 = Convert.ToDouble(arrData[arrSelectedColumns[8] ]);
+							objGeneData.arrGeneColumns[intPosition].F532 = Convert.ToDouble(arrData[arrSelectedColumns[5] ]);
+							objGeneData.arrGeneColumns[intPosition].B532 = Convert.ToDouble(arrData[arrSelectedColumns[6] ]);
+							objGeneData.arrGeneColumns[intPosition].R = Convert.ToDouble(arrData[arrSelectedColumns[10] ]);
+							objGeneData.arrGeneColumns[intPosition].G = Convert.ToDouble(arrData[arrSelectedColumns[9] ]);	
+						}
+						else
+						{	
+							objGeneData.arrGeneColumns[intPosition].F635 = Convert.ToDouble(arrData[arrSelectedColumns[5] ]);
+							objGeneData.arrGeneColumns[intPosition].B635 = Convert.ToDouble(arrData[arrSelectedColumns[6] ]);
+							objGeneData.arrGeneColumns[intPosition].F532 = Convert.ToDouble(arrData[arrSelectedColumns[7] ]);
+							objGeneData.arrGeneColumns[intPosition].B532 = Convert.ToDouble(arrData[arrSelectedColumns[8] ]);
+							objGeneData.arrGeneColumns[intPosition].R = Convert.ToDouble(arrData[arrSelectedColumns[9] ]);
+							objGeneData.arrGeneColumns[intPosition].G = Convert.ToDouble(arrData[arrSelectedColumns[10] ]);
+						}
+						objGeneData.arrGeneColumns[intPosition].Flags = arrData[arrSelectedColumns[11] ];
+						// A zero G would divide by zero. The spot gets Ratio and Flags set to -10000
+						// instead.
+						if (objGeneData.arrGeneColumns[intPosition].G == 0)
+						{
+							objGeneData.arrGeneColumns[intPosition].Ratio = -10000;
+							objGeneData.arrGeneColumns[intPosition].Flags = "-10000";
+						}
+						else
+						{
+							objGeneData.arrGeneColumns[intPosition].Ratio = objGeneData.arrGeneColumns[intPosition].R/objGeneData.arrGeneColumns[intPosition].G;
+						}
+						objGeneData.arrGeneColumns[intPosition].intIndex = intPosition;
+						objGeneData.arrGeneColumns[intPosition].blnSaveThis = true;
+						objGeneData.intNumRows ++;
+					}
+					catch (Exception)
+					{
+						// A blank or non-numeric value is reported as in the first pass.
+						MessageBox.Show("There is a problem loading your file.  Line #"+intReadLineCounter.ToString()+":"+strBuffer);
+						objStreamReader.Close();
 						return null;
 					}
-					int intBlock = Convert.ToInt32(arrData[arrSelectedColumns[2] ]);
-					int intCol = Convert.ToInt32(arrData[arrSelectedColumns[4] ]);
-					int intRow = Convert.ToInt32(arrData[arrSelectedColumns[3] ]);
-					// Each coordinate triple maps to a single slot. With 20 by 20 blocks, the
-					// first spot of block 2 lands at 400. Two lines that map to the same slot are
-					// rejected at 497.
-					int intPosition = (intCol-1)+(intRow-1)*intNumRows+(intBlock-1)*intNumCols*intNumRows;
-					arrRows[intPosition]=1;
-					// arrRows marks filled slots so gaps can be found at 638. arrCols holds each
-					// slot's own index and serves as the sort key at 656.
-					arrCols[intPosition] = intPosition;
-					if (objGeneData.arrGeneColumns[intPosition] != null)
-					{
-						MessageBox.Show("Error!  The file contained the duplicated block, column and row.  Please correct error in the file "+strFileName);
-						return null;
-					}
-					objGeneData.arrGeneColumns[intPosition] = new microArray.common.GeneColumns(); 
-					objGeneData.arrGeneColumns[intPosition].ID =arrData[arrSelectedColumns[1] ].Replace("\"", "");
-					if (objGeneData.arrGeneColumns[intPosition].ID.Length ==0)
-					{
-						// An empty ID becomes "empty" so that later ToUpper and hash calls never
-						// see a blank value by accident.
-						objGeneData.arrGeneColumns[intPosition].ID = "empty";
-						intMissingIds++;
-					}
-					objGeneData.arrGeneColumns[intPosition].Block = Convert.ToInt32(arrData[arrSelectedColumns[2] ]);
-					objGeneData.arrGeneColumns[intPosition].Row = Convert.ToInt32(arrData[arrSelectedColumns[3] ]);
-					objGeneData.arrGeneColumns[intPosition].Column = Convert.ToInt32(arrData[arrSelectedColumns[4] ]);
-					// In 532/635 orientation the two dye column pairs and the R/G columns are
-					// swapped. This keeps F635, B635 and R tied to the 635 channel.
-					if (this.ICRadioReverseControl.Checked)
-					{
-						objGeneData.arrGeneColumns[intPosition].F635 = Convert.ToDouble(arrData[arrSelectedColumns[7] ]);
-						objGeneData.arrGeneColumns[intPosition].B635 = Convert.ToDouble(arrData[arrSelectedColumns[8] ]);
-						objGeneData.arrGeneColumns[intPosition].F532 = Convert.ToDouble(arrData[arrSelectedColumns[5] ]);
-						objGeneData.arrGeneColumns[intPosition].B532 = Convert.ToDouble(arrData[arrSelectedColumns[6] ]);
-						objGeneData.arrGeneColumns[intPosition].R = Convert.ToDouble(arrData[arrSelectedColumns[10] ]);
-						objGeneData.arrGeneColumns[intPosition].G = Convert.ToDouble(arrData[arrSelectedColumns[9] ]);	
-					}
-					else
-					{	
-						objGeneData.arrGeneColumns[intPosition].F635 = Convert.ToDouble(arrData[arrSelectedColumns[5] ]);
-						objGeneData.arrGeneColumns[intPosition].B635 = Convert.ToDouble(arrData[arrSelectedColumns[6] ]);
-						objGeneData.arrGeneColumns[intPosition].F532 = Convert.ToDouble(arrData[arrSelectedColumns[7] ]);
-						objGeneData.arrGeneColumns[intPosition].B532 = Convert.ToDouble(arrData[arrSelectedColumns[8] ]);
-						objGeneData.arrGeneColumns[intPosition].R = Convert.ToDouble(arrData[arrSelectedColumns[9] ]);
-						objGeneData.arrGeneColumns[intPosition].G = Convert.ToDouble(arrData[arrSelectedColumns[10] ]);
-					}
-					objGeneData.arrGeneColumns[intPosition].Flags = arrData[arrSelectedColumns[11] ];
-					// A zero G would divide by zero. The spot gets Ratio and Flags set to -10000
-					// instead.
-					if (objGeneData.arrGeneColumns[intPosition].G == 0)
-					{
-						objGeneData.arrGeneColumns[intPosition].Ratio = -10000;
-						objGeneData.arrGeneColumns[intPosition].Flags = "-10000";
-					}
-					else
-					{
-						objGeneData.arrGeneColumns[intPosition].Ratio = objGeneData.arrGeneColumns[intPosition].R/objGeneData.arrGeneColumns[intPosition].G;
-					}
-					objGeneData.arrGeneColumns[intPosition].intIndex = intPosition;
-					objGeneData.arrGeneColumns[intPosition].blnSaveThis = true;
-					objGeneData.intNumRows ++;
 				}
 				strBuffer = objStreamReader.ReadLine();
 				intReadLineCounter++;                   
@@ -733,19 +743,19 @@ namespace microArray.newExperiment
 
 		public bool checkUserInput()
 		{
-			// This is a substring test on the concatenated texts. A choice is rejected if its text
-			// is contained anywhere in an earlier choice, not only when it is an exact repeat.
-			string strReq = "";
+			// Each choice is kept between line breaks, which no header text holds, so only an
+			// exact repeat of an earlier choice is rejected.
+			string strReq = "\n";
 			for (int i = 1; i < arrHeaderComboBox.Length; i++)
 			{
-				if (strReq.IndexOf(arrHeaderComboBox[i].Text)>=0)
+				if (strReq.IndexOf("\n"+arrHeaderComboBox[i].Text+"\n")>=0)
 				{
 					MessageBox.Show("Error!  The field <"+arrHeaderComboBox[i].Text+"> exists more than once in the selection.");
 					return false;
 				}
 				else
 				{
-					strReq+=arrHeaderComboBox[i].Text;
+					strReq+=arrHeaderComboBox[i].Text+"\n";
 				}
 			}
 			return true;

@@ -346,7 +346,8 @@ namespace microArray.newExperiment
         private void btnNext_Click(object sender, System.EventArgs e)
         {
             this.objLoadPage2.Visible = false;
-            if (radioMultiple.Checked)
+            // Without a browse there is no table buffer, and only the first file is passed on.
+            if (radioMultiple.Checked && this.arrGeneTable != null)
             {
                 // Trims the fixed 30-slot buffer to the files actually loaded, so AlgorithmForm
                 // gets no null entries.
@@ -449,6 +450,11 @@ namespace microArray.newExperiment
                 this.arrGeneTable[0].strMapFile = this.strMapFile;
                 this.arrGeneTable[0].strOriginalFileName = this.strOriginalFileName;
             }
+            else if (this.arrGeneTable.Length < this.intMaxGeneTables)
+            {
+                // Next trims the buffer to the files loaded; it grows back for this browse.
+                Array.Resize(ref this.arrGeneTable, this.intMaxGeneTables);
+            }
             if (this.radioNoMore.Checked)
             {
                 this.radioMultiple.Checked = true;
@@ -493,8 +499,7 @@ namespace microArray.newExperiment
         /// <summary>
         /// Reads one scan file into a GeneTable with one slot per spot, indexed by block, column
         /// and row. Returns null after a message box when a line has too few tokens or a spot
-        /// position repeats. Text that is not a number makes Convert throw, and that exception is
-        /// not caught here.
+        /// position repeats, or when a number cannot be read or a position lies outside the grid.
         /// </summary>
         private GeneTable loadOriginalFile(string strFileName)
         {
@@ -512,56 +517,65 @@ namespace microArray.newExperiment
             {
                 if (intNumLine >= this.intStartingRowNumber)
                 {
-                    string[] strTokens = strLine.Split(this.chDelimiter);
-                    if (strTokens.Length < this.intMaxSelectedColumn)
+                    try
                     {
-                        MessageBox.Show("There is a problem on line # " + intNumLine.ToString() + ".  The data in this row did not contain the data needed.  Please correct the data file");
-                        objStreamReader.Close();
-                        return null;
-                    }
-                    // arrSelectedColumns holds token positions: index 2 is the block, 3 the row
-                    // (iDelimiter) and 4 the column (iRow), in the order of CRequiredColumnNames.
-                    iHeader = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[2]]);
-                    iRow = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[4]]);
-                    iDelimiter = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[3]]);
-                    // Flattens 1-based (block, row, column) into a 0-based slot as LoadPage2 does:
-                    // the column varies fastest, then the row, then the block. A position outside
-                    // the configured grid throws IndexOutOfRange on the next line.
-                    intDeleteRow = iRow - 1 + ((iDelimiter - 1) * this.intNumRows) + ((iHeader - 1) * this.intNumCols * this.intNumRows);
+                        string[] strTokens = strLine.Split(this.chDelimiter);
+                        if (strTokens.Length < this.intMaxSelectedColumn)
+                        {
+                            MessageBox.Show("There is a problem on line # " + intNumLine.ToString() + ".  The data in this row did not contain the data needed.  Please correct the data file");
+                            objStreamReader.Close();
+                            return null;
+                        }
+                        // arrSelectedColumns holds token positions: index 2 is the block, 3 the row
+                        // (iDelimiter) and 4 the column (iRow), in the order of CRequiredColumnNames.
+                        iHeader = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[2]]);
+                        iRow = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[4]]);
+                        iDelimiter = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[3]]);
+                        // Flattens 1-based (block, row, column) into a 0-based slot as LoadPage2 does:
+                        // the column varies fastest, then the row, then the block. A position outside
+                        // the configured grid throws IndexOutOfRange on the next line, reported below.
+                        intDeleteRow = iRow - 1 + ((iDelimiter - 1) * this.intNumRows) + ((iHeader - 1) * this.intNumCols * this.intNumRows);
 
-                    fltBlockAccountedFor[intDeleteRow] = true;
-                    sortArray[intDeleteRow] = intDeleteRow;
-                    // A slot that is already filled means the same block/column/row appeared
-                    // twice, and the whole file is rejected.
-                    if (objGeneTable.arrGeneColumns[intDeleteRow] != null)
+                        fltBlockAccountedFor[intDeleteRow] = true;
+                        sortArray[intDeleteRow] = intDeleteRow;
+                        // A slot that is already filled means the same block/column/row appeared
+                        // twice, and the whole file is rejected.
+                        if (objGeneTable.arrGeneColumns[intDeleteRow] != null)
+                        {
+                            MessageBox.Show("Error!  The file contained the duplicated block, column and row.  Please correct error in the file " + strFileName);
+                            objStreamReader.Close();
+                            return null;
+                        }
+                        objGeneTable.arrGeneColumns[intDeleteRow] = new GeneColumns();
+                        objGeneTable.arrGeneColumns[intDeleteRow].ID = strTokens[this.arrSelectedColumns[1]];
+                        if (objGeneTable.arrGeneColumns[intDeleteRow].ID.Length == 0)
+                        {
+                            objGeneTable.arrGeneColumns[intDeleteRow].ID = "empty";
+                            intNumEmpty++;
+                        }
+                        objGeneTable.arrGeneColumns[intDeleteRow].Block = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[2]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].Row = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[3]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].Column = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[4]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].F635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 7 : 5]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].B635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 8 : 6]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].F532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 5 : 7]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].B532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 6 : 8]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].R = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 10 : 9]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].G = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 9 : 10]]);
+                        objGeneTable.arrGeneColumns[intDeleteRow].Flags = strTokens[this.arrSelectedColumns[11]];
+                        // Ratio is R/G with no zero check; with doubles, a zero G gives infinity or
+                        // NaN, not an exception.
+                        objGeneTable.arrGeneColumns[intDeleteRow].Ratio = objGeneTable.arrGeneColumns[intDeleteRow].R / objGeneTable.arrGeneColumns[intDeleteRow].G;
+                        objGeneTable.arrGeneColumns[intDeleteRow].intIndex = intDeleteRow;
+                        objGeneTable.arrGeneColumns[intDeleteRow].blnSaveThis = true;
+                        objGeneTable.intNumRows++;
+                    }
+                    catch (Exception)
                     {
-                        MessageBox.Show("Error!  The file contained the duplicated block, column and row.  Please correct error in the file " + strFileName);
+                        MessageBox.Show("There is a problem loading your file.  Line #" + intNumLine.ToString() + ":" + strLine);
                         objStreamReader.Close();
                         return null;
                     }
-                    objGeneTable.arrGeneColumns[intDeleteRow] = new GeneColumns();
-                    objGeneTable.arrGeneColumns[intDeleteRow].ID = strTokens[this.arrSelectedColumns[1]];
-                    if (objGeneTable.arrGeneColumns[intDeleteRow].ID.Length == 0)
-                    {
-                        objGeneTable.arrGeneColumns[intDeleteRow].ID = "empty";
-                        intNumEmpty++;
-                    }
-                    objGeneTable.arrGeneColumns[intDeleteRow].Block = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[2]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].Row = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[3]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].Column = System.Convert.ToInt32(strTokens[this.arrSelectedColumns[4]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].F635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 7 : 5]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].B635 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 8 : 6]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].F532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 5 : 7]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].B532 = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 6 : 8]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].R = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 10 : 9]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].G = System.Convert.ToDouble(strTokens[this.arrSelectedColumns[blnControlReversed ? 9 : 10]]);
-                    objGeneTable.arrGeneColumns[intDeleteRow].Flags = strTokens[this.arrSelectedColumns[11]];
-                    // Ratio is R/G with no zero check; with doubles, a zero G gives infinity or
-                    // NaN, not an exception.
-                    objGeneTable.arrGeneColumns[intDeleteRow].Ratio = objGeneTable.arrGeneColumns[intDeleteRow].R / objGeneTable.arrGeneColumns[intDeleteRow].G;
-                    objGeneTable.arrGeneColumns[intDeleteRow].intIndex = intDeleteRow;
-                    objGeneTable.arrGeneColumns[intDeleteRow].blnSaveThis = true;
-                    objGeneTable.intNumRows++;
                 }
                 strLine = objStreamReader.ReadLine();
                 intNumLine++;
@@ -637,8 +651,8 @@ namespace microArray.newExperiment
         }
 
         /// <summary>
-        /// Choosing "no more files" rebuilds the grid with only the first file. intNumGeneTables
-        /// and the loaded tables are left as they were.
+        /// Choosing "no more files" rebuilds the grid with only the first file, and the count
+        /// goes back to 1 with it; the next browse overwrites the loaded tables from slot 1.
         /// </summary>
         private void radioNoMore_CheckedChanged(object sender, System.EventArgs e)
         {
@@ -650,6 +664,7 @@ namespace microArray.newExperiment
                 objDataSet.Tables["GeneTable"].Columns.Add("File");
                 objDataSet.Tables["GeneTable"].Rows.Add(new Object[] {"N/A", strFileName});
                 ICDataGrid.SetDataBinding(objDataSet, "GeneTable");
+                this.intNumGeneTables = 1;
             }
         }
 
@@ -659,7 +674,7 @@ namespace microArray.newExperiment
         /// </summary>
         private void ICButtonClear_Click(object sender, System.EventArgs e)
         {
-            for (int i = 1; i < this.intNumGeneTables; i++)
+            for (int i = 1; i < this.intNumGeneTables - 1; i++)
             {
                 this.arrGeneTable[i+1] = this.arrGeneTable[i];
             }

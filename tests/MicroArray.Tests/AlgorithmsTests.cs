@@ -163,6 +163,12 @@ namespace MicroArray.Tests
 			Assert.Equal(1, objTable.arrGeneColumns[2].Ratio, 9);
 			// the last band holds spot 99 alone
 			Assert.Equal(1, objTable.arrGeneColumns[99].Ratio, 9);
+
+			// with fewer spots than bands, the empty bands are passed over and each spot is
+			// its own band
+			GeneTable objFew = TestData.Table(new[] { Spot(400, 100, "0"), Spot(20, 10, "0"), Spot(30, 10, "0") });
+			new Algorithms(objFew).SmoothNormalization(true, objPlot, 5, 5, 190, 190);
+			Assert.Equal(new double[] { 1, 1, 1 }, Values(objFew, g => Math.Round(g.Ratio, 9)));
 		}
 
 		[Fact]
@@ -199,6 +205,11 @@ namespace MicroArray.Tests
 			Assert.Equal("", new CrossChipAlgorithm(arrSmall).Normalization());
 			Assert.Equal(0.2, Math.Log(arrSmall[0].arrGeneColumns[9].Ratio), 6);
 			Assert.Equal(0.1, Math.Log(arrSmall[1].arrGeneColumns[9].Ratio), 6);
+
+			// a single chip has no other chip to scale by and keeps its ratios
+			GeneTable[] arrSingle = { TestData.Ratios(2, 3) };
+			Assert.Equal("", new CrossChipAlgorithm(arrSingle).Normalization());
+			Assert.Equal(3, arrSingle[0].arrGeneColumns[1].Ratio, 9);
 
 			// chips of different lengths are refused and left as they were
 			GeneTable[] arrUneven = { TestData.Ratios(2, 3), TestData.Ratios(2) };

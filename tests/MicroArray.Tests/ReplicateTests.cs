@@ -114,6 +114,11 @@ namespace MicroArray.Tests
 			Assert.Equal(new[] { "Found : 2" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRFilterSearchGo_Click")));
 			File.WriteAllText(strMap, "");
 			Assert.Equal(new[] { "Found : 2" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRFilterSearchGo_Click")));
+			// a name search drops the genes that the map lacks
+			Harness.Get<ComboBox>(objForm, "ICComboBoxRFilterSearch").Text = "Search by Gene Name";
+			Harness.Get<TextBox>(objForm, "ICTextBoxRFilterSearch").Text = "name1";
+			Assert.Equal(new[] { "Found : 0" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRFilterSearchGo_Click")));
+			Assert.Empty(Column(Harness.Get<DataSet>(objForm, "dsRFilter"), 0));
 			// after Clear a save holds only the next run's steps
 			Harness.Click(objForm, "ICButtonRFilterClear_Click");
 			Add(objForm, "Add_to_RFilter_list_Click", arrChips);
@@ -132,6 +137,18 @@ namespace MicroArray.Tests
 			Assert.Equal(new[] { "Error!  Please be sure you entered a proper value for Max or Min." }, Filter(objForm, "Mean Ratio", "", "many"));
 			Assert.Null(Harness.Get<DataSet>(objForm, "dsRFilter"));
 			Assert.Equal(0, Harness.Get<int>(objForm, "intRFilterRun"));
+
+			// a gene-list whose experiment has lost its treated file is refused by Filter and Tree
+			string strTreated = Path.Combine(Harness.DataDir, "experiments", "Exp2", "treated", "1.dat");
+			Directory.CreateDirectory(Path.Combine(Harness.DataDir, "experiments", "Exp2", "gene-list"));
+			new GeneTable().loadFromFile(strTreated).WriteGeneList(Path.Combine(Harness.DataDir, "experiments", "Exp2", "gene-list", "list"), "", false);
+			File.Delete(strTreated);
+			Harness.Call(objForm, "InitialLoadTree");
+			Harness.Click(objForm, "ICButtonRFilterClear_Click");
+			Add(objForm, "Add_to_RFilter_list_Click", "Exp2/gene-list");
+			Assert.StartsWith("Error!  There is no treated data file for the gene-list ", Filter(objForm, "Mean Ratio", "1", "").Single());
+			Add(objForm, "Add_to_RTree_list_Click", "Exp2/gene-list", "Exp2/gene-list");
+			Assert.StartsWith("Error!  There is no treated data file for the gene-list ", Harness.Messages(() => Harness.Click(objForm, "ICButtonRTreeGo_Click")).Single());
 			objForm.Close();
 		}
 
@@ -195,6 +212,11 @@ namespace MicroArray.Tests
 			Assert.Equal(new[] { "Found : 1" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortSearchGo_Click")));
 			File.WriteAllText(Path.Combine(Harness.DataDir, "MapFile", "map1"), "");
 			Assert.Equal(new[] { "Found : 1" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortSearchGo_Click")));
+			// a name search drops the genes that the map lacks
+			Harness.Get<ComboBox>(objForm, "ICComboBoxRSortSearch").Text = "Search by Gene Name";
+			Harness.Get<TextBox>(objForm, "ICTextBoxRSortSearch").Text = "name3";
+			Assert.Equal(new[] { "Found : 0" }, Harness.Messages(() => Harness.Click(objForm, "ICButtonRSortSearchGo_Click")));
+			Assert.Empty(Harness.Get<DataSet>(objForm, "dsRSort").Tables["GeneTable"].Rows);
 			objForm.Close();
 		}
 
@@ -230,6 +252,14 @@ namespace MicroArray.Tests
 			CNode objSecond = Joined(arrNodes, 2);
 			Assert.Equal(new[] { "g1", "g8" }, new[] { objSecond.node_left.myPoint.GeneID, objSecond.node_right.myPoint.GeneID });
 			Assert.Equal(0.3, objFirst.myPoint.arrRatios[1], 10);	// the mean of g5's 0.25 and g10's 0.35
+
+			// GO after another file is added builds the tree anew, with the new stop count
+			Harness.Get<TextBox>(objForm, "ICTextBoxRTreeStopAt").Text = "1";
+			Add(objForm, "Add_to_RTree_list_Click", arrChips[0]);
+			Harness.Click(objForm, "ICButtonRTreeGo_Click");
+			RTree objTree = Harness.Get<RTree>(objForm, "objRTree");
+			Assert.Equal(19, Harness.Get<CNode[]>(objTree, "arrNodes").Length);
+			Assert.Equal(4, Harness.Get<int>(objTree, "intNumFilesLoaded"));
 			objForm.Close();
 		}
 	}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -197,6 +198,11 @@ namespace MicroArray.Tests
 			File.WriteAllText(strMap, "");
 			Assert.Equal(new[] { "Found : 1" }, Search(f, "SFilter", 0, "g1"));
 			Assert.Equal(new[] { "Found : 1" }, Search(f, "SCluster", 0, "g2"));
+			// a name search drops the genes that the map lacks
+			Assert.Equal(new[] { "Found : 0" }, Search(f, "SFilter", 1, "name1"));
+			Assert.Empty(Grid(f, "dsSFilter"));
+			Assert.Equal(new[] { "Found : 0" }, Search(f, "SCluster", 1, "name2"));
+			Assert.Empty(Grid(f, "dsSCluster"));
 			f.Close();
 		}
 
@@ -214,6 +220,16 @@ namespace MicroArray.Tests
 			Harness.Click(f, "ICButtonSClusterZoomIn_Click");
 			int[] arrY = Harness.Get<int[]>(f, "arrSClusterY");
 			Assert.Equal(5, arrY[0] - arrY[1]);
+
+			// a gene-list whose experiment has lost its treated file is refused with a message
+			string strTreated = Path.Combine(Harness.DataDir, "experiments", "Exp", "treated", "1.dat");
+			Directory.CreateDirectory(Path.Combine(Harness.DataDir, "experiments", "Exp", "gene-list"));
+			new GeneTable().loadFromFile(strTreated).WriteGeneList(Path.Combine(Harness.DataDir, "experiments", "Exp", "gene-list", "list"), "", false);
+			File.Delete(strTreated);
+			Harness.Call(f, "InitialLoadTree");
+			Harness.Select(f, "Exp/gene-list/list");
+			List<string> lstMessages = Harness.Messages(() => Harness.Click(f, "SCluster_Click_Initial"));
+			Assert.StartsWith("Error!  There is no treated data file for the gene-list ", lstMessages.Single());
 			f.Close();
 		}
 

@@ -30,6 +30,16 @@ namespace MicroArray.Tests
 			return strFile;
 		}
 
+		/// <summary>
+		/// A full scan file whose line 7 has strValue for its F635.
+		/// </summary>
+		static string Blank(string strName, string strValue)
+		{
+			string strFile = WriteScan(strName, Grid(-1));
+			File.WriteAllLines(strFile, File.ReadAllLines(strFile).Select((l, i) => i == 6 ? string.Join("\t", l.Split('\t').Select((v, k) => k == 5 ? strValue : v)) : l));
+			return strFile;
+		}
+
 		static string[] Grid(int intSkip)
 		{
 			List<string> lstSpots = new List<string>();
@@ -218,6 +228,73 @@ namespace MicroArray.Tests
 			arrSpots[5] = arrSpots[4];
 			Assert.Null(Load(objMain, WriteScan("dup.txt", arrSpots), false, lstMessages));
 			Assert.StartsWith("Error!  The file contained the duplicated block", lstMessages[2]);
+			// a blank intensity stops the load with the line it is on
+			Assert.Null(Load(objMain, Blank("blank.txt", ""), false, lstMessages));
+			Assert.StartsWith("There is a problem loading your file.  Line #7:", lstMessages[3]);
+
+			// only a repeated column is refused, not one whose name lies inside another's
+			string strHeader = Path.Combine(Path.GetDirectoryName(Harness.DataDir), "header.txt");
+			File.WriteAllLines(strHeader, new[] { "", "", "", "Block\tColumn\tRow\tID\tF635 Mean\tB635\tF532 Mean\tB532\tF635\tF532\tFlags" });
+			LoadPage2 objPage = new LoadPage2(objMain, 4, strHeader, "X", "(new)", "(none)", "map1", '\t', null);
+			objPage.Show();
+			ComboBox[] arrBoxes = Harness.Get<ComboBox[]>(objPage, "arrHeaderComboBox");
+			int[] arrColumns = { 0, 3, 0, 2, 1, 4, 5, 6, 7, 8, 9, 10 };
+			for (int i = 1; i < arrBoxes.Length; i++)
+				arrBoxes[i].SelectedIndex = arrColumns[i];
+			bool blnPassed = false;
+			Assert.Empty(Harness.Messages(() => blnPassed = (bool)Harness.Call(objPage, "checkUserInput")));
+			Assert.True(blnPassed);
+			arrBoxes[10].SelectedIndex = 8;
+			Assert.Equal("Error!  The field <F635> exists more than once in the selection.", Harness.Messages(() => blnPassed = (bool)Harness.Call(objPage, "checkUserInput")).Single());
+			Assert.False(blnPassed);
+			objPage.Close();
+			objMain.Close();
+		}
+
+		[Fact]
+		public void ExtraFilesStayInStepWithTheGridAndABadOneIsRefused()
+		{
+			MainForm objMain = StartWithMap();
+			List<string> lstMessages = new List<string>();
+			string strFirst = WriteScan("chip1.txt", Grid(-1));
+			GeneTable objFirst = Load(objMain, strFirst, false, lstMessages);
+			LoadPage2 objPage = new LoadPage2(objMain, 4, strFirst, "X", "(new)", "(none)", "map1", '\t', null);
+			Func<MultiInputForm> open = () => new MultiInputForm(objMain, strFirst, "X", 12, new[] { 0, 4, 0, 2, 1, 5, 6, 7, 8, 9, 10, 11 }, 5, objFirst, "(new)", "(none)", "map1", '\t', 2, 5, 8, false, objPage);
+			MultiInputForm f = open();
+			System.Data.DataTable objGrid = Harness.Get<System.Data.DataSet>(f, "objDataSet").Tables[0];
+			Action<string> browse = strFile => lstMessages.AddRange(Harness.Messages(() => Harness.Click(f, "btnBrowse_Click"), d => Harness.Choose(d, strFile)));
+			browse(Blank("bad.txt", "x"));
+			Assert.StartsWith("There is a problem loading your file.  Line #7:", lstMessages.Last());
+			browse(WriteScan("chip2.txt", Grid(-1)));
+			Assert.Equal(2, objGrid.Rows.Count);
+			Assert.Equal(2, Harness.Get<int>(f, "intNumGeneTables"));
+
+			// no more files leaves only the first file, in the grid and in the count
+			Harness.Get<RadioButton>(f, "radioNoMore").Checked = true;
+			Harness.Get<RadioButton>(f, "radioMultiple").Checked = false;
+			objGrid = Harness.Get<System.Data.DataSet>(f, "objDataSet").Tables[0];
+			Assert.Equal(1, Harness.Get<int>(f, "intNumGeneTables"));
+			browse(WriteScan("chip3.txt", Grid(-1)));
+			objGrid = Harness.Get<System.Data.DataSet>(f, "objDataSet").Tables[0];
+			Assert.Equal(2, objGrid.Rows.Count);
+
+			// a refused group number leaves the files trimmed to two; Clear All and another
+			// browse still work
+			Harness.Get<CheckBox>(f, "ICCheckGrouping").Checked = true;
+			objGrid.Rows[1]["Group"] = "x";
+			Assert.Equal("Group must be a integer number.", Harness.Messages(() => Harness.Click(f, "btnNext_Click")).Single());
+			Harness.Click(f, "ICButtonClear_Click");
+			Assert.Equal(1, objGrid.Rows.Count);
+			browse(WriteScan("chip4.txt", Grid(-1)));
+			browse(WriteScan("chip5.txt", Grid(-1)));
+			Assert.Equal(3, objGrid.Rows.Count);
+			Assert.Equal("chip5.txt", Path.GetFileName(Harness.Get<GeneTable[]>(f, "arrGeneTable")[2].strOriginalFileName));
+
+			// multiple files chosen but none browsed: the first file goes on alone
+			f = open();
+			Harness.Get<RadioButton>(f, "radioMultiple").Checked = true;
+			Harness.Messages(() => Harness.Click(f, "btnNext_Click"), d => d.Close());
+			Assert.Single(Harness.Get<GeneTable[]>(f, "arrGeneTable"));
 			objMain.Close();
 		}
 
