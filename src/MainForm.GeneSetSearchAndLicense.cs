@@ -253,6 +253,17 @@ namespace microArray
             }
 		}
 
+		/// <summary>
+		/// The first file of the experiment's first "treated*" folder, or null when there is no
+		/// such folder or it is empty.
+		/// </summary>
+		private string getFirstTreatedFile(string strLabDir)
+		{
+			string[] arrTreated = Directory.GetDirectories(strLabDir, "treated*");
+			string[] arrFiles = (arrTreated.Length == 0) ? new string[0] : Directory.GetFiles(arrTreated[0]);
+			return (arrFiles.Length == 0) ? null : arrFiles[0];
+		}
+
 		private string getSelectedFileNameFullPath()
 		{
 			return strUserDataDir + "/experiments/" + ICTreeView.SelectedNode.FullPath ;

@@ -43,14 +43,13 @@ namespace microArray
                 // file of the first "treated*" subfolder of the directory above "gene-list". If
                 // there is no such folder or it has no files, nothing is loaded.
                 string strDir = arrRFilterFileList[0].Substring(0, arrRFilterFileList[0].IndexOf("gene-list"));
-                string[] arrTreated = Directory.GetDirectories(strDir, "treated*");
-                if (arrTreated.Length == 0 || Directory.GetFiles(arrTreated[0]).Length == 0)
+                string strTreated = getFirstTreatedFile(strDir);
+                if (strTreated == null)
                 {
                     MessageBox.Show("Error!  There is no treated data file for the gene-list " + arrRFilterFileList[0]);
                     this.Cursor = Cursors.Default;
                     return;
                 }
-                string strTreated = Directory.GetFiles(arrTreated[0])[0];
                 objRFilterTables = new ReplicateTables(arrRFilterFileList);
                 objRFilterTables.loadReplicateTables(arrRFilterFileList, strTreated);
             }

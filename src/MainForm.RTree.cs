@@ -87,13 +87,12 @@ namespace microArray
 					arrRTreeFileList[intFile] = this.strUserDataDir + "/experiments/" + ICListboxFileListRTree.Items[intFile];
 				}
 				//generate rtree tables
-				string[] arrTreated = Directory.GetDirectories(strUserDataDir + "/experiments/" + strRTreeLabName,"treated*");
-				if (arrTreated.Length == 0 || Directory.GetFiles(arrTreated[0]).Length == 0) {
+				string strMapFile = getFirstTreatedFile(strUserDataDir + "/experiments/" + strRTreeLabName);
+				if (strMapFile == null) {
 					MessageBox.Show("Error!  There is no treated data file for the gene-list " + arrRTreeFileList[0]);
 					ICButtonRTreeGo.Text = "GO";
 					return;
 				}
-				string strMapFile = Directory.GetFiles(arrTreated[0])[0];
 				objRTreeTables = new ReplicateTables(arrRTreeFileList);
 				//load replicate tables!
 				objRTreeTables.loadReplicateTables(arrRTreeFileList, strMapFile);

@@ -99,12 +99,11 @@ namespace microArray
                 // "treated*" folder; without one, the table gets an error message instead.
                 if (strSClusterFileName.IndexOf("/gene-list") > 0)
                 {               
-                    string strTemp = getSelectedLabNameFullPath();
-                    string[] arrTreated = Directory.GetDirectories(strTemp, "treated*");
-                    if (arrTreated.Length == 0 || Directory.GetFiles(arrTreated[0]).Length == 0)
+                    string strTemp = getFirstTreatedFile(getSelectedLabNameFullPath());
+                    if (strTemp == null)
                         objGeneTableSCluster.strErrorMessage = "Error!  There is no treated data file for the gene-list " + strSClusterFileName;
                     else
-                        objGeneTableSCluster = objGeneTableSCluster.loadFromFile(strSClusterFileName, Directory.GetFiles(arrTreated[0])[0]);
+                        objGeneTableSCluster = objGeneTableSCluster.loadFromFile(strSClusterFileName, strTemp);
                 }
                 else
                 {

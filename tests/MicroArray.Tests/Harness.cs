@@ -228,6 +228,19 @@ namespace MicroArray.Tests
 		}
 
 		/// <summary>
+		/// Saves strExperiment's treated/1.dat as the gene-list "list", deletes that treated file
+		/// as the tree's Delete does, and reloads the tree.
+		/// </summary>
+		public static void GeneListWithoutTreatedFile(MainForm objForm, string strExperiment)
+		{
+			string strTreated = Path.Combine(DataDir, "experiments", strExperiment, "treated", "1.dat");
+			Directory.CreateDirectory(Path.Combine(DataDir, "experiments", strExperiment, "gene-list"));
+			new GeneTable().loadFromFile(strTreated).WriteGeneList(Path.Combine(DataDir, "experiments", strExperiment, "gene-list", "list"), "", false);
+			File.Delete(strTreated);
+			Call(objForm, "InitialLoadTree");
+		}
+
+		/// <summary>
 		/// Writes data/experiments/strExperiment/strFolder/strFile through GeneTable, one row per
 		/// ratio, with IDs g1, g2, ...
 		/// </summary>

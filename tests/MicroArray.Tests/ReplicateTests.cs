@@ -139,11 +139,7 @@ namespace MicroArray.Tests
 			Assert.Equal(0, Harness.Get<int>(objForm, "intRFilterRun"));
 
 			// a gene-list whose experiment has lost its treated file is refused by Filter and Tree
-			string strTreated = Path.Combine(Harness.DataDir, "experiments", "Exp2", "treated", "1.dat");
-			Directory.CreateDirectory(Path.Combine(Harness.DataDir, "experiments", "Exp2", "gene-list"));
-			new GeneTable().loadFromFile(strTreated).WriteGeneList(Path.Combine(Harness.DataDir, "experiments", "Exp2", "gene-list", "list"), "", false);
-			File.Delete(strTreated);
-			Harness.Call(objForm, "InitialLoadTree");
+			Harness.GeneListWithoutTreatedFile(objForm, "Exp2");
 			Harness.Click(objForm, "ICButtonRFilterClear_Click");
 			Add(objForm, "Add_to_RFilter_list_Click", "Exp2/gene-list");
 			Assert.StartsWith("Error!  There is no treated data file for the gene-list ", Filter(objForm, "Mean Ratio", "1", "").Single());

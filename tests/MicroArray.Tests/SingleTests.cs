@@ -222,11 +222,7 @@ namespace MicroArray.Tests
 			Assert.Equal(5, arrY[0] - arrY[1]);
 
 			// a gene-list whose experiment has lost its treated file is refused with a message
-			string strTreated = Path.Combine(Harness.DataDir, "experiments", "Exp", "treated", "1.dat");
-			Directory.CreateDirectory(Path.Combine(Harness.DataDir, "experiments", "Exp", "gene-list"));
-			new GeneTable().loadFromFile(strTreated).WriteGeneList(Path.Combine(Harness.DataDir, "experiments", "Exp", "gene-list", "list"), "", false);
-			File.Delete(strTreated);
-			Harness.Call(f, "InitialLoadTree");
+			Harness.GeneListWithoutTreatedFile(f, "Exp");
 			Harness.Select(f, "Exp/gene-list/list");
 			List<string> lstMessages = Harness.Messages(() => Harness.Click(f, "SCluster_Click_Initial"));
 			Assert.StartsWith("Error!  There is no treated data file for the gene-list ", lstMessages.Single());
